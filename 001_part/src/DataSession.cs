@@ -1,0 +1,84 @@
+using DataPro.Shared.Classes;
+using WelreTro.Utils;
+using System;
+using System.Collections.Generic;
+using System.Threading.Tasks;
+
+internal sealed class DataSession : DataSource
+{
+    RecordStore store;
+    public DataSession() : base(TypeEnum.GUI)
+    {
+        store = new RecordStore(this);
+    }
+
+    #region Initialization
+    
+    protected override async Task MiscellanceDefaultHandling()
+    {
+        SetCount(1);
+        // A fresh store replaces the one built in the constructor, so later calls use the instance
+        // that was registered and refreshed.
+        store = new RecordStore(this);
+        GetLoaders().Add(store);
+        // The refresh is awaited before the write loop starts, so queued writes only begin after
+        // it completes.
+        await store.CheckAndRefreshAsync(false);
+        store.StartWriteLoop();
+    }
+    
+    #endregion
+
+    #region Transactions
+
+    public override async Task PushMessageAsync(Msg message, int t)
+    {
+        // Once loaded, incoming messages are dropped rather than queued.
+        if (GetIsLoaded())
+        {
+            return;
+        }
+        await ready.WaitAsync();
+        store.Enqueue(message);
+    }
+
+    public async Task<SymbolInfo> GetRecordAsync(string recordKey)
+    {
+        return await store.FindRecord(recordKey);
+    }
+    public async Task<List<SymbolInfo>> GetRecordsAsync(bool forceReload)
+    {
+        return await store.ListRecords(forceReload);
+    }
+
+    #endregion
+
+    #region Common
+
+    public override async Task<long> ResolveIdAsync(long id)
+    {
+        // An id missing from the symbol map returns -1 without querying the store.
+        if (AppPaths.GetSymbols().TryGetValue(id, out SymbolInfo x))
+        {
+            return await store.GetMaxKeyAsync(id);
+        }
+        return -1;
+    }
+
+    public override async Task<DataInfo> FetchItemAsync(int n, int index)
+    {
+        return await store.LoadItemAsync(index);
+    }
+
+    public override async Task<List<KeyValuePair<long, long>>> GatherItemsAsync()
+    {
+        return await store.LoadKeyPairsAsync();
+    }
+
+    public override async Task<List<DataInfo>> FetchRangeAsync(int s, int offset, int l, int sortOrder = 0)
+    {
+        return await store.LoadPageAsync(offset, l, sortOrder);
+    }
+
+    #endregion
+}

@@ -1,0 +1,15 @@
+namespace WelreTro.Utils
+{
+    /// <summary>
+    /// Severity order follows declaration, NONE being zero.
+    /// </summary>
+    public enum LogType
+    {
+        NONE,
+        INFO,
+        WARNING,
+        DEBUG,
+        ERROR,
+        EXCEPTION
+    }
+}
