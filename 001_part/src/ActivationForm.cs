@@ -27,15 +27,15 @@ public sealed class ActivationForm : BaseForm
     public static void ShowDialog(Form owner)
     {
         ActivationForm wrkObj = new ActivationForm();
-        // A null owner falls back to MainFormProvider.bgg().
-        wrkObj.bnv(owner == null ? MainFormProvider.bgg() : owner);
+        // A null owner falls back to MainFormProvider.GetMainForm().
+        wrkObj.ShowWithOwner(owner == null ? MainFormProvider.GetMainForm() : owner);
     }
 
     private ActivationForm()
         : base()
     {
         this.InitializeComponent();
-        bnw(true);
+        SetBorderless(true);
     }
     private async void OnActivateClick(object sender, System.EventArgs e)
     {

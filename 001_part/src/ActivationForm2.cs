@@ -19,7 +19,7 @@ public sealed class ActivationForm2 : BaseForm
     {
         InitializeComponent();
         projectId = id;
-        bnw(true);
+        SetBorderless(true);
     }
 
     #endregion Construction
@@ -71,11 +71,11 @@ public sealed class ActivationForm2 : BaseForm
     #region Show Window
 
     /// <summary>
-    /// A null owner falls back to MainFormProvider.bgg().
+    /// A null owner falls back to MainFormProvider.GetMainForm().
     /// </summary>
     public static void OpenDialog(string id, Form owner)
     {
-        new ActivationForm2(id).bnv(owner ?? MainFormProvider.bgg());
+        new ActivationForm2(id).ShowWithOwner(owner ?? MainFormProvider.GetMainForm());
     }
 
     #endregion Show Window
@@ -174,7 +174,7 @@ public sealed class ActivationForm2 : BaseForm
             StringReader reader = new StringReader(workspaces.D);
             // The data source must be bound before SelectedValue is set, or there is no row to
             // match. The column read below is the same key as the combo's ValueMember.
-            workspaceComboBox.DataSource = await DataReaderHelper.GetDataTableFromCsvAsync(reader, ignoreFirstRow: false);
+            workspaceComboBox.DataSource = await DataReaderHelper.GetDataTableFromCsvAsync(reader, mapIntToLong: false, hasTypeRecord: false);
             workspaceComboBox.SelectedValue = row[StringTable.la(599739265)].ToString();
             nameTextBox.Text = row["Name"].ToString();
             dateTextBox1.Text = SystemHelper.FormatDateLong(row[StringTable.la(599777101)]);

@@ -53,9 +53,9 @@ public sealed class ActivationForm3 : BaseForm
 	private ActivationForm3() => InitializeComponent();
 
 	/// <summary>
-	/// A null owner is replaced by MainFormProvider.bgg().
+	/// A null owner is replaced by MainFormProvider.GetMainForm().
 	/// </summary>
-	public static void ShowActivation(Form owner) => new ActivationForm3().bnv(owner == null ? MainFormProvider.bgg() : owner);
+	public static void ShowActivation(Form owner) => new ActivationForm3().ShowWithOwner(owner == null ? MainFormProvider.GetMainForm() : owner);
 
 	/// <summary>
 	/// Any exception here, from the server call or a missing column, is logged and reported, and
@@ -95,7 +95,7 @@ public sealed class ActivationForm3 : BaseForm
 
 	private void PromptButton_Click(object sender, EventArgs e)
 	{
-		PromptForm.ShowPrompt(this);
+		DigitPromptForm.ShowDialog(this);
 	}
 
 	private async void ActivateButton_Click(object sender, EventArgs e)
@@ -184,7 +184,7 @@ public sealed class ActivationForm3 : BaseForm
 	{
 		await LoadDataAsync();
 		// This runs only after the load has finished, whether it succeeded or closed the form.
-		bnw(true);
+		SetBorderless(true);
 	}
 
 	private void HostButton_Click(object sender, EventArgs e)

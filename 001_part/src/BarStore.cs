@@ -173,6 +173,24 @@ internal class BarStore
     }
 
     /// <summary>
+    /// Removes an entry. The entries after it move up one slot, so all are marked to be written
+    /// again.
+    /// </summary>
+    internal void RemoveItem(RecordBase item)
+    {
+        if (this.GetItems().Remove(item))
+        {
+            SetCount(GetCount() - 1);
+            SetHeaderChanged(true);
+            SetItemsChanged(true);
+            foreach (var entry in this.GetItems())
+            {
+                entry.MarkDirty(true);
+            }
+        }
+    }
+
+    /// <summary>
     /// 保存统计文件
     /// </summary>
     internal virtual async Task SaveAsync()
@@ -197,8 +215,8 @@ internal class BarStore
             return;
         }
 
-        // FileMode.Create empties an existing file; after a full header write, the stream is
-        // exactly one slot long.
+        // An existing file keeps its records; a new file is exactly one slot long after the full
+        // header write.
         using var stream = 
         this.OpenFile(this.GetPath(), false);
 
@@ -389,7 +407,7 @@ internal class BarStore
             }
         }
 
-        FileMode mode = readOnly ? FileMode.Open : FileMode.Create;
+        FileMode mode = readOnly ? FileMode.Open : FileMode.OpenOrCreate;
         FileAccess access = readOnly ? FileAccess.Read : FileAccess.ReadWrite;
         // FileShare.ReadWrite lets other handles to the same file stay open while this one is in
         // use.

@@ -32,13 +32,13 @@ public sealed class ChangePasswordForm : BaseForm
     private ChangePasswordForm()
     {
         this.InitializeComponent();
-        base.bnw(true);
+        base.SetBorderless(true);
     }
 
     public static void ShowChangePassword(Form owner)
     {
-        // A null owner falls back to MainFormProvider.bgg().
-        new ChangePasswordForm().bnv((owner == null) ? MainFormProvider.bgg() : owner);
+        // A null owner falls back to MainFormProvider.GetMainForm().
+        new ChangePasswordForm().ShowWithOwner((owner == null) ? MainFormProvider.GetMainForm() : owner);
     }
 
     private async void OnOkClick(object sender, EventArgs e)

@@ -14,7 +14,7 @@ internal sealed class DataSession : DataSource
 
     #region Initialization
     
-    protected override async Task MiscellanceDefaultHandling()
+    protected override async Task BuildItemsAsync()
     {
         SetCount(1);
         // A fresh store replaces the one built in the constructor, so later calls use the instance
@@ -67,7 +67,7 @@ internal sealed class DataSession : DataSource
 
     public override async Task<DataInfo> FetchItemAsync(int n, int index)
     {
-        return await store.LoadItemAsync(index);
+        return await store.LoadItemAsync(n);
     }
 
     public override async Task<List<KeyValuePair<long, long>>> GatherItemsAsync()

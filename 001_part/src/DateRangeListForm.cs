@@ -50,10 +50,10 @@ public sealed partial class DateRangeListForm : Form
     {
         try
         {
-            // An empty D opens ActivationForm5; otherwise D is passed to ActivationForm2.
+            // An empty D opens the code dialog (ActivationForm); otherwise D is passed to ActivationForm2.
             var result = await ServerLink.Refresh();
             if (string.IsNullOrEmpty(result.D))
-                ActivationForm5.Show(null);
+                ActivationForm.ShowDialog(null);
             else
                 ActivationForm2.OpenDialog(result.D, null);
             LoadGrid(null, null);

@@ -8,12 +8,12 @@ public sealed partial class DigitPromptForm : BaseForm
     private DigitPromptForm()
     {
         InitializeComponents();
-        InitializeBaseForm(true);
+        SetBorderless(true);
     }
 
     public static void ShowDialog(Form ownerForm)
     {
-        new DigitPromptForm().ShowModal(ownerForm ?? MainFormProvider.GetMainForm());
+        new DigitPromptForm().ShowWithOwner(ownerForm ?? MainFormProvider.GetMainForm());
     }
 
     private void OkButton_Click(object sender, EventArgs e)

@@ -99,6 +99,15 @@ public sealed class MirroredStore
         return description;
     }
 
+    /// <summary>
+    /// The bars file: F and the series number in the data folder, .DAT for an indexed series and
+    /// .MWD for one kept in the header store.
+    /// </summary>
+    public string GetFilePath()
+    {
+        return GetContext().GetDataPath() + "F" + GetRevision() + ((GetPrimaryStore() is HeaderRecord) ? ".MWD" : ".DAT");
+    }
+
     public byte GetPriority()
     {
         return GetPrimaryStore().GetKind();

@@ -6,8 +6,7 @@ using System;
 public sealed class PriceBar
 {
     /// <summary>
-    /// Serialized form, built once by ToBytes or filled by FromBytes, then returned unchanged on
-    /// later ToBytes calls.
+    /// Serialized form, last built by ToBytes or filled by FromBytes.
     /// </summary>
     private byte[] bytes;
     private float low;
@@ -135,12 +134,7 @@ public sealed class PriceBar
     /// </summary>
     public byte[] ToBytes()
     {
-        // Once built, the same array is returned, so property changes made afterwards do not
-        // appear in it.
-        if (this.bytes is not null)
-        {
-            return bytes;
-        }
+        // Built anew on every call, so values changed after FromBytes are written.
 
         // Layout, 4 bytes per field: date part, time part (0x80), open (0x20), high (0x08), low
         // (0x10), close, volume, open interest (0x40). High comes before low even though its bit

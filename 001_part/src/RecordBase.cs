@@ -29,9 +29,9 @@ internal class RecordBase
     public RecordBase(BarStore owner)
     {
         this.SetContext(owner);
-        this.category = owner.GetOwner().bar();
-        this.status = owner.GetOwner().dcj();
-        this.flags = owner.GetOwner().dcf();
+        this.category = owner.GetOwner().GetScale();
+        this.status = owner.GetOwner().GetConnection();
+        this.flags = owner.GetOwner().GetConfig();
         this.kind = FieldCodec.CountSetBits(this.category);
         // dataLength is four bytes per kind, e.g. kind 5 gives 20.
         this.dataLength = this.kind * 4;

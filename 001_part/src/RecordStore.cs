@@ -57,7 +57,8 @@ internal sealed class RecordStore : SqliteDataStore
         {
             string[] topic = msg.Topic.Split(new[] { '/' });
 
-            if (topic.Length != 2)
+            // The topic is /Chart/<symbol>.
+            if (topic.Length != 3)
                 return 0;
 
             string[] data = msg.Data.Split('#');
@@ -66,7 +67,7 @@ internal sealed class RecordStore : SqliteDataStore
             {
                 cmd.Parameters.AddWithValue("@timeframe", data[0]);
                 cmd.Parameters.AddWithValue("@datachar", data[1]);
-                cmd.Parameters.AddWithValue("@symbol", topic[1]);
+                cmd.Parameters.AddWithValue("@symbol", topic[2]);
 
                 await cmd.ExecuteNonQueryAsync();
             }

@@ -541,9 +541,9 @@ public sealed class SeriesCache
             GetSeriesMap().TryAdd(name, series);
             // Removes any leftover file at the series path so that a newly created series starts
             // empty.
-            if (File.Exists(series.Describe()))
+            if (File.Exists(series.GetFilePath()))
             {
-                File.Delete(series.Describe());
+                File.Delete(series.GetFilePath());
             }
         }
         finally

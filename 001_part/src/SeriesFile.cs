@@ -15,7 +15,7 @@ internal sealed class SeriesFile
     }
 
     private MirroredStore GetStore() => store;
-    private string GetFilePath() => GetStore().Describe();
+    private string GetFilePath() => GetStore().GetFilePath();
     private byte GetLevel() => GetStore().GetLevel();
     private int GetRecordSize() => GetStore().GetCount();
     internal PriceBar GetLastBar() => lastBar;

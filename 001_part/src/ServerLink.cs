@@ -175,7 +175,7 @@ internal static class ServerLink
 				AutoUpdater.Start(UpdateUrl2());
 			}
 			// 1800000 ms is 30 minutes between checks.
-			if (await ShutdownSignal.WaitAsync(1800000))
+			if (!await ShutdownSignal.WaitAsync(1800000))
 			{
 				break;
 			}
@@ -937,7 +937,7 @@ internal static class ServerLink
 	public static async Task<DataRow> GetFirstRow()
 	{
 		ActRsl actRsl = await CallService(StringTable.Get(599781626), string.Empty);
-		DataTable dataTable = await WelreTro.Data.DataReaderHelper.GetDataTableFromCsvAsync(new StringReader(actRsl.D), hasHeader: false);
+		DataTable dataTable = await WelreTro.Data.DataReaderHelper.GetDataTableFromCsvAsync(new StringReader(actRsl.D), mapIntToLong: false, hasTypeRecord: false);
 		if (dataTable.Rows.Count > 0)
 		{
 			return dataTable.Rows[0];
@@ -964,7 +964,7 @@ internal static class ServerLink
 	public static async Task<DataTable> FetchDataTable(string name)
 	{
 		ActRsl actRsl = await CallService(StringTable.Get(599781588), StringTable.Get(599782079) + name + StringTable.Get(599782059));
-		return await WelreTro.Data.DataReaderHelper.GetDataTableFromCsvAsync(new StringReader(actRsl.D), hasHeader: false);
+		return await WelreTro.Data.DataReaderHelper.GetDataTableFromCsvAsync(new StringReader(actRsl.D), mapIntToLong: false, hasTypeRecord: false);
 	}
 
 	public static async Task<ActRsl> RequestWithPayload(string payload)
@@ -1023,7 +1023,7 @@ internal static class ServerLink
 			// On OK, D is a JSON string array with the CSV table first and the total count second.
 			// Any other code gives a null table and a total of 0.
 			string[] array = JsonConvert.DeserializeObject<string[]>(actRsl.D);
-			return (table: await WelreTro.Data.DataReaderHelper.GetDataTableFromCsvAsync(new StringReader(array[0]), hasHeader: false), total: int.Parse(array[1]));
+			return (table: await WelreTro.Data.DataReaderHelper.GetDataTableFromCsvAsync(new StringReader(array[0]), mapIntToLong: false, hasTypeRecord: false), total: int.Parse(array[1]));
 		}
 		return (table: null, total: 0);
 	}
@@ -1034,7 +1034,7 @@ internal static class ServerLink
 		if (actRsl.C == RslCode.OK)
 		{
 			string[] array = JsonConvert.DeserializeObject<string[]>(actRsl.D);
-			return (table: await WelreTro.Data.DataReaderHelper.GetDataTableFromCsvAsync(new StringReader(array[0]), hasHeader: false), total: int.Parse(array[1]));
+			return (table: await WelreTro.Data.DataReaderHelper.GetDataTableFromCsvAsync(new StringReader(array[0]), mapIntToLong: false, hasTypeRecord: false), total: int.Parse(array[1]));
 		}
 		return (table: null, total: 0);
 	}
@@ -1042,7 +1042,7 @@ internal static class ServerLink
 	public static async Task<DataTable> GetDataTable()
 	{
 		ActRsl actRsl = await CallService(StringTable.Get(599785438), string.Empty);
-		return await WelreTro.Data.DataReaderHelper.GetDataTableFromCsvAsync(new StringReader(actRsl.D), hasHeader: false);
+		return await WelreTro.Data.DataReaderHelper.GetDataTableFromCsvAsync(new StringReader(actRsl.D), mapIntToLong: false, hasTypeRecord: false);
 	}
 
 	public static async Task<ActRsl> ReloadSession()
@@ -1053,7 +1053,7 @@ internal static class ServerLink
 	public static async Task<DataTable> GetTableById(int id)
 	{
 		ActRsl actRsl = await CallService(StringTable.Get(599785255), string.Format(StringTable.Get(599781570), id));
-		return await WelreTro.Data.DataReaderHelper.GetDataTableFromCsvAsync(new StringReader(actRsl.D), hasHeader: false);
+		return await WelreTro.Data.DataReaderHelper.GetDataTableFromCsvAsync(new StringReader(actRsl.D), mapIntToLong: false, hasTypeRecord: false);
 	}
 
 	public static async Task<ActRsl> Refresh()
@@ -1069,7 +1069,7 @@ internal static class ServerLink
 	public static async Task<DataTable> QueryTable(string query)
 	{
 		ActRsl actRsl = await CallService(StringTable.Get(599785412), StringTable.Get(599782079) + query + StringTable.Get(599782059));
-		return await WelreTro.Data.DataReaderHelper.GetDataTableFromCsvAsync(new StringReader(actRsl.D), hasHeader: false);
+		return await WelreTro.Data.DataReaderHelper.GetDataTableFromCsvAsync(new StringReader(actRsl.D), mapIntToLong: false, hasTypeRecord: false);
 	}
 
 	public static async Task<DataTable> GetTableByDateRange(DateTime from, DateTime to)
@@ -1077,7 +1077,7 @@ internal static class ServerLink
 		// Both dates use the same format string.
 		string payload = StringTable.Get(599782079) + from.ToString(StringTable.Get(599722108)) + StringTable.Get(599781401) + to.ToString(StringTable.Get(599722108)) + StringTable.Get(599782059);
 		ActRsl actRsl = await CallService(StringTable.Get(599785394), payload);
-		return await WelreTro.Data.DataReaderHelper.GetDataTableFromCsvAsync(new StringReader(actRsl.D), hasHeader: false);
+		return await WelreTro.Data.DataReaderHelper.GetDataTableFromCsvAsync(new StringReader(actRsl.D), mapIntToLong: false, hasTypeRecord: false);
 	}
 
 	public static async Task<ActRsl> SendTriple(string first, string second, string third)
@@ -1088,7 +1088,7 @@ internal static class ServerLink
 	public static async Task<string> GetFirstValue(string name)
 	{
 		ActRsl actRsl = await CallService(StringTable.Get(599785265), StringTable.Get(599782079) + name + StringTable.Get(599782059));
-		DataTable dataTableFromCsvAsync = await WelreTro.Data.DataReaderHelper.GetDataTableFromCsvAsync(new StringReader(actRsl.D), hasHeader: false);
+		DataTable dataTableFromCsvAsync = await WelreTro.Data.DataReaderHelper.GetDataTableFromCsvAsync(new StringReader(actRsl.D), mapIntToLong: false, hasTypeRecord: false);
 		// No rows gives an empty string.
 		if (dataTableFromCsvAsync.Rows.Count <= 0)
 		{
@@ -1141,7 +1141,7 @@ internal static class ServerLink
 	{
 		ActRsl actRsl = await CallService(StringTable.Get(599785076), string.Format(StringTable.Get(599785261), type, id));
 		List<KeyValuePair<long, string>> list = new List<KeyValuePair<long, string>>();
-		DataTable dataTable = await WelreTro.Data.DataReaderHelper.GetDataTableFromCsvAsync(new StringReader(actRsl.D), hasHeader: false);
+		DataTable dataTable = await WelreTro.Data.DataReaderHelper.GetDataTableFromCsvAsync(new StringReader(actRsl.D), mapIntToLong: false, hasTypeRecord: false);
 		// Each row becomes an id and text pair. Convert.ToInt64 throws if the id column is not
 		// numeric.
 		foreach (DataRow row in dataTable.Rows)

@@ -132,7 +132,7 @@ public sealed class SettingsForm : BaseForm
 	private SettingsForm()
 	{
 		this.InitializeComponent();
-		bnw(true);
+		SetBorderless(true);
 	}
 
 	/// <summary>
@@ -150,7 +150,7 @@ public sealed class SettingsForm : BaseForm
 			Owner = owner
 		};
 
-		newForm.bnv(owner);
+		newForm.ShowWithOwner(owner);
 	}
 
 	/// <summary>
@@ -201,7 +201,7 @@ public sealed class SettingsForm : BaseForm
 	{
 		try
 		{
-			foreach (SymbolInfo symbol in await AppPaths.dfj(false))
+			foreach (SymbolInfo symbol in await AppPaths.GetSymbolsAsync(false))
 			{
 				autoComplite.Add(symbol.Symbol);
 			}

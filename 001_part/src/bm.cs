@@ -229,7 +229,7 @@ public sealed class DocumentViewForm : BaseForm
     /// </summary>
     /// <param name="id"></param>
     /// <param name="parent"></param>
-    public static void ShowDocument(int id, Form parent) => new DocumentViewForm(id).ShowOwned(parent == null ? MainFormProvider.GetMainForm() : parent);
+    public static void ShowDocument(int id, Form parent) => new DocumentViewForm(id).ShowWithOwner(parent == null ? MainFormProvider.GetMainForm() : parent);
 
     /// <summary>
     /// Показываем справку
@@ -384,7 +384,7 @@ public sealed class DocumentViewForm : BaseForm
         ClientSize = new Size(536, 380);
         Controls.Add(panelContent);
         Controls.Add(panelHeader);
-        SetFrameBorder(true);
+        SetBorderless(true);
         FormBorderStyle = FormBorderStyle.None;
         Name = "DocumentViewForm";
         ShowInTaskbar = false;

@@ -299,15 +299,15 @@ namespace DataPro.Shared.Classes
 							.Append(this.PortBuyVal).Append('|')
 							.Append(this.PortSellVol).Append('|')
 							.Append(this.PortSellVal).ToString()
-							.Replace(StringCache.Get(-1142962951), StringCache.Get(-1142962957))
-							.Replace(StringCache.Get(-1142962951), StringCache.Get(-1142962957));
+							.Replace(StringTable.Get(-1142962951), StringTable.Get(-1142962957))
+							.Replace(StringTable.Get(-1142962951), StringTable.Get(-1142962957));
 						// Strip one leading and one trailing character when they match, keeping
 						// the line compact. The same trimming is applied to the full line below.
-						if (next.StartsWith(StringCache.Get(-1142962966)))
+						if (next.StartsWith(StringTable.Get(-1142962966)))
 						{
 							next = next.Remove(0, 1);
 						}
-						if (next.EndsWith(StringCache.Get(-1142962979)))
+						if (next.EndsWith(StringTable.Get(-1142962979)))
 						{
 							next = next.Remove(next.Length - 1, 1);
 						}
@@ -354,13 +354,13 @@ namespace DataPro.Shared.Classes
 						.Append(this.PortBuyVal).Append('|')
 						.Append(this.PortSellVol).Append('|')
 						.Append(this.PortSellVal).ToString()
-						.Replace(StringCache.Get(-1142962951), StringCache.Get(-1142962957))
-						.Replace(StringCache.Get(-1142962951), StringCache.Get(-1142962957));
-					if (first.StartsWith(StringCache.Get(-1142962966)))
+						.Replace(StringTable.Get(-1142962951), StringTable.Get(-1142962957))
+						.Replace(StringTable.Get(-1142962951), StringTable.Get(-1142962957));
+					if (first.StartsWith(StringTable.Get(-1142962966)))
 					{
 						first = first.Remove(0, 1);
 					}
-					if (first.EndsWith(StringCache.Get(-1142962979)))
+					if (first.EndsWith(StringTable.Get(-1142962979)))
 					{
 						first = first.Remove(first.Length - 1, 1);
 					}
@@ -731,13 +731,13 @@ namespace DataPro.Shared.Classes
 							.Append(this.BuyVal).Append('|')
 							.Append(this.SellVol).Append('|')
 							.Append(this.SellVal).ToString()
-							.Replace(StringCache.Get(-1142962951), StringCache.Get(-1142962957))
-							.Replace(StringCache.Get(-1142962951), StringCache.Get(-1142962957));
-						if (next.StartsWith(StringCache.Get(-1142962966)))
+							.Replace(StringTable.Get(-1142962951), StringTable.Get(-1142962957))
+							.Replace(StringTable.Get(-1142962951), StringTable.Get(-1142962957));
+						if (next.StartsWith(StringTable.Get(-1142962966)))
 						{
 							next = next.Remove(0, 1);
 						}
-						if (next.EndsWith(StringCache.Get(-1142962979)))
+						if (next.EndsWith(StringTable.Get(-1142962979)))
 						{
 							next = next.Remove(next.Length - 1, 1);
 						}
@@ -766,13 +766,13 @@ namespace DataPro.Shared.Classes
 						.Append(this.BuyVal).Append('|')
 						.Append(this.SellVol).Append('|')
 						.Append(this.SellVal).ToString()
-						.Replace(StringCache.Get(-1142962951), StringCache.Get(-1142962957))
-						.Replace(StringCache.Get(-1142962951), StringCache.Get(-1142962957));
-					if (first.StartsWith(StringCache.Get(-1142962966)))
+						.Replace(StringTable.Get(-1142962951), StringTable.Get(-1142962957))
+						.Replace(StringTable.Get(-1142962951), StringTable.Get(-1142962957));
+					if (first.StartsWith(StringTable.Get(-1142962966)))
 					{
 						first = first.Remove(0, 1);
 					}
-					if (first.EndsWith(StringCache.Get(-1142962979)))
+					if (first.EndsWith(StringTable.Get(-1142962979)))
 					{
 						first = first.Remove(first.Length - 1, 1);
 					}

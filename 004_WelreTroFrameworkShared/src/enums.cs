@@ -62,7 +62,12 @@ namespace WelreTro.Framework.Shared
         AccessDenied = 4,
         SessionReset = 5,
         DecryptFailed = 6,
-        InvalidInput = 7
+        InvalidInput = 7,
+        Warning = 8,
+        Expired = 9,
+        OK = Success,
+        Cmp = Success,
+        成功 = Success
     }
 
     public enum WebSocketCloseReason

@@ -6,6 +6,7 @@ namespace WelreTro.Data
     public enum EncodeMode
     {
         Ignored,
+        Ignore = Ignored,
         Convert,
         Compress
     }

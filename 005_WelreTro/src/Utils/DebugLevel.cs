@@ -8,5 +8,10 @@ namespace WelreTro.Utils
         None,
         Basic,
         Full,
+        All = Full,
+        Off = None,
+        Release = None,
+        Info = Basic,
+        Debug = Full,
     }
 }

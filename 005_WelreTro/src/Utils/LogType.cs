@@ -10,6 +10,11 @@ namespace WelreTro.Utils
         WARNING,
         DEBUG,
         ERROR,
-        EXCEPTION
+        EXCEPTION,
+        Info = INFO,
+        Warning = WARNING,
+        Debug = DEBUG,
+        Trace = DEBUG,
+        Error = ERROR
     }
 }

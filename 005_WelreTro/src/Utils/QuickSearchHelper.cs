@@ -8,13 +8,13 @@ namespace WelreTro.Utils
     /// </summary>
     public delegate int SearchByDelegated<TVal, TKey>(TVal val, TKey key);
 
-    public class QuickSearchHelper
+    public static class QuickSearchHelper
     {
         /// <summary>
         /// Binary search from start; the list must already be ordered by cmp. Returns -1 on null
         /// list or no match.
         /// </summary>
-        public static int IndexOf<TVal, TKey>(IList<TVal> list, TKey key, SearchByDelegated<TVal, TKey> cmp, int start = 0)
+        public static int IndexOf<TVal, TKey>(this IList<TVal> list, TKey key, SearchByDelegated<TVal, TKey> cmp, int start = 0)
         {
             if (list != null)
             {
@@ -36,7 +36,7 @@ namespace WelreTro.Utils
         /// Returns where key belongs: after a match, or the first slot past smaller elements.
         /// Example: [1,3,5], key 4 gives 2.
         /// </summary>
-        public static int InsertIndexOf<TVal, TKey>(IList<TVal> list, TKey key, SearchByDelegated<TVal, TKey> cmp, int start = 0)
+        public static int InsertIndexOf<TVal, TKey>(this IList<TVal> list, TKey key, SearchByDelegated<TVal, TKey> cmp, int start = 0)
         {
             if (list == null) return -1;
             int minIndex = start, maxIndex = list.Count - 1;
@@ -56,7 +56,7 @@ namespace WelreTro.Utils
             return minIndex;
         }
 
-        public static int InsertSorted<TVal, TKey>(IList<TVal> list, TKey key, TVal val, SearchByDelegated<TVal, TKey> cmp, int start = 0)
+        public static int InsertSorted<TVal, TKey>(this IList<TVal> list, TKey key, TVal val, SearchByDelegated<TVal, TKey> cmp, int start = 0)
         {
             int index = InsertIndexOf(list, key, cmp, start);
             // A null list gives -1 here, but the Insert below still needs a list.
@@ -69,14 +69,14 @@ namespace WelreTro.Utils
         /// Returns default when nothing matches, which cannot be told apart from a stored default
         /// value.
         /// </summary>
-        public static TVal ValueOf<TVal, TKey>(IList<TVal> list, TKey key, SearchByDelegated<TVal, TKey> cmp, int start = 0)
+        public static TVal ValueOf<TVal, TKey>(this IList<TVal> list, TKey key, SearchByDelegated<TVal, TKey> cmp, int start = 0)
         {
             int index = IndexOf(list, key, cmp, start);
             if (index >= 0) return list[index];
             else return default;
         }
 
-        public static bool TryGetValue<TVal, TKey>(IList<TVal> list, TKey key, SearchByDelegated<TVal, TKey> cmp, out TVal val, int start = 0)
+        public static bool TryGetValue<TVal, TKey>(this IList<TVal> list, TKey key, SearchByDelegated<TVal, TKey> cmp, out TVal val, int start = 0)
         {
             int index = IndexOf(list, key, cmp, start);
             if (index >= 0)

@@ -1,0 +1,47 @@
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+
+public class StartTests
+{
+    [Fact]
+    public void MainWindowOpensAndIsTheMainForm()
+    {
+        Ui.Run(() =>
+        {
+            MainForm form = new MainForm();
+            Form seen = null;
+            form.Shown += (sender, e) =>
+            {
+                seen = MainFormProvider.GetMainForm();
+                form.Close();
+            };
+            Application.Run(form);
+            Assert.Same(form, seen);
+        });
+    }
+
+    [Fact]
+    public void AboutOpensOwnedByTheMainWindowWithTheVersion()
+    {
+        Ui.Run(() =>
+        {
+            MainForm main = new MainForm();
+            AboutForm about = null;
+            Form owner = null;
+            string texts = null;
+            Ui.WhenOpen<AboutForm>(form =>
+            {
+                about = form;
+                owner = form.Owner;
+                texts = string.Join("|", Ui.All(form).Select(control => control.Text));
+                Ui.All(form).OfType<ControlBoxButton>().Single().PerformClick();
+            });
+            AboutForm.Show(null);
+            Assert.Same(main, owner);
+            Assert.Contains(AppSettings.GetAppVersion(), texts);
+            Assert.True(about.IsDisposed);
+            main.Dispose();
+        });
+    }
+}

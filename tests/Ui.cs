@@ -1,0 +1,61 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Runtime.ExceptionServices;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>
+/// Runs a test's window code on its own STA thread, and drives dialogs that open modally.
+/// </summary>
+internal static class Ui
+{
+    public static void Run(Action action)
+    {
+        Exception error = null;
+        Thread thread = new Thread(() =>
+        {
+            try
+            {
+                action();
+            }
+            catch (Exception ex)
+            {
+                error = ex;
+            }
+        });
+        thread.SetApartmentState(ApartmentState.STA);
+        thread.Start();
+        thread.Join();
+        if (error != null)
+        {
+            ExceptionDispatchInfo.Capture(error).Throw();
+        }
+    }
+
+    /// <summary>
+    /// Calls handle with the first open form of type T once it shows, from the message loop.
+    /// </summary>
+    public static void WhenOpen<T>(Action<T> handle) where T : Form
+    {
+        System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
+        timer.Tick += (sender, e) =>
+        {
+            T form = Application.OpenForms.OfType<T>().FirstOrDefault(open => open.Visible);
+            if (form != null)
+            {
+                timer.Dispose();
+                handle(form);
+            }
+        };
+        timer.Start();
+    }
+
+    public static IEnumerable<Control> All(Control parent)
+    {
+        return parent.Controls.Cast<Control>().SelectMany(child => new[] { child }.Concat(All(child)));
+    }
+}
