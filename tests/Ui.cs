@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.ExceptionServices;
@@ -9,27 +10,46 @@ using Xunit;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 /// <summary>
-/// Runs a test's window code on its own STA thread, and drives dialogs that open modally.
+/// Runs the tests' window code on one STA thread (Mono's WinForms keeps to one user interface
+/// thread), and drives dialogs that open modally.
 /// </summary>
 internal static class Ui
 {
-    public static void Run(Action action)
+    private static readonly BlockingCollection<Action> work = new BlockingCollection<Action>();
+
+    static Ui()
     {
-        Exception error = null;
         Thread thread = new Thread(() =>
         {
-            try
+            foreach (Action action in work.GetConsumingEnumerable())
             {
                 action();
             }
-            catch (Exception ex)
-            {
-                error = ex;
-            }
         });
+        thread.IsBackground = true;
         thread.SetApartmentState(ApartmentState.STA);
         thread.Start();
-        thread.Join();
+    }
+
+    public static void Run(Action action)
+    {
+        Exception error = null;
+        using (ManualResetEventSlim done = new ManualResetEventSlim())
+        {
+            work.Add(() =>
+            {
+                try
+                {
+                    action();
+                }
+                catch (Exception ex)
+                {
+                    error = ex;
+                }
+                done.Set();
+            });
+            done.Wait();
+        }
         if (error != null)
         {
             ExceptionDispatchInfo.Capture(error).Throw();

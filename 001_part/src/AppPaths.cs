@@ -41,7 +41,6 @@ internal static class AppPaths
     /// </summary>
     public static async Task StartAsync()
     {
-        Directory.CreateDirectory(car());
         session = new DataSession();
         ServerLink.PushHandler(message => session.PushMessageAsync(message.ToObject<Msg>(), 0));
         foreach (TypeEnum type in dataTypes)
@@ -58,7 +57,7 @@ internal static class AppPaths
 
     private static SeriesCache CreateSeriesCache(TypeEnum type)
     {
-        string path = car() + type + Path.DirectorySeparatorChar;
+        string path = car() + type;
         switch (type)
         {
         case TypeEnum.Daily:
@@ -160,7 +159,7 @@ internal static class AppPaths
     public static async Task<int> car(MirroredStore series, TypeEnum type)
     {
         SeriesCache cache = cak[type];
-        int count = await series.GetCountAsync();
+        int count = (await series.GetAllAsync()).Count;
         series.GetPrimaryStore().GetContext().RemoveItem(series.GetPrimaryStore());
         series.GetSecondaryStore()?.GetContext().RemoveItem(series.GetSecondaryStore());
         cache.GetSeriesMap().TryRemove(series.GetLabel(), out _);

@@ -1,12 +1,14 @@
 using System.Text;
 
 /// <summary>
-/// A series entry of the detail store, which also keeps the series' full name after the common
-/// fields.
+/// A series entry of the detail store, which also keeps the series' field set (category) and
+/// full name after the common fields.
 /// </summary>
 internal sealed class FileSeries : RecordBase
 {
-    private const int NameOffset = 0x34;
+    internal const int CategoryOffset = 0x34;
+
+    private const int NameOffset = 0x35;
 
     private const int NameLength = 45;
 
@@ -33,6 +35,7 @@ internal sealed class FileSeries : RecordBase
     {
         bool changed = this.IsDirty();
         byte[] buffer = base.Serialize();
+        buffer[CategoryOffset] = this.category;
         if (changed)
         {
             FieldCodec.CopyPadded(Encoding.ASCII.GetBytes(this.name), buffer, NameOffset, NameLength, 0);
@@ -43,6 +46,7 @@ internal sealed class FileSeries : RecordBase
     public override void Deserialize(byte[] dsrc, int dsrcPos)
     {
         base.Deserialize(dsrc, dsrcPos);
+        this.category = dsrc[dsrcPos + CategoryOffset];
         this.name = FieldCodec.ReadAsciiString(dsrc, dsrcPos + NameOffset, NameLength);
     }
 }

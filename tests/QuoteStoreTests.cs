@@ -1,0 +1,37 @@
+using System.Data.SQLite;
+using System.IO;
+using System.Reflection;
+using System.Threading.Tasks;
+using DataPro.Shared.Classes;
+using Xunit;
+
+public class QuoteStoreTests
+{
+    /// <summary>
+    /// The store's connection string is a hidden string, so the test points it at a file of its
+    /// own and hands the pushes to the store's insert as its write loop does.
+    /// </summary>
+    [Fact]
+    public async Task PushedChartsAndMarketsReachTheSessionStore()
+    {
+        AppSettings.LoadSettings();
+        string file = Path.GetTempFileName();
+        RecordStore store = new RecordStore(new DataSession());
+        typeof(SqliteDataStore).GetField("connectionString", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(store, "Data Source=" + file);
+        MethodInfo insert = typeof(RecordStore).GetMethod("InsertMessageAsync", BindingFlags.NonPublic | BindingFlags.Instance);
+        using (SQLiteConnection connection = new SQLiteConnection("Data Source=" + file))
+        {
+            connection.Open();
+            new SQLiteCommand("create table charts (symbol, timeframe, datachar); create table markets (symbol primary key, id, cid, timestamp)", connection).ExecuteNonQuery();
+
+            await (Task<int>)insert.Invoke(store, new object[] { connection, new Msg { Topic = "/Chart/ABC", Data = "D1#xyz" } });
+            string market = "[[{\"N\":\"symbol\",\"S\":\"ABC\"},{\"F\":2,\"N\":\"id\",\"S\":\"7\"},{\"F\":2,\"N\":\"cid\",\"S\":\"1\"}]]";
+            Assert.Equal(1, await (Task<int>)insert.Invoke(store, new object[] { connection, new Msg { Topic = "/Market", Data = market } }));
+
+            Assert.Equal("ABC|D1|xyz", new SQLiteCommand("select symbol || '|' || timeframe || '|' || datachar from charts", connection).ExecuteScalar());
+            Assert.Equal("ABC|7|1", new SQLiteCommand("select symbol || '|' || id || '|' || cid from markets", connection).ExecuteScalar());
+        }
+        Assert.Equal("ABC", AppPaths.GetSymbols()[7].Symbol);
+        File.Delete(file);
+    }
+}
