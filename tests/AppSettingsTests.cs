@@ -49,20 +49,26 @@ public class AppSettingsTests
         string separator = StringTable.la(599726736);
         string name = StringTable.la(599723427);
         object saved = AppSettings.GetUserKey().GetValue(name);
-        AppSettings.SetDataFolder("data");
-        Assert.Equal("data" + separator, AppSettings.GetDataFolder());
-        AppSettings.SetDataFolder("data" + separator);
-        Assert.Equal("data" + separator, AppSettings.GetDataFolder());
-        AppSettings.LoadSettings();
-        Assert.Equal("data" + separator, AppSettings.GetDataFolder());
-        if (saved == null)
+        try
         {
-            AppSettings.GetUserKey().DeleteValue(name);
+            AppSettings.SetDataFolder("data");
+            Assert.Equal("data" + separator, AppSettings.GetDataFolder());
+            AppSettings.SetDataFolder("data" + separator);
+            Assert.Equal("data" + separator, AppSettings.GetDataFolder());
+            AppSettings.LoadSettings();
+            Assert.Equal("data" + separator, AppSettings.GetDataFolder());
         }
-        else
+        finally
         {
-            AppSettings.GetUserKey().SetValue(name, saved);
+            if (saved == null)
+            {
+                AppSettings.GetUserKey().DeleteValue(name);
+            }
+            else
+            {
+                AppSettings.GetUserKey().SetValue(name, saved);
+            }
+            AppSettings.LoadSettings();
         }
-        AppSettings.LoadSettings();
     }
 }
