@@ -418,7 +418,7 @@ public sealed class ActivationForm3 : BaseForm
 		this.unbindButton.Values.Text = resources.GetString("kryptonButton3.Values.Text");
 		this.unbindButton.Click += new System.EventHandler(this.UnbindButton_Click);
 		// 
-		// kryptonPanel1
+		// kryptonPanel3
 		// 
 		this.contentPanel.Controls.Add(this.dateTextBox4);
 		this.contentPanel.Controls.Add(this.dateTextBox3);
@@ -441,8 +441,8 @@ public sealed class ActivationForm3 : BaseForm
 		this.contentPanel.Controls.Add(this.captionLabel5);
 		this.contentPanel.Controls.Add(this.captionLabel4);
 		this.contentPanel.Controls.Add(this.captionLabel8);
-		resources.ApplyResources(this.contentPanel, "kryptonPanel1");
-		this.contentPanel.Name = "kryptonPanel1";
+		resources.ApplyResources(this.contentPanel, "kryptonPanel3");
+		this.contentPanel.Name = "kryptonPanel3";
 		this.contentPanel.StateNormal.Color1 = System.Drawing.Color.Gainsboro;
 		// 
 		// kryptonTextBox7
