@@ -9,15 +9,14 @@ public class StartTests
     {
         Ui.Run(() =>
         {
+            // Disposed rather than closed: closing signals the shutdown that stops the
+            // background loops for the rest of the test run.
             MainForm form = new MainForm();
-            Form seen = null;
-            form.Shown += (sender, e) =>
-            {
-                seen = MainFormProvider.GetMainForm();
-                form.Close();
-            };
-            Application.Run(form);
-            Assert.Same(form, seen);
+            form.Show();
+            Application.DoEvents();
+            Assert.True(form.Visible);
+            Assert.Same(form, MainFormProvider.GetMainForm());
+            form.Dispose();
         });
     }
 
