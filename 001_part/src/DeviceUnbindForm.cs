@@ -44,42 +44,18 @@ public sealed class DeviceUnbindForm : BaseForm
         }
     }
 
-    protected override void Dispose(bool disposing)
-    {
-        if (disposing) components?.Dispose();
-        base.Dispose(disposing);
-    }
-
     #region Layout
 
-    private System.ComponentModel.IContainer components;
-    private KryptonPanel panelHeader;
-    private ControlBoxButton buttonClose;
-    private PictureBox pictureBoxIcon;
-    private KryptonLabel labelTitle;
-    private KryptonPanel panelContent;
     private KryptonLabel labelLogin;
     private KryptonTextBox loginTextBox;
     private KryptonLabel labelPassword;
     private KryptonTextBox passwordTextBox;
     private KryptonButton okButton;
     private KryptonButton cancelButton;
-    private FormDragger formDragger;
 
     private void InitializeComponent()
     {
-        components = new System.ComponentModel.Container();
-        panelHeader = new KryptonPanel { Dock = DockStyle.Top, Height = 30, BackColor = Color.Black };
-        panelHeader.StateNormal.Color1 = Color.Black;
-        buttonClose = new ControlBoxButton { Location = new Point(330, 0), Size = new Size(30, 30), TabStop = false };
-        buttonClose.StateNormal.Back.Color1 = Color.Transparent;
-        pictureBoxIcon = new PictureBox { Location = new Point(6, 5), Size = new Size(20, 20), SizeMode = PictureBoxSizeMode.StretchImage, Image = ImageResources.GetBitmap12() };
-        labelTitle = new KryptonLabel { Location = new Point(30, 7), ForeColor = Color.White };
-        labelTitle.Values.Text = LocalizeHelper.GetText("Отвязка устройства", "Unbind device");
-        panelHeader.Controls.AddRange(new Control[] { buttonClose, pictureBoxIcon, labelTitle });
-
-        panelContent = new KryptonPanel { Dock = DockStyle.Fill };
-        panelContent.StateNormal.Color1 = Color.Gainsboro;
+        KryptonPanel panelContent = CreateFrame(LocalizeHelper.GetText("Отвязка устройства", "Unbind device"), new Size(360, 150));
         labelLogin = new KryptonLabel { Location = new Point(12, 17) };
         labelLogin.Values.Text = LocalizeHelper.GetText("Логин", "Login");
         loginTextBox = new KryptonTextBox { Location = new Point(120, 14), Size = new Size(226, 20), TabIndex = 0 };
@@ -94,17 +70,7 @@ public sealed class DeviceUnbindForm : BaseForm
         cancelButton.Click += (sender, e) => Close();
         panelContent.Controls.AddRange(new Control[] { labelLogin, loginTextBox, labelPassword, passwordTextBox, okButton, cancelButton });
 
-        formDragger = new FormDragger(components);
-        formDragger.SetTargetControl(panelHeader);
-
-        ClientSize = new Size(360, 150);
-        Controls.Add(panelContent);
-        Controls.Add(panelHeader);
-        SetBorderless(true);
         Name = "DeviceUnbindForm";
-        ShowInTaskbar = false;
-        StartPosition = FormStartPosition.CenterParent;
-        Text = LocalizeHelper.GetText("Отвязка устройства", "Unbind device");
     }
 
     #endregion

@@ -35,40 +35,16 @@ public sealed class HostForm : BaseForm
         }
     }
 
-    protected override void Dispose(bool disposing)
-    {
-        if (disposing) components?.Dispose();
-        base.Dispose(disposing);
-    }
-
     #region Layout
 
-    private System.ComponentModel.IContainer components;
-    private KryptonPanel panelHeader;
-    private ControlBoxButton buttonClose;
-    private PictureBox pictureBoxIcon;
-    private KryptonLabel labelTitle;
-    private KryptonPanel panelContent;
     private KryptonLabel labelHost;
     private KryptonTextBox hostTextBox;
     private KryptonButton okButton;
     private KryptonButton cancelButton;
-    private FormDragger formDragger;
 
     private void InitializeComponent()
     {
-        components = new System.ComponentModel.Container();
-        panelHeader = new KryptonPanel { Dock = DockStyle.Top, Height = 30, BackColor = Color.Black };
-        panelHeader.StateNormal.Color1 = Color.Black;
-        buttonClose = new ControlBoxButton { Location = new Point(330, 0), Size = new Size(30, 30), TabStop = false };
-        buttonClose.StateNormal.Back.Color1 = Color.Transparent;
-        pictureBoxIcon = new PictureBox { Location = new Point(6, 5), Size = new Size(20, 20), SizeMode = PictureBoxSizeMode.StretchImage, Image = ImageResources.GetBitmap12() };
-        labelTitle = new KryptonLabel { Location = new Point(30, 7), ForeColor = Color.White };
-        labelTitle.Values.Text = LocalizeHelper.GetText("Сервер", "Server");
-        panelHeader.Controls.AddRange(new Control[] { buttonClose, pictureBoxIcon, labelTitle });
-
-        panelContent = new KryptonPanel { Dock = DockStyle.Fill };
-        panelContent.StateNormal.Color1 = Color.Gainsboro;
+        KryptonPanel panelContent = CreateFrame(LocalizeHelper.GetText("Сервер", "Server"), new Size(360, 146));
         labelHost = new KryptonLabel { Location = new Point(12, 17) };
         labelHost.Values.Text = LocalizeHelper.GetText("Адрес сервера", "Server address");
         hostTextBox = new KryptonTextBox { Location = new Point(12, 40), Size = new Size(334, 20), TabIndex = 0 };
@@ -80,17 +56,7 @@ public sealed class HostForm : BaseForm
         cancelButton.Click += (sender, e) => Close();
         panelContent.Controls.AddRange(new Control[] { labelHost, hostTextBox, okButton, cancelButton });
 
-        formDragger = new FormDragger(components);
-        formDragger.SetTargetControl(panelHeader);
-
-        ClientSize = new Size(360, 146);
-        Controls.Add(panelContent);
-        Controls.Add(panelHeader);
-        SetBorderless(true);
         Name = "HostForm";
-        ShowInTaskbar = false;
-        StartPosition = FormStartPosition.CenterParent;
-        Text = LocalizeHelper.GetText("Сервер", "Server");
     }
 
     #endregion

@@ -24,17 +24,12 @@ public sealed class ProgressForm : BaseForm
 
     private ProgressForm()
     {
-        detailLabel = new Label { Dock = DockStyle.Top, Height = 24, ForeColor = Color.White };
+        detailLabel = new Label { Dock = DockStyle.Top, Height = 24 };
         progressBar = new ProgressBar { Dock = DockStyle.Top, Height = 20 };
-        speedLabel = new Label { Dock = DockStyle.Top, Height = 24, ForeColor = Color.White };
-        ControlBoxButton closeButton = new ControlBoxButton { Dock = DockStyle.Right, Width = 30 };
-        Panel content = new Panel { Dock = DockStyle.Fill, BackColor = Color.Black, Padding = new Padding(8) };
-        content.Controls.AddRange(new Control[] { speedLabel, progressBar, detailLabel, closeButton });
-        Controls.Add(content);
-        SetBorderless(true);
-        ClientSize = new Size(420, 90);
-        ShowInTaskbar = false;
-        StartPosition = FormStartPosition.CenterParent;
+        speedLabel = new Label { Dock = DockStyle.Top, Height = 24 };
+        Panel content = CreateFrame(LocalizeHelper.GetText("Загрузка данных", "Data download"), new Size(420, 110));
+        content.Padding = new Padding(8);
+        content.Controls.AddRange(new Control[] { speedLabel, progressBar, detailLabel });
         refreshTimer = new Timer { Interval = 500 };
         refreshTimer.Tick += (sender, e) => ShowState();
         refreshTimer.Start();
