@@ -138,7 +138,7 @@ public sealed class SettingsForm : BaseForm
 	/// <summary>
 	/// Авто комплит
 	/// </summary>
-	private static AutoCompleteStringCollection autoComplite = new AutoCompleteStringCollection();
+	private AutoCompleteStringCollection autoComplite = new AutoCompleteStringCollection();
 
 	/// <summary>
 	/// Показ формы
@@ -573,12 +573,9 @@ public sealed class SettingsForm : BaseForm
 
 	private void checkProxyCredentials_CheckedChanged(object sender, EventArgs e)
 	{
-		if (checkProxyCredentials.Checked)
-		{
-			textProxyUser.Enabled = checkProxyCredentials.Checked;
-			textProxyPassword.Enabled = checkProxyCredentials.Checked;
-			textProxyDomain.Enabled = checkProxyCredentials.Checked;
-		}
+		textProxyUser.Enabled = checkProxyCredentials.Checked;
+		textProxyPassword.Enabled = checkProxyCredentials.Checked;
+		textProxyDomain.Enabled = checkProxyCredentials.Checked;
 	}
 
 	private void checkExtraOptions_CheckedChanged(object sender, EventArgs e)
@@ -593,11 +590,8 @@ public sealed class SettingsForm : BaseForm
 
 	private void checkProxyServer_CheckedChanged(object sender, EventArgs e)
 	{
-		if (checkProxyServer.Checked)
-		{
-			textProxyHost.Enabled = checkProxyServer.Checked;
-			textPort.Enabled = checkProxyServer.Checked;
-		}
+		textProxyHost.Enabled = checkProxyServer.Checked;
+		textPort.Enabled = checkProxyServer.Checked;
 	}
 
 	private void radioMode_CheckedChanged(object sender, EventArgs e)
@@ -623,7 +617,28 @@ public sealed class SettingsForm : BaseForm
 	private void buttonDownloadTool_Click(object sender, EventArgs e)
 	{
 		string path = AppSettings.GetBackupFolder() + ToolArchiveName;
-		SystemHelper.DownloadFile(ToolArchiveName, path);
+		try
+		{
+			SystemHelper.DownloadFile(ToolArchiveName, path);
+		}
+		catch (Exception exc)
+		{
+			Log.Write(LogType.Error, "Ошибка загрузки программы: "
+				+ exc.Message
+				+ (DebugHelper.Level != DebugLevel.None
+					? Environment.NewLine + exc.StackTrace
+					: string.Empty));
+
+			MainFormProvider.bgi();
+
+			MessageBox.Show(
+				LocalizeHelper.GetText("Не удалось загрузить программу: " + exc.Message, "Failed to download the program: " + exc.Message),
+				LocalizeHelper.GetText("Ошибка", "Error"),
+				MessageBoxButtons.OK,
+				MessageBoxIcon.Error);
+			return;
+		}
+
 		SystemHelper.ExtractZip(path, false);
 
 		MessageBox.Show(

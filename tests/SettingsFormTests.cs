@@ -1,0 +1,134 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+
+public class SettingsFormTests
+{
+    [Fact]
+    public void OkSavesTheEditsAndTheDependentBoxesFollow()
+    {
+        Ui.Run(() =>
+        {
+            AppSettings.LoadSettings();
+            AppSettings.SetMode(FilterMode.Criteria);
+            AppSettings.SetDarkTheme(true);
+            AppSettings.SetLargeFont(true);
+            AppSettings.SetShowBanner(true);
+            bool[] dependentsEnabled = null;
+            List<string> captions = ShowAndDrive(form =>
+            {
+                Get<CheckBox>(form, "checkExtraOptions").Checked = true;
+                Get<CheckBox>(form, "checkDarkTheme").Checked = false;
+                Get<ComboBox>(form, "comboBanner").SelectedIndex = 1;
+                Get<TextBox>(form, "textPort").Text = "3128";
+                Get<Button>(form, "kbtnOk").PerformClick();
+                dependentsEnabled = new[] { Get<CheckBox>(form, "checkDebugMode").Enabled, Get<CheckBox>(form, "checkVerbose").Enabled };
+                // The changed settings disconnect and show the progress window; the reconnect that
+                // would hide it cannot happen here.
+                Application.OpenForms.OfType<ProgressForm>().Single().Close();
+            });
+            AppSettings.LoadSettings();
+            Assert.False(AppSettings.GetDarkTheme());
+            Assert.False(AppSettings.GetShowBanner());
+            Assert.True(AppSettings.GetIsCompact());
+            Assert.Equal(3128, AppSettings.GetPortNumber());
+            Assert.Equal(new[] { false, true }, dependentsEnabled);
+            // The symbol list cannot be read here (its store is hidden), then the save is confirmed.
+            Assert.Equal(new[] { "Information", "Information" }, captions);
+        });
+    }
+
+    [Fact]
+    public void UncheckingTheProxyBoxesDisablesTheirFields()
+    {
+        Ui.Run(() =>
+        {
+            AppSettings.LoadSettings();
+            string[] fields = { "textProxyHost", "textPort", "textProxyUser", "textProxyPassword", "textProxyDomain" };
+            bool[] enabled = null;
+            ShowAndDrive(form =>
+            {
+                foreach (string box in new[] { "checkConnection", "checkProxyServer", "checkProxyCredentials" })
+                {
+                    Get<CheckBox>(form, box).Checked = true;
+                }
+                Get<CheckBox>(form, "checkProxyServer").Checked = false;
+                Get<CheckBox>(form, "checkProxyCredentials").Checked = false;
+                enabled = fields.Select(name => Get<TextBox>(form, name).Enabled).ToArray();
+            });
+            Assert.All(enabled, Assert.False);
+        });
+    }
+
+    [Fact]
+    public void DownloadToolReportsTheFailedDownload()
+    {
+        Ui.Run(() =>
+        {
+            AppSettings.LoadSettings();
+            List<string> captions = ShowAndDrive(form =>
+            {
+                Get<TabControl>(form, "ktabConfig").SelectedIndex = 2;
+                Get<CheckBox>(form, "checkExtraOptions").Checked = true;
+                Get<Button>(form, "buttonDownloadTool").PerformClick();
+            });
+            Assert.Equal("Error", captions.Last());
+        });
+    }
+
+    private static T Get<T>(Form form, string name) where T : Control
+    {
+        return (T)form.Controls.Find(name, true).Single();
+    }
+
+    private static bool IsMessageBox(Form form)
+    {
+        return form.Visible && form.GetType().Name == "MessageBoxForm";
+    }
+
+    /// <summary>
+    /// Shows the dialog, answers each message box with its first button (OK, Yes) and notes its
+    /// caption; once the dialog has shown its first message and none is open, runs act on it and
+    /// closes it.
+    /// </summary>
+    private static List<string> ShowAndDrive(Action<SettingsForm> act)
+    {
+        List<string> captions = new List<string>();
+        Timer answer = new Timer { Interval = 100 };
+        answer.Tick += (sender, e) =>
+        {
+            Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(IsMessageBox);
+            if (box != null)
+            {
+                captions.Add(box.Text);
+                box.Controls.OfType<Button>().First().PerformClick();
+            }
+        };
+        Timer drive = new Timer { Interval = 100 };
+        drive.Tick += (sender, e) =>
+        {
+            SettingsForm form = Application.OpenForms.OfType<SettingsForm>().FirstOrDefault(open => open.Visible);
+            if (form != null && captions.Count > 0 && !Application.OpenForms.Cast<Form>().Any(IsMessageBox))
+            {
+                drive.Dispose();
+                try
+                {
+                    act(form);
+                }
+                catch (Exception ex)
+                {
+                    // What would reach the unhandled-exception dialog.
+                    captions.Add(ex.GetType().Name);
+                }
+                form.Close();
+            }
+        };
+        answer.Start();
+        drive.Start();
+        SettingsForm.ShowSettings(null);
+        answer.Dispose();
+        return captions;
+    }
+}
