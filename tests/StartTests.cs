@@ -11,6 +11,8 @@ public class StartTests
         {
             MainForm form = new MainForm();
             Form seen = null;
+            // The task page reports at start that the server cannot be reached.
+            Ui.WhenOpen("MessageBoxForm", box => box.Close());
             form.Shown += (sender, e) =>
             {
                 seen = MainFormProvider.GetMainForm();

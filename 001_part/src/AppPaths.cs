@@ -90,6 +90,15 @@ internal static class AppPaths
     }
 
     /// <summary>
+    /// As RunLogged, giving the task's result, or null when it failed.
+    /// </summary>
+    private static async Task<T> RunLogged<T>(Task<T> task) where T : class
+    {
+        await RunLogged((Task)task);
+        return task.Status == TaskStatus.RanToCompletion ? task.Result : null;
+    }
+
+    /// <summary>
     /// Stops the stores' write loops once what they hold is written, and saves the series stores.
     /// </summary>
     public static async Task FlushAsync()
@@ -182,10 +191,11 @@ internal static class AppPaths
 
     /// <summary>
     /// Reads the symbols from the session store; forceReload keeps only those with a market row.
+    /// A failed read is logged and gives an empty list.
     /// </summary>
     public static async Task<List<SymbolInfo>> GetSymbolsAsync(bool forceReload)
     {
-        List<SymbolInfo> list = await session.GetRecordsAsync(forceReload);
+        List<SymbolInfo> list = await RunLogged(session.GetRecordsAsync(forceReload)) ?? new List<SymbolInfo>();
         lock (symbols)
         {
             foreach (SymbolInfo symbol in list)
@@ -197,11 +207,12 @@ internal static class AppPaths
     }
 
     /// <summary>
-    /// The records of a symbol's store (cid) for its code (eid) from the encoded date key on.
+    /// The records of a symbol's store (cid) for its code (eid) from the encoded date key on; a
+    /// failed read is logged and gives null.
     /// </summary>
     public static async Task<List<DataInfo>> GetHistoryAsync(TypeEnum type, int cid, int eid, string day, int maxCount)
     {
-        return await sources[type].FetchRangeAsync(cid, eid, DataHelper.ToInt(day), maxCount);
+        return await RunLogged(sources[type].FetchRangeAsync(cid, eid, DataHelper.ToInt(day), maxCount));
     }
 
     /// <summary>

@@ -25,7 +25,12 @@ public sealed class MainForm : Form
         AppSettings.LoadSettings();
         ServerLink.AddConnected(() => OnLinkChanged(true));
         ServerLink.AddDisconnected(() => OnLinkChanged(false));
-        await AppPaths.StartAsync();
+        Task started = AppPaths.StartAsync();
+        // The pages read the settings and the local data as they open, so they come after both.
+        HostPage(tabPages.TabPages[0], new MarketDataForm());
+        HostPage(tabPages.TabPages[1], new PriceExportForm());
+        HostPage(tabPages.TabPages[2], new DateRangeListForm());
+        await started;
         await ServerLink.ConnectAsync2();
     }
 
@@ -128,9 +133,6 @@ public sealed class MainForm : Form
         TabPage pageSeries = new TabPage(LocalizeHelper.GetText("Серии", "Series"));
         TabPage pageTasks = new TabPage(LocalizeHelper.GetText("Задачи", "Tasks"));
         tabPages.TabPages.AddRange(new[] { pageMarket, pageSeries, pageTasks });
-        // HostPage(pageMarket, new MarketDataForm());
-        // HostPage(pageSeries, new PriceExportForm());
-        // HostPage(pageTasks, new DateRangeListForm());
 
         Controls.Add(tabPages);
         Controls.Add(panelButtons);

@@ -57,7 +57,7 @@ public sealed class MarketDataForm : Form
     private KryptonLabel label2;
     private TypeSelectorControl typeSelector;
     private int totalDays = 3;
-    private string dateFormat = LocalizeHelper.GetText("История торгов", "Price history");
+    private string dateFormat = "dd.MM.yyyy";
 
     public MarketDataForm()
     {
@@ -85,7 +85,7 @@ public sealed class MarketDataForm : Form
         if (typeSelector.GetSelectedType() == TypeEnum.Stock) dataGridView.DataSource = historyData.Cast<DInfo>().ToList();
         else if (typeSelector.GetSelectedType() == TypeEnum.Investing) dataGridView.DataSource = historyData.Cast<TInfo>().ToList();
         else dataGridView.DataSource = historyData.Cast<MInfo>().ToList();
-        rowsLabel.Text = LocalizeHelper.GetText("Строк получено: ", "Rows received: ") + historyData.Count().ToString("#,## 0");
+        rowsLabel.Text = LocalizeHelper.GetText("Строк получено: ", "Rows received: ") + historyData.Count().ToString("#,##0");
     }
 
     private async void OnFormShown(object sender, EventArgs e)
@@ -178,8 +178,8 @@ public sealed class MarketDataForm : Form
     private async void TypeSelector_TypeChanged(object sender, TypeEnum viewType)
     {
         dateFormat = viewType == TypeEnum.Stock
-            ? LocalizeHelper.GetText("История торгов", "Price history")
-            : LocalizeHelper.GetText("История сделок", "Trade history");
+            ? "dd.MM.yyyy"
+            : "dd.MM.yyyy HH:mm:ss";
 
         // Column visibility follows the data type: Stock shows its extra columns, and Investing
         // hides the price and value columns and shows dividends.
@@ -304,13 +304,13 @@ public sealed class MarketDataForm : Form
             e.FormattingApplied = true;
             e.CellStyle.SelectionForeColor = e.CellStyle.ForeColor = SystemHelper.PickCompareColor(row.RefPx, row.ClosePx);
         }
-        else if (column.DataPropertyName.Contains("Volume"))
+        else if (column.DataPropertyName.Contains("Vol"))
         {
             var result = SystemHelper.FormatSizeLocalized(value, 1000, 1);
             e.Value = new StringBuilder(result.Item1).Append(' ').Append(result.Item2).ToString();
             e.FormattingApplied = true;
         }
-        else if (column.DataPropertyName.Contains("Value"))
+        else if (column.DataPropertyName.Contains("Val"))
         {
             // Stock-type symbols and the FORTS exchange pass 1000 * 1000 as the last argument; all
             // others pass 1000.
@@ -674,9 +674,9 @@ public sealed class MarketDataForm : Form
         // 
         // Volume
         // 
-        this.volumeColumn.DataPropertyName = "Volume";
+        this.volumeColumn.DataPropertyName = "Vol";
         dataGridViewCellStyle20.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleRight;
-        dataGridViewCellStyle20.Format = "#,## 0";
+        dataGridViewCellStyle20.Format = "#,##0";
         dataGridViewCellStyle20.NullValue = null;
         this.volumeColumn.DefaultCellStyle = dataGridViewCellStyle20;
         resources.ApplyResources(this.volumeColumn, "Volume");
@@ -685,9 +685,9 @@ public sealed class MarketDataForm : Form
         // 
         // AvgVolume
         // 
-        this.avgVolumeColumn.DataPropertyName = "Value";
+        this.avgVolumeColumn.DataPropertyName = "Val";
         dataGridViewCellStyle21.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleRight;
-        dataGridViewCellStyle21.Format = "#,## 0";
+        dataGridViewCellStyle21.Format = "#,##0";
         this.avgVolumeColumn.DefaultCellStyle = dataGridViewCellStyle21;
         resources.ApplyResources(this.avgVolumeColumn, "AvgVolume");
         this.avgVolumeColumn.Name = "AvgVolume";
@@ -706,7 +706,7 @@ public sealed class MarketDataForm : Form
         // 
         this.baseCapitalColumn.DataPropertyName = "BaseCapital";
         dataGridViewCellStyle23.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleRight;
-        dataGridViewCellStyle23.Format = "#,## 0";
+        dataGridViewCellStyle23.Format = "#,##0";
         this.baseCapitalColumn.DefaultCellStyle = dataGridViewCellStyle23;
         resources.ApplyResources(this.baseCapitalColumn, "BaseCapital");
         this.baseCapitalColumn.Name = "BaseCapital";
@@ -716,7 +716,7 @@ public sealed class MarketDataForm : Form
         // 
         this.tradedValueColumn.DataPropertyName = "TradedValue";
         dataGridViewCellStyle24.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleRight;
-        dataGridViewCellStyle24.Format = "#,## 0";
+        dataGridViewCellStyle24.Format = "#,##0";
         this.tradedValueColumn.DefaultCellStyle = dataGridViewCellStyle24;
         resources.ApplyResources(this.tradedValueColumn, "TradedValue");
         this.tradedValueColumn.Name = "TradedValue";
@@ -726,7 +726,7 @@ public sealed class MarketDataForm : Form
         // 
         this.currencyValueColumn.DataPropertyName = "CurrencyValue";
         dataGridViewCellStyle25.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleRight;
-        dataGridViewCellStyle25.Format = "#,## 0";
+        dataGridViewCellStyle25.Format = "#,##0";
         this.currencyValueColumn.DefaultCellStyle = dataGridViewCellStyle25;
         resources.ApplyResources(this.currencyValueColumn, "CurrencyValue");
         this.currencyValueColumn.Name = "CurrencyValue";
@@ -736,7 +736,7 @@ public sealed class MarketDataForm : Form
         // 
         this.capitalizationColumn.DataPropertyName = "Capitalization";
         dataGridViewCellStyle26.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleRight;
-        dataGridViewCellStyle26.Format = "#,## 0";
+        dataGridViewCellStyle26.Format = "#,##0";
         this.capitalizationColumn.DefaultCellStyle = dataGridViewCellStyle26;
         resources.ApplyResources(this.capitalizationColumn, "Capitalization");
         this.capitalizationColumn.Name = "Capitalization";
@@ -746,7 +746,7 @@ public sealed class MarketDataForm : Form
         // 
         this.growthColumn.DataPropertyName = "Growth";
         dataGridViewCellStyle27.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleRight;
-        dataGridViewCellStyle27.Format = "#,## 0";
+        dataGridViewCellStyle27.Format = "#,##0";
         this.growthColumn.DefaultCellStyle = dataGridViewCellStyle27;
         resources.ApplyResources(this.growthColumn, "Growth");
         this.growthColumn.Name = "Growth";
@@ -765,7 +765,7 @@ public sealed class MarketDataForm : Form
         // 
         this.growthPercentColumn.DataPropertyName = "GrowthPercent";
         dataGridViewCellStyle29.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleRight;
-        dataGridViewCellStyle29.Format = "#,## 0";
+        dataGridViewCellStyle29.Format = "#,##0";
         this.growthPercentColumn.DefaultCellStyle = dataGridViewCellStyle29;
         resources.ApplyResources(this.growthPercentColumn, "GrowthPercent");
         this.growthPercentColumn.Name = "GrowthPercent";
@@ -775,7 +775,7 @@ public sealed class MarketDataForm : Form
         // 
         this.declinePercentColumn.DataPropertyName = "DeclinePercent";
         dataGridViewCellStyle30.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleRight;
-        dataGridViewCellStyle30.Format = "#,## 0";
+        dataGridViewCellStyle30.Format = "#,##0";
         this.declinePercentColumn.DefaultCellStyle = dataGridViewCellStyle30;
         resources.ApplyResources(this.declinePercentColumn, "DeclinePercent");
         this.declinePercentColumn.Name = "DeclinePercent";
@@ -785,7 +785,7 @@ public sealed class MarketDataForm : Form
         // 
         this.yieldColumn.DataPropertyName = "Yield";
         dataGridViewCellStyle31.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleRight;
-        dataGridViewCellStyle31.Format = "#,## 0";
+        dataGridViewCellStyle31.Format = "#,##0";
         this.yieldColumn.DefaultCellStyle = dataGridViewCellStyle31;
         resources.ApplyResources(this.yieldColumn, "Yield");
         this.yieldColumn.Name = "Yield";
@@ -795,7 +795,7 @@ public sealed class MarketDataForm : Form
         // 
         this.peColumn.DataPropertyName = "P_E";
         dataGridViewCellStyle32.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleRight;
-        dataGridViewCellStyle32.Format = "#,## 0";
+        dataGridViewCellStyle32.Format = "#,##0";
         this.peColumn.DefaultCellStyle = dataGridViewCellStyle32;
         resources.ApplyResources(this.peColumn, "P_E");
         this.peColumn.Name = "P_E";
@@ -805,7 +805,7 @@ public sealed class MarketDataForm : Form
         // 
         this.pbvColumn.DataPropertyName = "P_BV";
         dataGridViewCellStyle33.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleRight;
-        dataGridViewCellStyle33.Format = "#,## 0";
+        dataGridViewCellStyle33.Format = "#,##0";
         this.pbvColumn.DefaultCellStyle = dataGridViewCellStyle33;
         resources.ApplyResources(this.pbvColumn, "P_BV");
         this.pbvColumn.Name = "P_BV";
@@ -815,7 +815,7 @@ public sealed class MarketDataForm : Form
         // 
         this.indicatorColumn.DataPropertyName = "Indicator";
         dataGridViewCellStyle34.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleRight;
-        dataGridViewCellStyle34.Format = "#,## 0";
+        dataGridViewCellStyle34.Format = "#,##0";
         this.indicatorColumn.DefaultCellStyle = dataGridViewCellStyle34;
         resources.ApplyResources(this.indicatorColumn, "Indicator");
         this.indicatorColumn.Name = "Indicator";
@@ -825,7 +825,7 @@ public sealed class MarketDataForm : Form
         // 
         this.dBloombColumn.DataPropertyName = "DBloomb";
         dataGridViewCellStyle35.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleRight;
-        dataGridViewCellStyle35.Format = "#,## 0";
+        dataGridViewCellStyle35.Format = "#,##0";
         this.dBloombColumn.DefaultCellStyle = dataGridViewCellStyle35;
         resources.ApplyResources(this.dBloombColumn, "DBloomb");
         this.dBloombColumn.Name = "DBloomb";
@@ -835,7 +835,7 @@ public sealed class MarketDataForm : Form
         // 
         this.dAdareColumn.DataPropertyName = "DAdare";
         dataGridViewCellStyle36.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleRight;
-        dataGridViewCellStyle36.Format = "#,## 0";
+        dataGridViewCellStyle36.Format = "#,##0";
         this.dAdareColumn.DefaultCellStyle = dataGridViewCellStyle36;
         resources.ApplyResources(this.dAdareColumn, "DAdare");
         this.dAdareColumn.Name = "DAdare";

@@ -115,7 +115,7 @@ public sealed partial class PriceExportForm : Form
             selectedItem = cache[(string)comboBoxSeries.SelectedItem];
 
         comboBoxSeries.DataSource = cache.GetSeriesList()
-                                         .Select(store => store.GetTitle())
+                                         .Select(store => store.GetLabel())
                                          .OrderBy(title => title)
                                          .ToList();
         // Cleared only after the new list is bound, so the selection change from binding is
@@ -128,7 +128,7 @@ public sealed partial class PriceExportForm : Form
             return;
         }
 
-        int index = ((List<string>)comboBoxSeries.DataSource).FindIndex(title => title == selectedItem.GetTitle());
+        int index = ((List<string>)comboBoxSeries.DataSource).FindIndex(title => title == selectedItem.GetLabel());
         // Rebinding a non-empty list already selects index 0, so assigning 0 again would raise no
         // change event. In that case the grid is loaded directly. Any other index is assigned, and
         // the handler it triggers loads the grid.
@@ -203,11 +203,11 @@ public sealed partial class PriceExportForm : Form
 
                     package.SaveAs(new FileInfo(fileName));
                 }
+                MessageBox.Show(LocalizeHelper.GetText(StringTable.la(599750395), StringTable.la(599750362)));
             }
         }
 
         buttonExport.Enabled = true;
-        MessageBox.Show(LocalizeHelper.GetText(StringTable.la(599750395), StringTable.la(599750362)));
     }
 
     /// <summary>

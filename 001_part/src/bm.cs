@@ -58,8 +58,8 @@ internal static class SystemHelper
             }
         }
 
-        var len = size >= 100 ? "F0" : "F3";
-        return (size.ToString(len, LocalizeHelper.CultureInfo).TrimEnd('0').Trim(LocalizeHelper.GetChar(',', '.')), end);
+        var len = size >= 100 ? "0" : "0.###";
+        return (size.ToString(len, LocalizeHelper.CultureInfo), end);
     }
 
     public static (string, string) FormatSizeLocalized(double size, int koeff, int bases)
@@ -69,21 +69,21 @@ internal static class SystemHelper
         if (size > koeff)
         {
             size /= koeff;
-            end = LocalizeHelper.GetText("Kb", "Кб");
+            end = LocalizeHelper.GetText("Кб", "Kb");
             if (size > koeff)
             {
                 size /= koeff;
-                end = LocalizeHelper.GetText("Mb", "Мб");
+                end = LocalizeHelper.GetText("Мб", "Mb");
                 if (size > koeff)
                 {
                     size /= koeff;
-                    end = LocalizeHelper.GetText("Gb", "Гб");
+                    end = LocalizeHelper.GetText("Гб", "Gb");
                 }
             }
         }
 
-        var len = size >= 100 ? "F0" : "F3";
-        return (size.ToString(len, LocalizeHelper.CultureInfo).TrimEnd('0').Trim(LocalizeHelper.GetChar(',', '.')), end);
+        var len = size >= 100 ? "0" : "0.###";
+        return (size.ToString(len, LocalizeHelper.CultureInfo), end);
     }
 
     public static DriveInfo GetLargestFixedDrive()
