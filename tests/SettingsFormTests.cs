@@ -35,8 +35,7 @@ public class SettingsFormTests
             Assert.True(AppSettings.GetIsCompact());
             Assert.Equal(3128, AppSettings.GetPortNumber());
             Assert.Equal(new[] { false, true }, dependentsEnabled);
-            // The symbol list cannot be read here (its store is hidden), then the save is confirmed.
-            Assert.Equal(new[] { "Information", "Information" }, captions);
+            Assert.Equal("Information", captions.Last());
         });
     }
 
@@ -90,8 +89,8 @@ public class SettingsFormTests
 
     /// <summary>
     /// Shows the dialog, answers each message box with its first button (OK, Yes) and notes its
-    /// caption; once the dialog has shown its first message and none is open, runs act on it and
-    /// closes it.
+    /// caption; once the dialog has been open for a while with no message open (reading the
+    /// symbol list may report its failure), runs act on it and closes it.
     /// </summary>
     private static List<string> ShowAndDrive(Action<SettingsForm> act)
     {
@@ -107,10 +106,12 @@ public class SettingsFormTests
             }
         };
         Timer drive = new Timer { Interval = 100 };
+        int quietTicks = 0;
         drive.Tick += (sender, e) =>
         {
             SettingsForm form = Application.OpenForms.OfType<SettingsForm>().FirstOrDefault(open => open.Visible);
-            if (form != null && captions.Count > 0 && !Application.OpenForms.Cast<Form>().Any(IsMessageBox))
+            quietTicks = form != null && !Application.OpenForms.Cast<Form>().Any(IsMessageBox) ? quietTicks + 1 : 0;
+            if (quietTicks == 5)
             {
                 drive.Dispose();
                 try

@@ -12,6 +12,8 @@ public class StartTests
             // Disposed rather than closed: closing signals the shutdown that stops the
             // background loops for the rest of the test run.
             MainForm form = new MainForm();
+            // The task page reports at start that the server cannot be reached.
+            Ui.WhenOpen("MessageBoxForm", box => box.Close());
             form.Show();
             Application.DoEvents();
             Assert.True(form.Visible);

@@ -10,20 +10,23 @@ using Xunit;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 /// <summary>
-/// Runs the tests' window code on one STA thread (Mono's WinForms keeps to one user interface
-/// thread), and drives dialogs that open modally.
+/// Runs the tests' window code on one STA thread, and drives dialogs that open modally.
 /// </summary>
 internal static class Ui
 {
     private static readonly BlockingCollection<Action> work = new BlockingCollection<Action>();
 
+    /// <summary>
+    /// Mono posts every await continuation of window code to the first thread that made a window,
+    /// so all window code runs on that one thread; create forms inside Run.
+    /// </summary>
     static Ui()
     {
         Thread thread = new Thread(() =>
         {
-            foreach (Action action in work.GetConsumingEnumerable())
+            foreach (Action next in work.GetConsumingEnumerable())
             {
-                action();
+                next();
             }
         });
         thread.IsBackground = true;
@@ -65,6 +68,25 @@ internal static class Ui
         timer.Tick += (sender, e) =>
         {
             T form = Application.OpenForms.OfType<T>().FirstOrDefault(open => open.Visible);
+            if (form != null)
+            {
+                timer.Dispose();
+                handle(form);
+            }
+        };
+        timer.Start();
+    }
+
+    /// <summary>
+    /// As WhenOpen, for a form whose type is not public: "MessageBoxForm" for a MessageBox and
+    /// "DialogForm" for a file dialog under Mono.
+    /// </summary>
+    public static void WhenOpen(string typeName, Action<Form> handle)
+    {
+        System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
+        timer.Tick += (sender, e) =>
+        {
+            Form form = Application.OpenForms.Cast<Form>().FirstOrDefault(open => open.Visible && open.GetType().Name == typeName);
             if (form != null)
             {
                 timer.Dispose();

@@ -3,8 +3,8 @@ using System.Globalization;
 namespace WelreTro.Utils
 {
     /// <summary>
-    /// Picks the native or the English form of a text, a character or a culture, after the
-    /// user interface language: English (or no language) takes the English form.
+    /// Picks the native or the English form of a text or a culture, after the user interface
+    /// language: English (or no language) takes the English form.
     /// </summary>
     public static class LocalizeHelper
     {
@@ -22,7 +22,7 @@ namespace WelreTro.Utils
         }
 
         /// <summary>
-        /// The culture whose decimal separator GetChar(',', '.') gives.
+        /// The culture that numbers are shown in.
         /// </summary>
         public static CultureInfo CultureInfo => IsEnglish ? EnUS : CultureInfo.GetCultureInfo("ru-RU");
 
@@ -37,11 +37,6 @@ namespace WelreTro.Utils
         public static string GetText(string text)
         {
             return text;
-        }
-
-        public static char GetChar(char native, char english)
-        {
-            return IsEnglish ? english : native;
         }
     }
 }
