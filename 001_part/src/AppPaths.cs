@@ -57,20 +57,19 @@ internal static class AppPaths
 
     private static SeriesCache CreateSeriesCache(TypeEnum type)
     {
-        string path = car() + type;
         switch (type)
         {
         case TypeEnum.Daily:
             // Minute bars: date, time, open, high, low, close and volume.
-            return new SeriesCache(type, path, PeriodKind.Intraday, BarInterval.Minute, 0xBF);
+            return new SeriesCache(type, car() + nameof(TypeEnum.Daily), PeriodKind.Intraday, BarInterval.Minute, 0xBF);
         case TypeEnum.Futures:
             // Daily bars with open interest.
-            return new SeriesCache(type, path, PeriodKind.Daily, BarInterval.None, 0x7F);
+            return new SeriesCache(type, car() + nameof(TypeEnum.Futures), PeriodKind.Daily, BarInterval.None, 0x7F);
         case TypeEnum.Investing:
             // Close and volume only.
-            return new SeriesCache(type, path, PeriodKind.Daily, BarInterval.None, 0x07);
+            return new SeriesCache(type, car() + nameof(TypeEnum.Investing), PeriodKind.Daily, BarInterval.None, 0x07);
         default:
-            return new SeriesCache(type, path, PeriodKind.Daily, BarInterval.None, 0x3F);
+            return new SeriesCache(type, car() + nameof(TypeEnum.Stock), PeriodKind.Daily, BarInterval.None, 0x3F);
         }
     }
 
