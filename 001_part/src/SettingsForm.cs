@@ -623,19 +623,8 @@ public sealed class SettingsForm : BaseForm
 		}
 		catch (Exception exc)
 		{
-			Log.Write(LogType.Error, "Ошибка загрузки программы: "
-				+ exc.Message
-				+ (DebugHelper.Level != DebugLevel.None
-					? Environment.NewLine + exc.StackTrace
-					: string.Empty));
-
-			MainFormProvider.bgi();
-
-			MessageBox.Show(
-				LocalizeHelper.GetText("Не удалось загрузить программу: " + exc.Message, "Failed to download the program: " + exc.Message),
-				LocalizeHelper.GetText("Ошибка", "Error"),
-				MessageBoxButtons.OK,
-				MessageBoxIcon.Error);
+			ShowFailure("Ошибка загрузки программы: ", exc,
+				"Не удалось загрузить программу: " + exc.Message, "Failed to download the program: " + exc.Message, "Error");
 			return;
 		}
 
@@ -755,21 +744,30 @@ public sealed class SettingsForm : BaseForm
 		}
 		catch (Exception exc)
 		{
-			Log.Write(LogType.Error, "Ошибка установки версии: "
-				+ exc.Message
-				+ (DebugHelper.Level != DebugLevel.None
-					? Environment.NewLine + exc.StackTrace
-					: string.Empty));
-
-			MainFormProvider.bgi();
-
-			MessageBox.Show(
-				LocalizeHelper.GetText("Не удалось выбрать БД. Подробнее: " + exc.Message,
-					"Невозможно выбрать базу данных - " + exc.Message),
-				LocalizeHelper.GetText("Ошибка", "Ошибка"),
-				MessageBoxButtons.OK,
-				MessageBoxIcon.Error);
+			ShowFailure("Ошибка установки версии: ", exc,
+				"Не удалось выбрать БД. Подробнее: " + exc.Message,
+				"Невозможно выбрать базу данных - " + exc.Message, "Ошибка");
 		}
+	}
+
+	/// <summary>
+	/// Logs a failed download or installation, lights the error indicator and shows the failure.
+	/// </summary>
+	private static void ShowFailure(string logText, Exception exc, string text, string englishText, string englishCaption)
+	{
+		Log.Write(LogType.Error, logText
+			+ exc.Message
+			+ (DebugHelper.Level != DebugLevel.None
+				? Environment.NewLine + exc.StackTrace
+				: string.Empty));
+
+		MainFormProvider.bgi();
+
+		MessageBox.Show(
+			LocalizeHelper.GetText(text, englishText),
+			LocalizeHelper.GetText("Ошибка", englishCaption),
+			MessageBoxButtons.OK,
+			MessageBoxIcon.Error);
 	}
 
 	private async void menuInstall32_Click(object sender, EventArgs e)

@@ -45,18 +45,15 @@ namespace Krypton.Toolkit
     }
 
     /// <summary>
-    /// Look of a text (ShortText / LongText).
+    /// The two colours and colour style that texts and backgrounds have.
     /// </summary>
-    public sealed class PaletteText : PaletteBase
+    public abstract class PaletteColors : PaletteBase
     {
         private Color color1;
         private Color color2;
         private PaletteColorStyle colorStyle;
-        private Font font;
-        private PaletteRelativeAlign textH;
-        private PaletteRelativeAlign textV;
 
-        internal PaletteText(Action changed)
+        protected PaletteColors(Action changed)
             : base(changed)
         {
         }
@@ -77,6 +74,21 @@ namespace Krypton.Toolkit
         {
             get => this.colorStyle;
             set => Set(ref this.colorStyle, value);
+        }
+    }
+
+    /// <summary>
+    /// Look of a text (ShortText / LongText).
+    /// </summary>
+    public sealed class PaletteText : PaletteColors
+    {
+        private Font font;
+        private PaletteRelativeAlign textH;
+        private PaletteRelativeAlign textV;
+
+        internal PaletteText(Action changed)
+            : base(changed)
+        {
         }
 
         public Font Font
@@ -140,11 +152,8 @@ namespace Krypton.Toolkit
     /// <summary>
     /// Look of a background: colours, gradient settings and image.
     /// </summary>
-    public sealed class PaletteBack : PaletteBase
+    public sealed class PaletteBack : PaletteColors
     {
-        private Color color1;
-        private Color color2;
-        private PaletteColorStyle colorStyle;
         private float colorAngle;
         private Image image;
         private PaletteImageStyle imageStyle;
@@ -152,24 +161,6 @@ namespace Krypton.Toolkit
         internal PaletteBack(Action changed)
             : base(changed)
         {
-        }
-
-        public Color Color1
-        {
-            get => this.color1;
-            set => Set(ref this.color1, value);
-        }
-
-        public Color Color2
-        {
-            get => this.color2;
-            set => Set(ref this.color2, value);
-        }
-
-        public PaletteColorStyle ColorStyle
-        {
-            get => this.colorStyle;
-            set => Set(ref this.colorStyle, value);
         }
 
         public float ColorAngle
