@@ -6,7 +6,7 @@ using System.Windows.Forms;
 using DataPro.Client.Localizations;
 using Xunit;
 
-public class AccountDialogTests
+public class AccountDialogTests : KeepsSettings
 {
     /// <summary>
     /// Reads the text of the next MessageBox (under Mono a form of its own), clicks its OK and

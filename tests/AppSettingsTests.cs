@@ -1,7 +1,7 @@
 using System;
 using Xunit;
 
-public class AppSettingsTests
+public class AppSettingsTests : KeepsSettings
 {
     [Theory]
     [InlineData(599723502, 1, true, false, false)]
@@ -47,28 +47,11 @@ public class AppSettingsTests
     public void FolderSettersAddTheSeparatorOnce()
     {
         string separator = StringTable.la(599726736);
-        string name = StringTable.la(599723427);
-        object saved = AppSettings.GetUserKey().GetValue(name);
-        try
-        {
-            AppSettings.SetDataFolder("data");
-            Assert.Equal("data" + separator, AppSettings.GetDataFolder());
-            AppSettings.SetDataFolder("data" + separator);
-            Assert.Equal("data" + separator, AppSettings.GetDataFolder());
-            AppSettings.LoadSettings();
-            Assert.Equal("data" + separator, AppSettings.GetDataFolder());
-        }
-        finally
-        {
-            if (saved == null)
-            {
-                AppSettings.GetUserKey().DeleteValue(name);
-            }
-            else
-            {
-                AppSettings.GetUserKey().SetValue(name, saved);
-            }
-            AppSettings.LoadSettings();
-        }
+        AppSettings.SetDataFolder("data");
+        Assert.Equal("data" + separator, AppSettings.GetDataFolder());
+        AppSettings.SetDataFolder("data" + separator);
+        Assert.Equal("data" + separator, AppSettings.GetDataFolder());
+        AppSettings.LoadSettings();
+        Assert.Equal("data" + separator, AppSettings.GetDataFolder());
     }
 }

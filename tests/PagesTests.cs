@@ -11,7 +11,7 @@ using DataPro.Shared.Classes;
 using OfficeOpenXml;
 using Xunit;
 
-public class PagesTests
+public class PagesTests : KeepsSettings
 {
     /// <summary>
     /// History rows in place of the SQLite stores, which the hidden connection string keeps shut.

@@ -5,7 +5,7 @@ using System.Threading.Tasks;
 using DataPro.Shared.Classes;
 using Xunit;
 
-public class QuoteStoreTests
+public class QuoteStoreTests : KeepsSettings
 {
     /// <summary>
     /// The store's connection string is a hidden string, so the test points it at a file of its

@@ -4,7 +4,7 @@ using System.Linq;
 using System.Windows.Forms;
 using Xunit;
 
-public class SettingsFormTests
+public class SettingsFormTests : KeepsSettings
 {
     [Fact]
     public void OkSavesTheEditsAndTheDependentBoxesFollow()
@@ -25,8 +25,8 @@ public class SettingsFormTests
                 Get<TextBox>(form, "textPort").Text = "3128";
                 Get<Button>(form, "kbtnOk").PerformClick();
                 dependentsEnabled = new[] { Get<CheckBox>(form, "checkDebugMode").Enabled, Get<CheckBox>(form, "checkVerbose").Enabled };
-                // The changed settings disconnect and show the progress window; the reconnect that
-                // would hide it cannot happen here.
+                // The changed settings disconnect and show the progress window; the main window's
+                // reconnect that would hide it does not run here.
                 Application.OpenForms.OfType<ProgressForm>().Single().Close();
             });
             AppSettings.LoadSettings();

@@ -1,8 +1,13 @@
+using System.Diagnostics;
+using System.IO;
 using System.Linq;
+using System.Text;
+using System.Text.RegularExpressions;
+using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
-public class StartTests
+public class StartTests : KeepsSettings
 {
     [Fact]
     public void MainWindowOpensAndIsTheMainForm()
@@ -44,5 +49,38 @@ public class StartTests
             Assert.True(about.IsDisposed);
             main.Dispose();
         });
+    }
+
+    [Fact]
+    public void LinkIsTriedAgainAfterAFailedConnect()
+    {
+        string path = WelreTro.Utils.Log.LogPath;
+        long start = File.Exists(path) ? new FileInfo(path).Length : 0;
+        // A retry renews the key, which fails without a server, and then connects again.
+        Regex retry = new Regex("(" + StringTable.Get(599781727) + "|" + StringTable.Get(599781747) + ")[\\s\\S]*" + StringTable.Get(599781477));
+        bool retried = false;
+        ServerLink.ReconnectDelay(1);
+        try
+        {
+            Ui.Run(() =>
+            {
+                MainForm form = new MainForm();
+                Ui.WhenOpen("MessageBoxForm", box => box.Close());
+                form.Show();
+                Stopwatch watch = Stopwatch.StartNew();
+                while (!retried && watch.Elapsed.TotalSeconds < 30)
+                {
+                    Application.DoEvents();
+                    Thread.Sleep(50);
+                    retried = File.Exists(path) && retry.IsMatch(Encoding.UTF8.GetString(File.ReadAllBytes(path).Skip((int)start).ToArray()));
+                }
+                form.Dispose();
+            });
+        }
+        finally
+        {
+            ServerLink.ReconnectDelay(5);
+        }
+        Assert.True(retried);
     }
 }

@@ -8,11 +8,14 @@ using WelreTro.Utils;
 /// <summary>
 /// The main window: the link state and the download, upload and error lights in the header, the
 /// dialog buttons, and the market history, series and task pages. It loads the settings, starts
-/// the local data and connects to the server; closing it stops them.
+/// the local data and connects to the server, and again while the link is down; closing it stops
+/// them.
 /// </summary>
 public sealed class MainForm : Form
 {
     private bool closing;
+    private volatile bool linked;
+    private bool connecting;
 
     public MainForm()
     {
@@ -31,13 +34,40 @@ public sealed class MainForm : Form
         HostPage(tabPages.TabPages[1], new PriceExportForm());
         HostPage(tabPages.TabPages[2], new DateRangeListForm());
         await started;
+        connecting = true;
         await ServerLink.ConnectAsync2();
+        KeepLink();
     }
 
     private Task OnLinkChanged(bool connected)
     {
-        BeginInvoke(new Action<bool>(SetLinkState), connected);
+        linked = connected;
+        BeginInvoke(new Action(() =>
+        {
+            SetLinkState(connected);
+            if (!connected && !connecting)
+            {
+                KeepLink();
+            }
+        }));
         return Task.CompletedTask;
+    }
+
+    /// <summary>
+    /// While the link is down, waits ReconnectDelay() seconds and tries again in the start's
+    /// order: a new key, the local data checked again, then the connect. It runs on the window's
+    /// thread, one at a time, so the disconnect that each connect begins with starts no other.
+    /// </summary>
+    private async void KeepLink()
+    {
+        connecting = true;
+        while (!linked && ServerLink.AutoReconnect() && await ShutdownSignal.WaitAsync(ServerLink.ReconnectDelay() * 1000) && !IsDisposed)
+        {
+            await ServerLink.RotateSecretKey();
+            await AppPaths.caz();
+            await ServerLink.ConnectAsync2();
+        }
+        connecting = false;
     }
 
     public void SetLinkState(bool connected)
