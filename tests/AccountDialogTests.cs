@@ -56,8 +56,10 @@ public class AccountDialogTests : KeepsSettings
         });
     }
 
-    [Fact]
-    public void ChangePasswordAsksThenReportsTheFailedServerCall()
+    [Theory]
+    [InlineData("new", "new", true)]
+    [InlineData("new", "newer", false)]
+    public void ChangePasswordAsksThenReportsTheFailedServerCallUnlessTheConfirmationDiffers(string password, string confirmation, bool asks)
     {
         Ui.Run(() =>
         {
@@ -65,19 +67,27 @@ public class AccountDialogTests : KeepsSettings
             List<string> messages = new List<string>();
             Ui.WhenOpen<ChangePasswordForm>(form =>
             {
-                WhenMessageBox(question =>
+                Control[] all = Ui.All(form).ToArray();
+                all.Single(control => control.Name == StringTable.la(599734766)).Text = password;
+                all.Single(control => control.Name == StringTable.la(599734782)).Text = confirmation;
+                WhenMessageBox(first =>
                 {
-                    messages.Add(question);
+                    messages.Add(first);
+                    if (first != StringTable.la(599734821))
+                    {
+                        form.Close();
+                        return;
+                    }
                     WhenMessageBox(failure =>
                     {
                         messages.Add(failure);
                         form.Close();
                     });
                 });
-                ((Button)Ui.All(form).Single(control => control.Name == StringTable.la(599735365))).PerformClick();
+                ((Button)all.Single(control => control.Name == StringTable.la(599735365))).PerformClick();
             });
             ChangePasswordForm.ShowChangePassword(main);
-            Assert.Equal(new[] { StringTable.la(599734821), StringTable.la(599734975) }, messages);
+            Assert.Equal(asks ? new[] { StringTable.la(599734821), StringTable.la(599734975) } : new[] { StringTable.la(599734975) }, messages);
             main.Dispose();
         });
     }

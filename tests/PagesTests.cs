@@ -144,19 +144,22 @@ public class PagesTests : KeepsSettings
         File.Delete(file);
     }
 
-    private static async Task<string> StoreSeriesAsync(TypeEnum type, byte scale)
+    private static async Task<string> StoreSeriesAsync(TypeEnum type, byte scale, params string[] names)
     {
         string folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString()) + Path.DirectorySeparatorChar;
         SeriesCache cache = new SeriesCache(type, folder, PeriodKind.Daily, BarInterval.None, scale);
         await cache.InitializeAsync();
-        MirroredStore series = await cache.GetOrCreateSeriesAsync("SBER");
-        await series.AddAllAsync(Enumerable.Range(1, 3).Select(day =>
+        foreach (string name in names)
         {
-            PriceBar bar = series.GetRootItem();
-            bar.DateTime = new DateTime(2024, 3, day);
-            bar.Close = 250 + day;
-            return bar;
-        }).ToList());
+            MirroredStore series = await cache.GetOrCreateSeriesAsync(name);
+            await series.AddAllAsync(Enumerable.Range(1, 3).Select(day =>
+            {
+                PriceBar bar = series.GetRootItem();
+                bar.DateTime = new DateTime(2024, 3, day);
+                bar.Close = 250 + day;
+                return bar;
+            }).ToList());
+        }
         await cache.FlushSeriesAsync();
         AppPaths.cak[type] = cache;
         return folder;
@@ -165,7 +168,8 @@ public class PagesTests : KeepsSettings
     [Fact]
     public async Task SeriesPageListsStoredSeriesWithBarsAndTimeFormatByLevel()
     {
-        string[] folders = { await StoreSeriesAsync(TypeEnum.Stock, 0x3F), await StoreSeriesAsync(TypeEnum.Daily, 0xBF) };
+        // The series shown is not in the next type's cache, and the last type has none.
+        string[] folders = { await StoreSeriesAsync(TypeEnum.Stock, 0x3F, "SBER"), await StoreSeriesAsync(TypeEnum.Daily, 0xBF, "GAZP"), await StoreSeriesAsync(TypeEnum.Investing, 0x3F) };
         List<string> seen = new List<string>();
         OnPage(() => new PriceExportForm(), (page, host) =>
         {
@@ -177,10 +181,15 @@ public class PagesTests : KeepsSettings
             Ui.All(host).OfType<TypeSelectorControl>().Single().SetSelectedType(TypeEnum.Daily);
             Until(() => grid.Columns[0].DefaultCellStyle.Format != seen[3]);
             seen.Add(grid.Columns[0].DefaultCellStyle.Format);
+            Ui.All(host).OfType<TypeSelectorControl>().Single().SetSelectedType(TypeEnum.Investing);
+            Until(() => grid.Rows.Count == 0);
+            series.Text = string.Empty;
+            seen.Add(grid.Rows.Count + " " + series.Items.Count);
         });
         Assert.Equal(new[] { "SBER", StringTable.la(599750751) + "SBER", "3" }, seen.Take(3));
         Assert.Contains(seen[3], new[] { StringTable.la(599750264), StringTable.la(599750537) });
         Assert.Contains(seen[4], new[] { StringTable.la(599746339), StringTable.la(599746375) });
+        Assert.Equal("0 0", seen[5]);
         foreach (string folder in folders)
         {
             Directory.Delete(folder, true);
@@ -224,10 +233,23 @@ public class PagesTests : KeepsSettings
             {
                 seen.Add(error.Text);
                 error.Close();
-                project.Close();
+                // Opening the project's folder fails at the server too, and says so.
+                Ui.WhenOpen("MessageBoxForm", failure =>
+                {
+                    seen.Add(failure.Text);
+                    failure.Close();
+                    project.Close();
+                });
+                typeof(ActivationForm2).GetMethod("OpenLocationButton_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(project, new object[] { null, EventArgs.Empty });
             }));
             typeof(DataGridView).GetMethod("OnCellDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grid, new object[] { new DataGridViewCellEventArgs(0, 0) });
+            // A failed reload leaves Refresh usable.
+            Ui.WhenOpen("MessageBoxForm", error => error.Close());
+            Button refresh = Named<Button>(page, "button1");
+            refresh.PerformClick();
+            Until(() => refresh.Enabled);
+            seen.Add(refresh.Enabled.ToString());
         });
-        Assert.Equal(new[] { "Prices 2024-03-05 14:30:00", "Error", "Error" }, seen);
+        Assert.Equal(new[] { "Prices 2024-03-05 14:30:00", "Error", "Error", "Error", "True" }, seen);
     }
 }

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
@@ -77,6 +78,70 @@ public class SettingsFormTests : KeepsSettings
         });
     }
 
+    [Fact]
+    public void OkInSymbolModeKeepsTheStoredDependentOptions()
+    {
+        Ui.Run(() =>
+        {
+            AppSettings.LoadSettings();
+            AppSettings.SetMode(FilterMode.BySymbol);
+            AppSettings.SetReportOnExit(true);
+            AppSettings.SetHotkeyEnabled(true);
+            ShowAndDrive(form =>
+            {
+                Get<Button>(form, "kbtnOk").PerformClick();
+                Application.OpenForms.OfType<ProgressForm>().FirstOrDefault()?.Close();
+            });
+            AppSettings.LoadSettings();
+            Assert.True(AppSettings.GetHotkeyEnabled());
+        });
+    }
+
+    [Fact]
+    public void NoToTheNoOptionSelectedQuestionSavesNothing()
+    {
+        Ui.Run(() =>
+        {
+            AppSettings.LoadSettings();
+            AppSettings.SetMode(FilterMode.Criteria);
+            AppSettings.SetIsCompact(true);
+            AppSettings.SetShowBanner(true);
+            List<string> captions = ShowAndDrive(form =>
+            {
+                foreach (CheckBox option in Get<GroupBox>(form, "groupOptions").Controls.OfType<CheckBox>())
+                {
+                    option.Checked = false;
+                }
+                Get<ComboBox>(form, "comboBanner").SelectedIndex = 1;
+                Get<Button>(form, "kbtnOk").PerformClick();
+            }, "No");
+            AppSettings.LoadSettings();
+            Assert.True(AppSettings.GetShowBanner());
+            Assert.Equal("Warning", captions.Last());
+        });
+    }
+
+    [Fact]
+    public void AddSymbolTakesOnePartOfAListedSymbol()
+    {
+        Ui.Run(() =>
+        {
+            AppSettings.LoadSettings();
+            string symbols = null;
+            ShowAndDrive(form =>
+            {
+                ((AutoCompleteStringCollection)typeof(SettingsForm).GetField("autoComplite", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form)).Add("SBER");
+                Get<RadioButton>(form, "radioSymbols").Checked = true;
+                Get<TabControl>(form, "ktabConfig").SelectedIndex = 1;
+                Get<Control>(form, "textSymbols").Text = "SBERP";
+                Get<Control>(form, "ktxtSymbol").Text = "SBER";
+                Get<Button>(form, "buttonAddSymbol").PerformClick();
+                symbols = Get<Control>(form, "textSymbols").Text;
+            });
+            Assert.Equal("SBERP,SBER", symbols);
+        });
+    }
+
     private static T Get<T>(Form form, string name) where T : Control
     {
         return (T)form.Controls.Find(name, true).Single();
@@ -88,11 +153,11 @@ public class SettingsFormTests : KeepsSettings
     }
 
     /// <summary>
-    /// Shows the dialog, answers each message box with its first button (OK, Yes) and notes its
-    /// caption; once the dialog has been open for a while with no message open (reading the
+    /// Shows the dialog, answers each message box with the button named reply, else its first
+    /// button (OK, Yes), and notes its caption; once the dialog has been open for a while with no message open (reading the
     /// symbol list may report its failure), runs act on it and closes it.
     /// </summary>
-    private static List<string> ShowAndDrive(Action<SettingsForm> act)
+    private static List<string> ShowAndDrive(Action<SettingsForm> act, string reply = null)
     {
         List<string> captions = new List<string>();
         Timer answer = new Timer { Interval = 100 };
@@ -102,7 +167,7 @@ public class SettingsFormTests : KeepsSettings
             if (box != null)
             {
                 captions.Add(box.Text);
-                box.Controls.OfType<Button>().First().PerformClick();
+                (box.Controls.OfType<Button>().FirstOrDefault(button => button.Text == reply) ?? box.Controls.OfType<Button>().First()).PerformClick();
             }
         };
         Timer drive = new Timer { Interval = 100 };

@@ -1,6 +1,7 @@
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Text;
 using System.Text.RegularExpressions;
 using System.Threading;
@@ -23,7 +24,12 @@ public class StartTests : KeepsSettings
             Application.DoEvents();
             Assert.True(form.Visible);
             Assert.Same(form, MainFormProvider.GetMainForm());
+            BindingFlags own = BindingFlags.NonPublic | BindingFlags.Instance;
+            System.Windows.Forms.Timer[] lightTimers = typeof(MainForm).GetFields(own).Where(field => field.FieldType == typeof(BlinkIndicator)).Select(field => (System.Windows.Forms.Timer)typeof(BlinkIndicator).GetField("timer", own).GetValue(field.GetValue(form))).ToArray();
             form.Dispose();
+            // The lights' timers stop with the window.
+            Assert.Equal(3, lightTimers.Length);
+            Assert.All(lightTimers, timer => Assert.False(timer.Enabled));
         });
     }
 

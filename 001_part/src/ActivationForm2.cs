@@ -116,7 +116,16 @@ public sealed class ActivationForm2 : BaseForm
 
     private async void OpenLocationButton_Click(object sender, EventArgs e)
     {
-        ActRsl result = await ServerLink.SendPayload(projectId);
+        ActRsl result;
+        try
+        {
+            result = await ServerLink.SendPayload(projectId);
+        }
+        catch (Exception ex)
+        {
+            MessageBox.Show(ex.Message, LocalizeHelper.GetText("Error", "Error"), MessageBoxButtons.OK, MessageBoxIcon.Error);
+            return;
+        }
         if (result.C == RslCode.Success)
         {
             // Only leading and trailing brackets and quotes are stripped, for example
@@ -206,9 +215,8 @@ public sealed class ActivationForm2 : BaseForm
             fieldCountTextBox.Text = System.Convert.ToInt32(row["FieldCount"]).ToString("N0");
             sampleCountTextBox.Text = System.Convert.ToInt32(row["SampleCount"]).ToString("N0");
             // This relies on the selection made above. If no workspace matches, SelectedItem is
-            // null, the catch below shows the not-found message, and the description is left
-            // unset.
-            selectedSampleCountTextBox.Text = System.Convert.ToInt32((workspaceComboBox.SelectedItem as DataRowView)["SampleCount"]).ToString("N0");
+            // null and the count shows 0.
+            selectedSampleCountTextBox.Text = System.Convert.ToInt32((workspaceComboBox.SelectedItem as DataRowView)?["SampleCount"]).ToString("N0");
             descriptionTextBox.Text = row["Description"].ToString();
         }
         catch

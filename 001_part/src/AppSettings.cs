@@ -167,6 +167,7 @@ internal static class AppSettings
 		RegistryKey registryKey = Registry.LocalMachine.OpenSubKey(StringTable.la(599723558));
 		installPath = (string)registryKey.GetValue(StringTable.la(599723771), StringTable.la(599723753));
 		string text = (string)registryKey.GetValue(StringTable.la(599723735), StringTable.la(599723753));
+		registryKey.Close();
 		if (!string.IsNullOrEmpty(text))
 		{
 			// This relies on installPath having been assigned just above, because GetInstallPath

@@ -32,7 +32,7 @@ public sealed class BlinkIndicator : UserControl
         this.BackColor = Color.Transparent;
         this.Width = 0x10;
         this.Height = 0x10;
-        this.timer = new Timer();
+        this.timer = new Timer(this.components);
         this.timer.Tick += new EventHandler(this.OnTimerTick);
         // This uses the same 150 ms floor as the Interval setter, so the timer never ticks faster
         // than that.
@@ -90,7 +90,7 @@ public sealed class BlinkIndicator : UserControl
         }
     }
 
-    [DefaultValue("250"), Category("Appearance")]
+    [DefaultValue(150), Category("Appearance")]
     public int Interval
     {
         get => 
@@ -178,27 +178,27 @@ public sealed class BlinkIndicator : UserControl
                 {
                     // The ellipse is inset by 1 pixel and shrunk by 3, so its 1-pixel outline
                     // stays inside the control.
-                    pe.Graphics.FillEllipse(new SolidBrush(this.OnColor), 1, 1, base.Width - 3, base.Height - 3);
+                    using (SolidBrush brush = new SolidBrush(this.OnColor)) pe.Graphics.FillEllipse(brush, 1, 1, base.Width - 3, base.Height - 3);
                     // Highlight arc along the upper-left quarter, mixed two parts white to one
                     // part colour.
-                    pe.Graphics.DrawArc(new Pen(Blend(this.OnColor, Color.White, 1, 2), 2f), 3f, 3f, (float) (base.Width - 7), (float) (base.Height - 7), -90f, -90f);
-                    pe.Graphics.DrawEllipse(new Pen(Blend(this.OnColor, Color.Black), 1f), 1, 1, base.Width - 3, base.Height - 3);
+                    using (Pen pen = new Pen(Blend(this.OnColor, Color.White, 1, 2), 2f)) pe.Graphics.DrawArc(pen, 3f, 3f, (float) (base.Width - 7), (float) (base.Height - 7), -90f, -90f);
+                    using (Pen pen = new Pen(Blend(this.OnColor, Color.Black), 1f)) pe.Graphics.DrawEllipse(pen, 1, 1, base.Width - 3, base.Height - 3);
                     // Every enabled paint clears autoBlink, whether lit or not.
                     this.autoBlink = false;
                 }
                 else
                 {
-                    pe.Graphics.FillEllipse(new SolidBrush(this.OffColor), 1, 1, base.Width - 3, base.Height - 3);
+                    using (SolidBrush brush = new SolidBrush(this.OffColor)) pe.Graphics.FillEllipse(brush, 1, 1, base.Width - 3, base.Height - 3);
                     // Shadow arc along the lower-right quarter, darkened toward black.
-                    pe.Graphics.DrawArc(new Pen(Blend(this.OffColor, Color.Black, 2, 1), 2f), 3f, 3f, (float) (base.Width - 7), (float) (base.Height - 7), 0f, 90f);
-                    pe.Graphics.DrawEllipse(new Pen(Blend(this.OffColor, Color.Black), 1f), 1, 1, base.Width - 3, base.Height - 3);
+                    using (Pen pen = new Pen(Blend(this.OffColor, Color.Black, 2, 1), 2f)) pe.Graphics.DrawArc(pen, 3f, 3f, (float) (base.Width - 7), (float) (base.Height - 7), 0f, 90f);
+                    using (Pen pen = new Pen(Blend(this.OffColor, Color.Black), 1f)) pe.Graphics.DrawEllipse(pen, 1, 1, base.Width - 3, base.Height - 3);
                     this.autoBlink = false;
                 }
             }
             else
             {
                 // When disabled, only a grey outline is drawn, with no fill.
-                pe.Graphics.DrawEllipse(new Pen(SystemColors.ControlDark, 1f), 1, 1, base.Width - 3, base.Height - 3);
+                using (Pen pen = new Pen(SystemColors.ControlDark, 1f)) pe.Graphics.DrawEllipse(pen, 1, 1, base.Width - 3, base.Height - 3);
             }
         }
     }

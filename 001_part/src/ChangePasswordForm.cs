@@ -43,8 +43,13 @@ public sealed class ChangePasswordForm : BaseForm
 
     private async void OnOkClick(object sender, EventArgs e)
     {
-        // Nothing is sent unless the user confirms with OK.
-        if (MessageBox.Show(LocalizeHelper.GetText(StringTable.la(599734821), string.Empty), LocalizeHelper.GetText(StringTable.la(599734210), string.Empty), MessageBoxButtons.OKCancel, MessageBoxIcon.Question) == DialogResult.OK)
+        // Nothing is sent while the confirmation differs from the new password, nor unless the
+        // user confirms with OK.
+        if (this.newPasswordTextBox.Text != this.confirmPasswordTextBox.Text)
+        {
+            MessageBox.Show(LocalizeHelper.GetText(StringTable.la(599734975), string.Empty), LocalizeHelper.GetText(StringTable.la(599734210), string.Empty), MessageBoxButtons.OK, MessageBoxIcon.Hand);
+        }
+        else if (MessageBox.Show(LocalizeHelper.GetText(StringTable.la(599734821), string.Empty), LocalizeHelper.GetText(StringTable.la(599734210), string.Empty), MessageBoxButtons.OKCancel, MessageBoxIcon.Question) == DialogResult.OK)
         {
             try
             {

@@ -59,9 +59,9 @@ public sealed partial class DateRangeListForm : Form
             LoadGrid(null, null);
             ActiveControl = null;
         }
-        catch (Exception)
+        catch (Exception ex)
         {
-            // ignored
+            MessageBox.Show(LocalizeHelper.GetText("获取数据错误。说明：", "Error obtaining data. Description:") + ex.Message, LocalizeHelper.GetText("错误", "Error"), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
         }
     }
 
@@ -79,6 +79,7 @@ public sealed partial class DateRangeListForm : Form
         }
         catch (Exception ex)
         {
+            refreshButton.Enabled = true;
             MessageBox.Show(LocalizeHelper.GetText("获取数据错误。说明：", "Error obtaining data. Description:") + ex.Message, LocalizeHelper.GetText("错误", "Error"), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
         }
     }

@@ -15,8 +15,8 @@ public sealed partial class PriceExportForm : Form
 {
     /// <summary>
     /// Set while a data source is being rebound, so the combo's TextChanged and
-    /// SelectedIndexChanged handlers ignore the events that the binding raises. OnTypeChanged sets
-    /// it, and LoadComboItems clears it once the new list is bound.
+    /// SelectedIndexChanged handlers ignore the events that the binding raises. OnTypeChanged and
+    /// LoadComboItems set it, and LoadComboItems clears it once the new list is bound.
     /// </summary>
     private bool isUpdating;
 
@@ -107,6 +107,7 @@ public sealed partial class PriceExportForm : Form
             MessageBox.Show(LocalizeHelper.GetText(StringTable.la(599750875), StringTable.la(599750806)),
                             LocalizeHelper.GetText(StringTable.la(599746416), StringTable.la(599746411)),
                             MessageBoxButtons.OK);
+            isUpdating = false;
             return;
         }
 
@@ -114,6 +115,7 @@ public sealed partial class PriceExportForm : Form
         if (!string.IsNullOrEmpty((string)comboBoxSeries.SelectedItem))
             selectedItem = cache[(string)comboBoxSeries.SelectedItem];
 
+        isUpdating = true;
         comboBoxSeries.DataSource = cache.GetSeriesList()
                                          .Select(store => store.GetLabel())
                                          .OrderBy(title => title)
@@ -122,9 +124,11 @@ public sealed partial class PriceExportForm : Form
         // ignored. The explicit SelectedIndex assignments below are handled.
         isUpdating = false;
 
+        // With no previous series in this cache, the binding has already selected index 0 (an
+        // empty list has nothing to select), so the selection handler is called directly.
         if (selectedItem == null)
         {
-            comboBoxSeries.SelectedIndex = 0;
+            if (comboBoxSeries.Items.Count > 0) OnSeriesSelectionChanged(comboBoxSeries, EventArgs.Empty);
             return;
         }
 
@@ -219,10 +223,10 @@ public sealed partial class PriceExportForm : Form
             return;
 
         string upperText = comboBoxSeries.Text.ToUpper();
-        // The text is uppercased before the prefix test. If no item starts with it, the last
-        // character is dropped and the caret moves to the end. Setting Text re-enters this handler
-        // with the shorter text.
-        if (!comboBoxSeries.Items.Cast<string>().Any(item => item.StartsWith(upperText)))
+        // The text is uppercased before the prefix test. If no item starts with a non-empty text,
+        // its last character is dropped and the caret moves to the end. Setting Text re-enters
+        // this handler with the shorter text.
+        if (upperText.Length > 0 && !comboBoxSeries.Items.Cast<string>().Any(item => item.StartsWith(upperText)))
         {
             comboBoxSeries.Text = upperText.Substring(0, upperText.Length - 1);
             comboBoxSeries.SelectionStart = comboBoxSeries.Text.Length;

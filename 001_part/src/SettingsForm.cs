@@ -3,6 +3,7 @@ using System.ComponentModel;
 using System.Diagnostics;
 using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using DataPro.Shared.Classes;
@@ -170,27 +171,27 @@ public sealed class SettingsForm : BaseForm
 		checkDebugMode.Enabled = checkDarkTheme.Checked;
 		checkVerbose.Enabled = checkLargeFont.Checked;
 
-		checkHotkey.Checked = checkReportOnExit.Enabled ? AppSettings.GetHotkeyEnabled()
+		checkHotkey.Checked = checkReportOnExit.Checked ? AppSettings.GetHotkeyEnabled()
 			: false;
-		checkTrayIcon.Checked = checkAutoUpdate.Enabled ? AppSettings.GetTrayIconShown()
+		checkTrayIcon.Checked = checkAutoUpdate.Checked ? AppSettings.GetTrayIconShown()
 			: false;
-		checkStartupDelayed.Checked = checkStartWithSystem.Enabled ? AppSettings.GetStartupDelayed()
+		checkStartupDelayed.Checked = checkStartWithSystem.Checked ? AppSettings.GetStartupDelayed()
 			: false;
-		checkFilterOn.Checked = checkAutoSave.Enabled ? AppSettings.GetFilterOn()
+		checkFilterOn.Checked = checkAutoSave.Checked ? AppSettings.GetFilterOn()
 			: false;
-		checkSortedByName.Checked = checkSoundAlert.Enabled ? AppSettings.GetSortedByName()
+		checkSortedByName.Checked = checkSoundAlert.Checked ? AppSettings.GetSortedByName()
 			: false;
-		checkGrouping.Checked = checkShowHiddenFiles.Enabled ? AppSettings.GetGroupingOn()
+		checkGrouping.Checked = checkShowHiddenFiles.Checked ? AppSettings.GetGroupingOn()
 			: false;
-		checkHighlight.Checked = checkRecentFiles.Enabled ? AppSettings.GetHighlightOn()
+		checkHighlight.Checked = checkRecentFiles.Checked ? AppSettings.GetHighlightOn()
 			: false;
-		checkZoom.Checked = checkConfirmDelete.Enabled ? AppSettings.GetZoomEnabled()
+		checkZoom.Checked = checkConfirmDelete.Checked ? AppSettings.GetZoomEnabled()
 			: false;
-		checkAnimated.Checked = checkCloudSync.Enabled ? AppSettings.GetIsAnimated()
+		checkAnimated.Checked = checkCloudSync.Checked ? AppSettings.GetIsAnimated()
 			: false;
-		checkDebugMode.Checked = checkDarkTheme.Enabled ? AppSettings.GetIsDebugMode()
+		checkDebugMode.Checked = checkDarkTheme.Checked ? AppSettings.GetIsDebugMode()
 			: false;
-		checkVerbose.Checked = checkLargeFont.Enabled ? AppSettings.GetIsVerbose()
+		checkVerbose.Checked = checkLargeFont.Checked ? AppSettings.GetIsVerbose()
 			: false;
 	}
 
@@ -277,7 +278,7 @@ public sealed class SettingsForm : BaseForm
 	/// </summary>
 	private void buttonAddSymbol_Click(object sender, EventArgs e)
 	{
-		if (autoComplite.IndexOf(ktxtSymbol.Text.ToUpper()) >= 0 && !textSymbols.Text.Contains(ktxtSymbol.Text.ToUpper()))
+		if (autoComplite.IndexOf(ktxtSymbol.Text.ToUpper()) >= 0 && !textSymbols.Text.Split(SymbolSeparator[0]).Contains(ktxtSymbol.Text.ToUpper()))
 		{
 			if (textSymbols.Text.Length > 0)
 			{
@@ -294,7 +295,7 @@ public sealed class SettingsForm : BaseForm
 	/// </summary>
 	private void ktxtSymbol_KeyDown(object sender, KeyEventArgs e)
 	{
-		if (autoComplite.IndexOf(ktxtSymbol.Text.ToUpper()) >= 0 && !textSymbols.Text.Contains(ktxtSymbol.Text.ToUpper()) && e.KeyCode == Keys.Return)
+		if (autoComplite.IndexOf(ktxtSymbol.Text.ToUpper()) >= 0 && !textSymbols.Text.Split(SymbolSeparator[0]).Contains(ktxtSymbol.Text.ToUpper()) && e.KeyCode == Keys.Return)
 		{
 			if (textSymbols.Text.Length > 0)
 			{
@@ -388,6 +389,31 @@ public sealed class SettingsForm : BaseForm
 	private async void KbtnOk_Click(object sender, EventArgs e)
 	{
 		bool changed = false;
+
+		// Asked before anything is written, so that No saves nothing.
+		if (!radioSymbols.Checked && checkExtraOptions.Checked)
+		{
+			bool anySelected = false;
+			foreach (object item in groupOptions.Controls)
+			{
+				KryptonCheckBox checkBox = item as KryptonCheckBox;
+				if (checkBox != null && checkBox.Enabled && checkBox.Checked)
+				{
+					anySelected = true;
+					break;
+				}
+			}
+
+			if (!anySelected && MessageBox.Show(
+				LocalizeHelper.GetText("Не выбран ни один параметр. Сохранить настройки?", "No option is selected. Save the settings?"),
+				LocalizeHelper.GetText("Предупреждение", "Warning"),
+				MessageBoxButtons.YesNo,
+				MessageBoxIcon.Warning)
+			== DialogResult.No)
+			{
+				return;
+			}
+		}
 
 		if (radioSymbols.Checked && AppSettings.GetProfile() != textSymbols.Text)
 		{
@@ -489,30 +515,6 @@ public sealed class SettingsForm : BaseForm
 		AppSettings.SetZoomEnabled(AppSettings.GetConfirmDelete() ? checkZoom.Checked : false);
 		AppSettings.SetIsAnimated(AppSettings.GetCloudSync() ? checkAnimated.Checked : false);
 		AppSettings.SetMode(radioSymbols.Checked ? FilterMode.BySymbol : FilterMode.ByFilter);
-
-		if (AppSettings.GetMode() == FilterMode.ByFilter && AppSettings.GetIsCompact())
-		{
-			bool anySelected = false;
-			foreach (object item in groupOptions.Controls)
-			{
-				KryptonCheckBox checkBox = item as KryptonCheckBox;
-				if (checkBox != null && checkBox.Enabled && checkBox.Checked)
-				{
-					anySelected = true;
-					break;
-				}
-			}
-
-			if (!anySelected && MessageBox.Show(
-				LocalizeHelper.GetText("Не выбран ни один параметр. Сохранить настройки?", "No option is selected. Save the settings?"),
-				LocalizeHelper.GetText("Предупреждение", "Warning"),
-				MessageBoxButtons.YesNo,
-				MessageBoxIcon.Warning)
-			== DialogResult.No)
-			{
-				return;
-			}
-		}
 
 		AppSettings.ClearCaches();
 		ShowIndicatedScript();
