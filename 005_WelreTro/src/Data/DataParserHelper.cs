@@ -284,7 +284,7 @@ namespace WelreTro.Data
 
                 string valstr = val.ToString();
 
-                if (ReplaceSeperators && valstr.Length > 1)
+                if (ReplaceSeperators && valstr.Length > 0)
                     valstr = ReplaceKeys(valstr);
 
                 return valstr;
@@ -437,7 +437,7 @@ namespace WelreTro.Data
                 // Null converts to an empty field.
                 string valstr = val == null ? "" : val.ToString();
 
-                if (_ReplaceSeperators && valstr.Length > 1)
+                if (_ReplaceSeperators && valstr.Length > 0)
                     valstr = ReplaceKeys(valstr);
 
                 return valstr;
@@ -526,7 +526,7 @@ namespace WelreTro.Data
             foreach (T r in array)
             {
                 // The record separator goes only between records, never after the last one.
-                if (builder.Length > 0)
+                if (prev != null)
                     builder.Append(RECORD_SEPERATOR);
 
                 bool first = true;
@@ -577,11 +577,12 @@ namespace WelreTro.Data
             // Without a previous object this falls back to absolute encoding, the same as the
             // first record of an array.
             if (prev == null)
-                return ObjectToString(o);
+                return ObjectToString(type, o);
 
             FieldEncode[] infos = _GetEncodeConfig(type);
 
             StringBuilder builder = new StringBuilder();
+            bool first = true;
 
             foreach (FieldEncode pi in infos)
             {
@@ -596,8 +597,9 @@ namespace WelreTro.Data
                 if (prev != null)
                     prevVal = pi.Info.GetValue(prev);
 
-                if (builder.Length > 0)
+                if (!first)
                     builder.Append(FIELD_SEPERATOR);
+                first = false;
 
                 builder.Append(pi.Encode(val, prevVal));
             }
@@ -620,6 +622,7 @@ namespace WelreTro.Data
             FieldEncode[] infos = _GetEncodeConfig(type);
 
             StringBuilder builder = new StringBuilder();
+            bool first = true;
 
             foreach (FieldEncode pi in infos)
             {
@@ -629,8 +632,9 @@ namespace WelreTro.Data
 
                 object val = pi.Info.GetValue(o);
 
-                if (builder.Length > 0)
+                if (!first)
                     builder.Append(FIELD_SEPERATOR);
+                first = false;
 
                 // No previous value is passed, so Compress fields are written in full here too.
                 builder.Append(pi.Encode(val));
@@ -781,7 +785,7 @@ namespace WelreTro.Data
                     else if (prop.PropertyType == typeof(int) || prop.PropertyType == typeof(long))
                         script += String.Format("case {0}:r.{1}=(prev==null?parseInt(fs[fI]):parseInt(fs[fI])+prev.{1});break;", i, prop.Name);
                     else if (prop.PropertyType == typeof(DateTime))
-                        script += String.Format("case {0}:if(prev==null)r.{1}=new Date().setTime(fs[fI]*1000-25200000);else r.{1}=new Date().setTime(prev.{1}.getTime()+fs[fI]*1000);break;", i, prop.Name);
+                        script += String.Format("case {0}:if(prev==null)r.{1}=new Date().setTime(fs[fI]*1000-25200000);else r.{1}=new Date().setTime(prev.{1}+fs[fI]*1000);break;", i, prop.Name);
                 }
             }
 
@@ -969,7 +973,8 @@ namespace WelreTro.Data
                 if ((ignoreKeys || (info.Mode != ComparisionMode.Key)) && oldData != null && Equals(valA, valB))
                     continue;
 
-                if (builder.Length > 0)
+                // lastIndex is 0 only until the first field is written.
+                if (lastIndex > 0)
                     builder.Append(FIELD_SEPERATOR);
 
                 // An index prefix is written only after a gap. For example, changes at 0 and 3

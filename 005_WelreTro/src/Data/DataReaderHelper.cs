@@ -103,10 +103,10 @@ namespace WelreTro.Data
 
 			var tName = type.ToString();
 			var ckey = "FR$" + tName;
+			for (int i = 0; i < dr.FieldCount; i++) ckey += "$" + dr.GetName(i);
 
-			// Column mapping is cached per type name only, so the first reader seen for a type
-			// fixes the mapping; a later query with a different column order or set reuses the old
-			// indexes.
+			// Column mapping is cached per type name and column list, so a query with a different
+			// column order or set gets its own indexes.
 			var cfgs = (FRCCfg[])Cache.Get(ckey);
 			if (cfgs == null)
 			{
@@ -551,7 +551,7 @@ namespace WelreTro.Data
 								{
 									// Type names are resolved in the System namespace, e.g.
 									// "Int32" becomes System.Int32; a name that does not resolve
-									// gives a null type.
+									// gives a string column, as without a type line.
 									var fullTypeName = "System." + csv.GetField(i);
 
 									// Any type name containing "int" in any case is mapped, e.g.
@@ -561,7 +561,7 @@ namespace WelreTro.Data
 										fullTypeName = "System.Int64";
 									}
 
-									Type type = Type.GetType(fullTypeName);
+									Type type = Type.GetType(fullTypeName) ?? typeof(string);
 
 									dt.Columns.Add(header[i], type);
 									types.Add(type);

@@ -21,9 +21,9 @@ namespace WelreTro.Utils
             try
             {
                 _accessFlag.AcquireWriterLock(-1);
-                // Entries whose type is None never expire; any other entry is removed once its
-                // expiry time is at or before now.
-                return _data.RemoveAll(s => s.Type != CacheType.None && s.ExpiredTime <= DateTime.Now);
+                // Entries whose type is None or Persistence never expire; any other entry is
+                // removed once its expiry time is at or before now.
+                return _data.RemoveAll(s => s.Type != CacheType.None && s.Type != CacheType.Persistence && s.ExpiredTime <= DateTime.Now);
             }
             finally
             {
@@ -133,8 +133,9 @@ namespace WelreTro.Utils
                 {
                     if (obj != null)
                     {
-                        // The new absolute time is written before Set replaces the value, so an
-                        // existing entry gets both updated together.
+                        // The entry becomes absolute and takes the new time before Set replaces
+                        // the value, so Set keeps that time.
+                        _data[cachedIndex].Type = CacheType.Absolute;
                         _data[cachedIndex].ExpiredTime = absoluteExpiration;
                     }
                     return Set(cachedIndex, obj);

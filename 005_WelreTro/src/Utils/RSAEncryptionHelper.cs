@@ -7,9 +7,9 @@ namespace WelreTro.Utils {
     public class RSAEncryptionHelper {
 
         public static RSAParameters GenerateKeyPair(RSAStrength strength) {
-            var rsa = new RSACryptoServiceProvider((int)strength);
-            // The exported parameters include the private key parts.
-            return rsa.ExportParameters(true);
+            using (var rsa = new RSACryptoServiceProvider((int)strength))
+                // The exported parameters include the private key parts.
+                return rsa.ExportParameters(true);
         }
 
         public static RSAParameters GetPublicKey(RSAParameters pair) {
@@ -19,20 +19,22 @@ namespace WelreTro.Utils {
         }
 
         public static MemoryStream Encrypt(string input, RSAParameters pair) {
-            var rsa = new RSACryptoServiceProvider();
-            rsa.ImportParameters(pair);
-            // ASCII encoding replaces non-ASCII characters with '?', so they are lost.
-            return Encrypt(new MemoryStream(Encoding.ASCII.GetBytes(input)), rsa);
+            using (var rsa = new RSACryptoServiceProvider()) {
+                rsa.ImportParameters(pair);
+                // UTF-8 keeps every character; ASCII text gives the same bytes as before.
+                return Encrypt(new MemoryStream(Encoding.UTF8.GetBytes(input)), rsa);
+            }
         }
 
         public static MemoryStream Encrypt(Stream input, RSAParameters pair) {
-            var rsa = new RSACryptoServiceProvider();
-            rsa.ImportParameters(pair);
-            return Encrypt(input, rsa);
+            using (var rsa = new RSACryptoServiceProvider()) {
+                rsa.ImportParameters(pair);
+                return Encrypt(input, rsa);
+            }
         }
 
         public static MemoryStream Encrypt(string input, RSACryptoServiceProvider rsa) {
-            return Encrypt(new MemoryStream(Encoding.ASCII.GetBytes(input)), rsa);
+            return Encrypt(new MemoryStream(Encoding.UTF8.GetBytes(input)), rsa);
         }
 
         public static MemoryStream Encrypt(Stream input, RSACryptoServiceProvider rsa) {
@@ -75,7 +77,10 @@ namespace WelreTro.Utils {
             byte[] chunk = new byte[chunkSize];
             MemoryStream output = new MemoryStream();
             while (true) {
-                int bytes = input.Read(chunk, 0, chunkSize);
+                // A stream may return part of a block per read, so reading goes on until the
+                // block is whole or the stream ends.
+                int bytes = 0, read;
+                while (bytes < chunkSize && (read = input.Read(chunk, bytes, chunkSize - bytes)) > 0) bytes += read;
                 if (bytes == 0) {
                     break;
                 }
@@ -98,9 +103,10 @@ namespace WelreTro.Utils {
         }
 
         public static MemoryStream Decrypt(Stream input, RSAParameters pair) {
-            var rsa = new RSACryptoServiceProvider();
-            rsa.ImportParameters(pair);
-            return Decrypt(input, rsa);
+            using (var rsa = new RSACryptoServiceProvider()) {
+                rsa.ImportParameters(pair);
+                return Decrypt(input, rsa);
+            }
         }
     }
 }
