@@ -1,10 +1,13 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
+using System.Threading;
 using System.Threading.Tasks;
+using ICSharpCode.SharpZipLib.Zip;
 using Xunit;
 
-public class SeriesStoreTests
+public class SeriesStoreTests : KeepsSettings
 {
     private static string NewFolder()
     {
@@ -68,11 +71,71 @@ public class SeriesStoreTests
         Directory.Delete(folder, true);
     }
 
-    private static PriceBar Bar(MirroredStore series, float close)
+    [Fact]
+    public async Task AddingBarsKeepsTheStoredOnesAndReplacingDropsThem()
+    {
+        string folder = NewFolder();
+        MirroredStore series = await (await OpenAsync(folder)).GetOrCreateSeriesAsync("AAA");
+        await series.AddAllAsync(new[] { Bar(series, 10), Bar(series, 11) }.ToList());
+        await series.AddAllAsync(new[] { Bar(series, 12) }.ToList());
+        Assert.Equal(new[] { 10f, 11f, 12f }, (await series.GetAllAsync()).Select(b => b.Close));
+        await series.ReplaceAllAsync(new[] { Bar(series, 13) }.ToList());
+        Assert.Equal(13f, (await series.GetAllAsync()).Single().Close);
+        Directory.Delete(folder, true);
+    }
+
+    [Fact]
+    public async Task ASameTimeBarWithAnAdjustmentScalesAllEarlierBarsAndNoneElse()
+    {
+        string folder = NewFolder();
+        MirroredStore series = await (await OpenAsync(folder)).GetOrCreateSeriesAsync("AAA");
+        await series.AddAllAsync(new[] { Bar(series, 10), Bar(series, 11), Bar(series, 12) }.ToList());
+        await series.AddAllAsync(new[] { Bar(series, 12, 6, 500000) }.ToList());
+        Assert.Equal(new[] { 5f, 5.5f, 12f }, (await series.GetAllAsync()).Select(b => b.Close));
+        await series.AddAllAsync(new[] { Bar(series, 12, 1, 1500000) }.ToList());
+        Assert.Equal(new[] { 5f, 5.5f, 12f }, (await series.GetAllAsync()).Select(b => b.Close));
+        Directory.Delete(folder, true);
+    }
+
+    [Fact]
+    public async Task ASeriesWithoutBarsCountsNoneAndConcurrentCreatesShareOneSeries()
+    {
+        string folder = NewFolder();
+        SeriesCache cache = await OpenAsync(folder);
+        Assert.Equal(0, await (await cache.GetOrCreateSeriesAsync("AAA")).GetCountAsync());
+
+        SemaphoreSlim gate = (SemaphoreSlim)typeof(SeriesCache).GetField("storeLock", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(cache);
+        gate.Wait();
+        Task<MirroredStore> first = cache.GetOrCreateSeriesAsync("BBB"), second = cache.GetOrCreateSeriesAsync("BBB");
+        gate.Release();
+        Assert.Same(await first, await second);
+        Assert.Equal(2, cache.GetFileSeriesStore().GetCount());
+        Directory.Delete(folder, true);
+    }
+
+    [Fact]
+    public void ArchiveFoldersAreCreatedInTheBackupFolder()
+    {
+        string folder = NewFolder(), archive = folder + ".zip";
+        using (ZipOutputStream zip = new ZipOutputStream(File.Create(archive)))
+        {
+            zip.PutNextEntry(new ZipEntry("sub/"));
+            zip.PutNextEntry(new ZipEntry("sub/a.txt"));
+            zip.Write(new byte[] { 1, 2 }, 0, 2);
+        }
+        AppSettings.SetBackupFolder(folder);
+        SystemHelper.ExtractZip(archive, true);
+        Assert.Equal(new byte[] { 1, 2 }, File.ReadAllBytes(Path.Combine(AppSettings.GetBackupFolder(), "sub", "a.txt")));
+        Directory.Delete(AppSettings.GetBackupFolder(), true);
+    }
+
+    private static PriceBar Bar(MirroredStore series, float close, float open = 0, int storedIndex = 0)
     {
         PriceBar bar = series.GetRootItem();
         bar.DateTime = new DateTime(2024, 3, (int)close - 5);
         bar.Close = close;
+        bar.Open = open == 0 ? close : open;
+        bar.SetStoredIndex(storedIndex);
         return bar;
     }
 }

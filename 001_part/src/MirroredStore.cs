@@ -281,7 +281,7 @@ public sealed class MirroredStore
         return secondaryStore;
     }
 
-    public async Task AddAllAsync(List<PriceBar> value)
+    public async Task ReplaceAllAsync(List<PriceBar> value)
     {
         // A null or empty list returns without creating or touching the series file.
         if (value != null && value.Count > 0)
@@ -290,7 +290,7 @@ public sealed class MirroredStore
         }
     }
 
-    public async Task RemoveAllAsync(List<PriceBar> value)
+    public async Task AddAllAsync(List<PriceBar> value)
     {
         // A null or empty list returns without creating or touching the series file.
         if (value != null && value.Count > 0)

@@ -471,7 +471,7 @@ public sealed class SeriesCache
                 {
                     ActivationData item = queue.Dequeue();
                     // The item's product key string is passed to the parser as the raw bar data.
-                    await item.GetProduct().RemoveAllAsync(parser(item.GetProduct(), item.GetProductKey()));
+                    await item.GetProduct().AddAllAsync(parser(item.GetProduct(), item.GetProductKey()));
                 }
                 await FlushSeriesAsync();
             }
@@ -522,6 +522,10 @@ public sealed class SeriesCache
         await storeLock.WaitAsync();
         try
         {
+            if (GetSeriesMap().TryGetValue(name, out series))
+            {
+                return series;
+            }
             // New series are file-backed until the index reaches its maximum item count. After
             // that, they are kept only in the header store, with no index record.
             if (GetSeriesIndex().GetCount() < GetSeriesIndex().GetMaxItems())

@@ -34,6 +34,9 @@ internal sealed class SeriesFile
 
     internal async Task<int> GetBarCountAsync()
     {
+        if (!File.Exists(GetFilePath()))
+            return 0;
+
         if (GetBarCount() > 0)
             return GetBarCount();
 
@@ -293,7 +296,7 @@ internal sealed class SeriesFile
             offset = GetRecordSize();
             GetStore().SetUpdated(first.DateTime);
         }
-        else if (GetLastBar() != null && GetLastBar().DateTime == first.DateTime && first.GetStoredIndex() > 1000000 && GetLastBar().Open > first.Open)
+        else if (GetLastBar() != null && GetLastBar().DateTime == first.DateTime && first.GetStoredIndex() < 1000000 && GetLastBar().Open > first.Open)
         {
             List<PriceBar> list = await ReadBarsFromStreamAsync(stream);
             int index = list.Count - 1;
@@ -307,13 +310,13 @@ internal sealed class SeriesFile
                     }
                 }
             }
-            if (index <= 0)
+            if (index < 0 || list[index].DateTime >= first.DateTime)
             {
                 list.Clear();
             }
             else
             {
-                list.RemoveRange(index, list.Count - index);
+                list.RemoveRange(index + 1, list.Count - index - 1);
             }
             double factor = ((first.GetStoredIndex() == 0) ? 1.0 : ((1000000 - first.GetStoredIndex()) / 1000000.0));
             foreach (PriceBar item in list)
@@ -328,7 +331,7 @@ internal sealed class SeriesFile
             {
                 list.RemoveRange(0, list.Count - MirroredStore.GetDefaultLimit());
             }
-            await RewriteBarsAsync(list);
+            await ResetAndMergeBarsAsync(stream, list);
             return;
         }
         else

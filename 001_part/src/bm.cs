@@ -167,7 +167,12 @@ internal static class SystemHelper
                     if (!IsInsideFolder(backupFolder, entry.Name))
                         continue;
 
-                    using (var fileStream = File.Create(backupFolder + entry.Name))
+                    string target = Path.GetFullPath(Path.Combine(backupFolder, entry.Name));
+                    Directory.CreateDirectory(Path.GetDirectoryName(target));
+                    if (entry.IsDirectory)
+                        continue;
+
+                    using (var fileStream = File.Create(target))
                     {
                         int bufferSize = 20480;
                         var buffer = new byte[bufferSize];
