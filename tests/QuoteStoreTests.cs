@@ -1,8 +1,11 @@
 using System.Data.SQLite;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Threading.Tasks;
 using DataPro.Shared.Classes;
+using Nito.AsyncEx;
+using WelreTro.Utils;
 using Xunit;
 
 public class QuoteStoreTests : KeepsSettings
@@ -33,5 +36,26 @@ public class QuoteStoreTests : KeepsSettings
         }
         Assert.Equal("ABC", AppPaths.GetSymbols()[7].Symbol);
         File.Delete(file);
+    }
+
+    /// <summary>
+    /// A message pushed while the source still waits for the server, before any store is built,
+    /// waits for the stores and reaches its own.
+    /// </summary>
+    [Fact]
+    public async Task MessagePushedBeforeTheStoresAreBuiltReachesItsStore()
+    {
+        AppSettings.LoadSettings();
+        DataSource source = new DataSource(TypeEnum.Investing);
+        Msg message = new Msg { Topic = "/5", Data = "1|0|1|1|1|1" };
+        Task push = source.PushMessageAsync(message, 1);
+        SqliteDataStore store = new SqliteDataStore(source, 1);
+        source.SetCount(1);
+        source.GetLoaders().Add(store);
+        ((AsyncManualResetEvent)typeof(DataSource).GetField("ready", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(source)).Set();
+        await push;
+        MultipleBuffer<Msg> queued = (MultipleBuffer<Msg>)typeof(SqliteDataStore).GetField("messages", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(store);
+        queued.ReadyAndFlush();
+        Assert.Same(message, (await queued.GetAsync()).Single());
     }
 }

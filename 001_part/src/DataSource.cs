@@ -154,16 +154,16 @@ internal class DataSource
 		{
 			return;
 		}
-		// Store indexes are 1-based: valid values run from 1 to the store count. A rejected
-		// message subtracts 1 from the upload volume.
-		if (index < 1 || index > GetCount() || string.IsNullOrEmpty(message.Data))
+		// Messages block here until building has ended, so the check below sees every store built.
+		await ready.WaitAsync();
+		// Store indexes are 1-based: valid values run from 1 to the number of stores built, which
+		// is the store count unless ResetAllAsync stopped the building. A rejected message
+		// subtracts 1 from the upload volume.
+		if (index < 1 || index > GetLoaders().Count || string.IsNullOrEmpty(message.Data))
 		{
 			AppSettings.SubtractUploadVolume(1L);
 			return;
 		}
-		// Messages block here until every store is built, so the index below always finds its
-		// store.
-		await ready.WaitAsync();
 		GetLoaders()[index - 1].Enqueue(message);
 	}
 

@@ -734,7 +734,7 @@ internal static class ServerLink
 		{
 			// The send lock makes the close wait for any send in progress. Cancelling before
 			// CloseAsync aborts a pending ReceiveAsync. Close errors are ignored, and the socket
-			// is always cleared.
+			// is always disposed and cleared.
 			using (await SendLock().LockAsync())
 			{
 				if (Socket() != null && Socket().State != WebSocketState.Closed)
@@ -749,6 +749,7 @@ internal static class ServerLink
 		}
 		finally
 		{
+			Socket()?.Dispose();
 			SetSocket(null);
 		}
 		// Awaiting the receive loop means the disconnected handlers have finished when this

@@ -369,6 +369,7 @@ internal class SqliteDataStore
                     if (flag && !IsCancelled())
                     {
                         HashSet<string> hashSet = new HashSet<string>();
+                        List<string> stale = new List<string>();
                         dbCommand.CommandText = StringTable.la(599720760);
                         using (DbDataReader sqLiteDataReader = await dbCommand.ExecuteReaderAsync())
                         {
@@ -376,18 +377,23 @@ internal class SqliteDataStore
                             {
                                 string b = sqLiteDataReader.GetString(0);
                                 // Settings stored in the database but absent from Settings are
-                                // removed by running a fixed prefix plus the name. Settings
-                                // missing from the database are then created by running their SQL
-                                // value.
+                                // removed, once the reader is closed, by running a fixed prefix
+                                // plus the name. Settings missing from the database are then
+                                // created by running their SQL value.
                                 if (!Settings().ContainsKey(b))
                                 {
-                                    dbCommand.CommandText = StringTable.la(599720950) + b;
-                                    await dbCommand.ExecuteNonQueryAsync();
+                                    stale.Add(b);
                                     continue;
                                 }
 
                                 hashSet.Add(b);
                             }
+                        }
+
+                        foreach (string b in stale)
+                        {
+                            dbCommand.CommandText = StringTable.la(599720950) + b;
+                            await dbCommand.ExecuteNonQueryAsync();
                         }
 
                         foreach (KeyValuePair<string, string> item in Settings())
@@ -622,7 +628,7 @@ internal class SqliteDataStore
 
                 if (item.Name != StringTable.la(599720329))
                 {
-                    if (ColumnIndexes().Count > 1)
+                    if (ColumnIndexes().FindAll(i => i >= 0).Count > 1)
                     {
                         stringBuilder.Append(',');
                         stringBuilder2.Append(',');
@@ -718,6 +724,7 @@ internal class SqliteDataStore
                 // Only the first record of a message tries the update statement, which overwrites
                 // the row stored last. Every record after it is added with the insert statement.
                 dbCommand.CommandText = isFirst ? UpdateSql() : InsertSql();
+                dbCommand.Parameters.Clear();
 
                 for (int index = 0; index < Columns().Count; index++)
                 {
