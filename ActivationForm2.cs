@@ -184,10 +184,10 @@ public sealed class ActivationForm2 : BaseForm
             // The data source must be bound before SelectedValue is set, or there is no row to
             // match. The column read below is the same key as the combo's ValueMember.
             workspaceComboBox.DataSource = await DataReaderHelper.GetDataTableFromCsvAsync(reader, mapIntToLong: false, hasTypeRecord: false);
-            workspaceComboBox.SelectedValue = row[StringTable.la(599739265)].ToString();
+            workspaceComboBox.SelectedValue = row[StringTable.Get(599739265)].ToString();
             nameTextBox.Text = row["Name"].ToString();
-            dateTextBox1.Text = SystemHelper.FormatDateLong(row[StringTable.la(599777101)]);
-            dateTextBox2.Text = SystemHelper.FormatDateShort(row[StringTable.la(599777057)]);
+            dateTextBox1.Text = SystemHelper.FormatDateLong(row[StringTable.Get(599777101)]);
+            dateTextBox2.Text = SystemHelper.FormatDateShort(row[StringTable.Get(599777057)]);
             createdOnTextBox.Text = SystemHelper.FormatDateShort(row["CreatedOn"]);
             maintainedOnTextBox.Text = SystemHelper.FormatDateLong(row["MaintainedOn"]);
 
@@ -291,25 +291,25 @@ public sealed class ActivationForm2 : BaseForm
         ((ISupportInitialize)workspaceComboBox).BeginInit();
         SuspendLayout();
 
-        resources.ApplyResources(headerPanel, StringTable.la(599733110));
+        resources.ApplyResources(headerPanel, StringTable.Get(599733110));
         headerPanel.BackColor = Color.Black;
         headerPanel.Controls.Add(logoPictureBox);
         headerPanel.Controls.Add(closeButton);
         headerPanel.Controls.Add(titleLabel);
-        headerPanel.Name = StringTable.la(599733110);
+        headerPanel.Name = StringTable.Get(599733110);
         headerPanel.StateNormal.Color1 = Color.Black;
         headerPanel.StateNormal.Color2 = Color.Gray;
         headerPanel.StateNormal.ColorAngle = 90f;
         headerPanel.StateNormal.ColorStyle = PaletteColorStyle.GlassPressedStump;
 
-        resources.ApplyResources(logoPictureBox, StringTable.la(599739320));
+        resources.ApplyResources(logoPictureBox, StringTable.Get(599739320));
         logoPictureBox.Cursor = Cursors.Hand;
         logoPictureBox.Image = ImageResources.GetBitmap12();
-        logoPictureBox.Name = StringTable.la(599739320);
+        logoPictureBox.Name = StringTable.Get(599739320);
         logoPictureBox.TabStop = false;
 
-        resources.ApplyResources(closeButton, StringTable.la(599733094));
-        closeButton.Name = StringTable.la(599733094);
+        resources.ApplyResources(closeButton, StringTable.Get(599733094));
+        closeButton.Name = StringTable.Get(599733094);
         closeButton.StateCommon.Back.Color1 = Color.Gray;
         closeButton.StateCommon.Back.Color2 = Color.DarkGray;
         closeButton.StateCommon.Border.Color1 = Color.Transparent;
@@ -320,106 +320,106 @@ public sealed class ActivationForm2 : BaseForm
         closeButton.StateNormal.Border.Color1 = Color.Transparent;
         closeButton.TabStop = false;
         closeButton.Values.DropDownArrowColor = Color.Empty;
-        closeButton.Values.ExtraText = resources.GetString(StringTable.la(599735987));
-        closeButton.Values.ImageTransparentColor = (Color)resources.GetObject(StringTable.la(599735955));
-        closeButton.Values.Text = resources.GetString(StringTable.la(599733079));
+        closeButton.Values.ExtraText = resources.GetString(StringTable.Get(599735987));
+        closeButton.Values.ImageTransparentColor = (Color)resources.GetObject(StringTable.Get(599735955));
+        closeButton.Values.Text = resources.GetString(StringTable.Get(599733079));
 
-        resources.ApplyResources(titleLabel, StringTable.la(599733052));
+        resources.ApplyResources(titleLabel, StringTable.Get(599733052));
         titleLabel.BackColor = Color.Transparent;
         titleLabel.ForeColor = Color.White;
-        titleLabel.Name = StringTable.la(599733052);
+        titleLabel.Name = StringTable.Get(599733052);
 
-        resources.ApplyResources(nameLabel, StringTable.la(599776765));
-        nameLabel.Name = StringTable.la(599776765);
-        nameLabel.Values.ExtraText = resources.GetString(StringTable.la(599776722));
-        nameLabel.Values.ImageTransparentColor = (Color)resources.GetObject(StringTable.la(599776694));
-        nameLabel.Values.Text = resources.GetString(StringTable.la(599776646));
+        resources.ApplyResources(nameLabel, StringTable.Get(599776765));
+        nameLabel.Name = StringTable.Get(599776765);
+        nameLabel.Values.ExtraText = resources.GetString(StringTable.Get(599776722));
+        nameLabel.Values.ImageTransparentColor = (Color)resources.GetObject(StringTable.Get(599776694));
+        nameLabel.Values.Text = resources.GetString(StringTable.Get(599776646));
 
-        resources.ApplyResources(nameTextBox, StringTable.la(599776359));
+        resources.ApplyResources(nameTextBox, StringTable.Get(599776359));
         nameTextBox.BackColor = Color.White;
         nameTextBox.Cursor = Cursors.IBeam;
-        nameTextBox.Name = StringTable.la(599776359);
+        nameTextBox.Name = StringTable.Get(599776359);
         nameTextBox.ReadOnly = true;
         nameTextBox.StateDisabled.Content.Color1 = Color.Black;
 
-        resources.ApplyResources(stateLabel, StringTable.la(599776340));
-        stateLabel.Name = StringTable.la(599776340);
-        stateLabel.Values.ExtraText = resources.GetString(StringTable.la(599776324));
-        stateLabel.Values.ImageTransparentColor = (Color)resources.GetObject(StringTable.la(599776299));
-        stateLabel.Values.Text = resources.GetString(StringTable.la(599776502));
+        resources.ApplyResources(stateLabel, StringTable.Get(599776340));
+        stateLabel.Name = StringTable.Get(599776340);
+        stateLabel.Values.ExtraText = resources.GetString(StringTable.Get(599776324));
+        stateLabel.Values.ImageTransparentColor = (Color)resources.GetObject(StringTable.Get(599776299));
+        stateLabel.Values.Text = resources.GetString(StringTable.Get(599776502));
 
-        resources.ApplyResources(stateTextBox, StringTable.la(599776466));
+        resources.ApplyResources(stateTextBox, StringTable.Get(599776466));
         stateTextBox.BackColor = Color.White;
         stateTextBox.Cursor = Cursors.IBeam;
-        stateTextBox.Name = StringTable.la(599776466);
+        stateTextBox.Name = StringTable.Get(599776466);
         stateTextBox.ReadOnly = true;
         stateTextBox.StateDisabled.Content.Color1 = Color.Black;
 
-        resources.ApplyResources(detailLabel1, StringTable.la(599776450));
-        detailLabel1.Name = StringTable.la(599776450);
-        detailLabel1.Values.ExtraText = resources.GetString(StringTable.la(599776437));
-        detailLabel1.Values.ImageTransparentColor = (Color)resources.GetObject(StringTable.la(599776415));
-        detailLabel1.Values.Text = resources.GetString(StringTable.la(599776109));
+        resources.ApplyResources(detailLabel1, StringTable.Get(599776450));
+        detailLabel1.Name = StringTable.Get(599776450);
+        detailLabel1.Values.ExtraText = resources.GetString(StringTable.Get(599776437));
+        detailLabel1.Values.ImageTransparentColor = (Color)resources.GetObject(StringTable.Get(599776415));
+        detailLabel1.Values.Text = resources.GetString(StringTable.Get(599776109));
 
-        resources.ApplyResources(detailLabel2, StringTable.la(599776076));
-        detailLabel2.Name = StringTable.la(599776076);
-        detailLabel2.Values.ExtraText = resources.GetString(StringTable.la(599776037));
-        detailLabel2.Values.ImageTransparentColor = (Color)resources.GetObject(StringTable.la(599776013));
-        detailLabel2.Values.Text = resources.GetString(StringTable.la(599776193));
+        resources.ApplyResources(detailLabel2, StringTable.Get(599776076));
+        detailLabel2.Name = StringTable.Get(599776076);
+        detailLabel2.Values.ExtraText = resources.GetString(StringTable.Get(599776037));
+        detailLabel2.Values.ImageTransparentColor = (Color)resources.GetObject(StringTable.Get(599776013));
+        detailLabel2.Values.Text = resources.GetString(StringTable.Get(599776193));
 
-        resources.ApplyResources(fieldCountLabel, StringTable.la(599776166));
-        fieldCountLabel.Name = StringTable.la(599776166);
-        fieldCountLabel.Values.ExtraText = resources.GetString(StringTable.la(599776159));
-        fieldCountLabel.Values.ImageTransparentColor = (Color)resources.GetObject(StringTable.la(599775847));
-        fieldCountLabel.Values.Text = resources.GetString(StringTable.la(599775803));
+        resources.ApplyResources(fieldCountLabel, StringTable.Get(599776166));
+        fieldCountLabel.Name = StringTable.Get(599776166);
+        fieldCountLabel.Values.ExtraText = resources.GetString(StringTable.Get(599776159));
+        fieldCountLabel.Values.ImageTransparentColor = (Color)resources.GetObject(StringTable.Get(599775847));
+        fieldCountLabel.Values.Text = resources.GetString(StringTable.Get(599775803));
 
-        resources.ApplyResources(fieldCountTextBox, StringTable.la(599775768));
+        resources.ApplyResources(fieldCountTextBox, StringTable.Get(599775768));
         fieldCountTextBox.BackColor = Color.White;
         fieldCountTextBox.Cursor = Cursors.IBeam;
-        fieldCountTextBox.Name = StringTable.la(599775768);
+        fieldCountTextBox.Name = StringTable.Get(599775768);
         fieldCountTextBox.ReadOnly = true;
         fieldCountTextBox.StateDisabled.Content.Color1 = Color.Black;
 
-        resources.ApplyResources(sampleCountLabel, StringTable.la(599775757));
-        sampleCountLabel.Name = StringTable.la(599775757);
-        sampleCountLabel.Values.ExtraText = resources.GetString(StringTable.la(599775973));
-        sampleCountLabel.Values.ImageTransparentColor = (Color)resources.GetObject(StringTable.la(599775948));
-        sampleCountLabel.Values.Text = resources.GetString(StringTable.la(599775879));
+        resources.ApplyResources(sampleCountLabel, StringTable.Get(599775757));
+        sampleCountLabel.Name = StringTable.Get(599775757);
+        sampleCountLabel.Values.ExtraText = resources.GetString(StringTable.Get(599775973));
+        sampleCountLabel.Values.ImageTransparentColor = (Color)resources.GetObject(StringTable.Get(599775948));
+        sampleCountLabel.Values.Text = resources.GetString(StringTable.Get(599775879));
 
-        resources.ApplyResources(sampleCountTextBox, StringTable.la(599775595));
+        resources.ApplyResources(sampleCountTextBox, StringTable.Get(599775595));
         sampleCountTextBox.BackColor = Color.White;
         sampleCountTextBox.Cursor = Cursors.IBeam;
-        sampleCountTextBox.Name = StringTable.la(599775595);
+        sampleCountTextBox.Name = StringTable.Get(599775595);
         sampleCountTextBox.ReadOnly = true;
         sampleCountTextBox.StateDisabled.Content.Color1 = Color.Black;
 
-        resources.ApplyResources(descriptionLabel, StringTable.la(599775555));
-        descriptionLabel.Name = StringTable.la(599775555);
-        descriptionLabel.Values.ExtraText = resources.GetString(StringTable.la(599775536));
-        descriptionLabel.Values.ImageTransparentColor = (Color)resources.GetObject(StringTable.la(599775508));
-        descriptionLabel.Values.Text = resources.GetString(StringTable.la(599775716));
+        resources.ApplyResources(descriptionLabel, StringTable.Get(599775555));
+        descriptionLabel.Name = StringTable.Get(599775555);
+        descriptionLabel.Values.ExtraText = resources.GetString(StringTable.Get(599775536));
+        descriptionLabel.Values.ImageTransparentColor = (Color)resources.GetObject(StringTable.Get(599775508));
+        descriptionLabel.Values.Text = resources.GetString(StringTable.Get(599775716));
 
-        resources.ApplyResources(descriptionTextBox, StringTable.la(599775685));
+        resources.ApplyResources(descriptionTextBox, StringTable.Get(599775685));
         descriptionTextBox.BackColor = Color.White;
         descriptionTextBox.Cursor = Cursors.IBeam;
-        descriptionTextBox.Name = StringTable.la(599775685);
+        descriptionTextBox.Name = StringTable.Get(599775685);
         descriptionTextBox.ReadOnly = true;
         descriptionTextBox.StateDisabled.Content.Color1 = Color.Black;
 
-        resources.ApplyResources(deleteButton, StringTable.la(599775674));
+        resources.ApplyResources(deleteButton, StringTable.Get(599775674));
         deleteButton.ForeColor = Color.White;
-        deleteButton.Name = StringTable.la(599775674);
+        deleteButton.Name = StringTable.Get(599775674);
         deleteButton.TabStop = false;
         deleteButton.Values.DropDownArrowColor = Color.Empty;
-        deleteButton.Values.ExtraText = resources.GetString(StringTable.la(599775661));
+        deleteButton.Values.ExtraText = resources.GetString(StringTable.Get(599775661));
         deleteButton.Values.Image = ImageResources.GetBitmap14();
-        deleteButton.Values.ImageTransparentColor = (Color)resources.GetObject(StringTable.la(599775351));
-        deleteButton.Values.Text = resources.GetString(StringTable.la(599775301));
+        deleteButton.Values.ImageTransparentColor = (Color)resources.GetObject(StringTable.Get(599775351));
+        deleteButton.Values.Text = resources.GetString(StringTable.Get(599775301));
         deleteButton.Click += new EventHandler(DeleteButton_Click);
 
         formDragger.SetTargetControl(headerPanel);
 
-        resources.ApplyResources(bodyPanel, StringTable.la(599732617));
+        resources.ApplyResources(bodyPanel, StringTable.Get(599732617));
         bodyPanel.Controls.Add(selectedSampleCountTextBox);
         bodyPanel.Controls.Add(detailLabel3);
         bodyPanel.Controls.Add(maintainedOnTextBox);
@@ -447,112 +447,112 @@ public sealed class ActivationForm2 : BaseForm
         bodyPanel.Controls.Add(hintLabel1);
         bodyPanel.Controls.Add(hintLabel2);
         bodyPanel.Controls.Add(detailLabel2);
-        bodyPanel.Name = StringTable.la(599732617);
+        bodyPanel.Name = StringTable.Get(599732617);
         bodyPanel.StateNormal.Color1 = Color.Gainsboro;
 
-        resources.ApplyResources(selectedSampleCountTextBox, StringTable.la(599775268));
+        resources.ApplyResources(selectedSampleCountTextBox, StringTable.Get(599775268));
         selectedSampleCountTextBox.BackColor = Color.White;
         selectedSampleCountTextBox.Cursor = Cursors.IBeam;
-        selectedSampleCountTextBox.Name = StringTable.la(599775268);
+        selectedSampleCountTextBox.Name = StringTable.Get(599775268);
         selectedSampleCountTextBox.ReadOnly = true;
         selectedSampleCountTextBox.StateDisabled.Content.Color1 = Color.Black;
 
-        resources.ApplyResources(detailLabel3, StringTable.la(599775261));
-        detailLabel3.Name = StringTable.la(599775261);
-        detailLabel3.Values.ExtraText = resources.GetString(StringTable.la(599775472));
-        detailLabel3.Values.ImageTransparentColor = (Color)resources.GetObject(StringTable.la(599775450));
-        detailLabel3.Values.Text = resources.GetString(StringTable.la(599775400));
+        resources.ApplyResources(detailLabel3, StringTable.Get(599775261));
+        detailLabel3.Name = StringTable.Get(599775261);
+        detailLabel3.Values.ExtraText = resources.GetString(StringTable.Get(599775472));
+        detailLabel3.Values.ImageTransparentColor = (Color)resources.GetObject(StringTable.Get(599775450));
+        detailLabel3.Values.Text = resources.GetString(StringTable.Get(599775400));
 
-        resources.ApplyResources(maintainedOnTextBox, StringTable.la(599775375));
+        resources.ApplyResources(maintainedOnTextBox, StringTable.Get(599775375));
         maintainedOnTextBox.BackColor = Color.White;
         maintainedOnTextBox.Cursor = Cursors.IBeam;
-        maintainedOnTextBox.Name = StringTable.la(599775375);
+        maintainedOnTextBox.Name = StringTable.Get(599775375);
         maintainedOnTextBox.ReadOnly = true;
         maintainedOnTextBox.StateDisabled.Content.Color1 = Color.Black;
 
-        resources.ApplyResources(dateTextBox1, StringTable.la(599770978));
+        resources.ApplyResources(dateTextBox1, StringTable.Get(599770978));
         dateTextBox1.BackColor = Color.White;
         dateTextBox1.Cursor = Cursors.IBeam;
-        dateTextBox1.Name = StringTable.la(599770978);
+        dateTextBox1.Name = StringTable.Get(599770978);
         dateTextBox1.ReadOnly = true;
         dateTextBox1.StateDisabled.Content.Color1 = Color.Black;
 
-        resources.ApplyResources(detailLabel4, StringTable.la(599770964));
-        detailLabel4.Name = StringTable.la(599770964);
-        detailLabel4.Values.ExtraText = resources.GetString(StringTable.la(599770931));
-        detailLabel4.Values.ImageTransparentColor = (Color)resources.GetObject(StringTable.la(599770905));
-        detailLabel4.Values.Text = resources.GetString(StringTable.la(599771091));
+        resources.ApplyResources(detailLabel4, StringTable.Get(599770964));
+        detailLabel4.Name = StringTable.Get(599770964);
+        detailLabel4.Values.ExtraText = resources.GetString(StringTable.Get(599770931));
+        detailLabel4.Values.ImageTransparentColor = (Color)resources.GetObject(StringTable.Get(599770905));
+        detailLabel4.Values.Text = resources.GetString(StringTable.Get(599771091));
 
-        resources.ApplyResources(createdOnTextBox, StringTable.la(599771062));
+        resources.ApplyResources(createdOnTextBox, StringTable.Get(599771062));
         createdOnTextBox.BackColor = Color.White;
         createdOnTextBox.Cursor = Cursors.IBeam;
-        createdOnTextBox.Name = StringTable.la(599771062);
+        createdOnTextBox.Name = StringTable.Get(599771062);
         createdOnTextBox.ReadOnly = true;
         createdOnTextBox.StateDisabled.Content.Color1 = Color.Black;
 
-        resources.ApplyResources(detailLabel5, StringTable.la(599771053));
-        detailLabel5.Name = StringTable.la(599771053);
-        detailLabel5.Values.ExtraText = resources.GetString(StringTable.la(599771015));
-        detailLabel5.Values.ImageTransparentColor = (Color)resources.GetObject(StringTable.la(599770728));
-        detailLabel5.Values.Text = resources.GetString(StringTable.la(599770685));
+        resources.ApplyResources(detailLabel5, StringTable.Get(599771053));
+        detailLabel5.Name = StringTable.Get(599771053);
+        detailLabel5.Values.ExtraText = resources.GetString(StringTable.Get(599771015));
+        detailLabel5.Values.ImageTransparentColor = (Color)resources.GetObject(StringTable.Get(599770728));
+        detailLabel5.Values.Text = resources.GetString(StringTable.Get(599770685));
 
-        resources.ApplyResources(detailLabel6, StringTable.la(599770627));
-        detailLabel6.Name = StringTable.la(599770627);
-        detailLabel6.Values.ExtraText = resources.GetString(StringTable.la(599770879));
-        detailLabel6.Values.ImageTransparentColor = (Color)resources.GetObject(StringTable.la(599770826));
-        detailLabel6.Values.Text = resources.GetString(StringTable.la(599770753));
+        resources.ApplyResources(detailLabel6, StringTable.Get(599770627));
+        detailLabel6.Name = StringTable.Get(599770627);
+        detailLabel6.Values.ExtraText = resources.GetString(StringTable.Get(599770879));
+        detailLabel6.Values.ImageTransparentColor = (Color)resources.GetObject(StringTable.Get(599770826));
+        detailLabel6.Values.Text = resources.GetString(StringTable.Get(599770753));
 
-        resources.ApplyResources(dateTextBox2, StringTable.la(599770473));
+        resources.ApplyResources(dateTextBox2, StringTable.Get(599770473));
         dateTextBox2.BackColor = Color.White;
         dateTextBox2.Cursor = Cursors.IBeam;
-        dateTextBox2.Name = StringTable.la(599770473);
+        dateTextBox2.Name = StringTable.Get(599770473);
         dateTextBox2.ReadOnly = true;
         dateTextBox2.StateDisabled.Content.Color1 = Color.Black;
 
-        resources.ApplyResources(workspaceComboBox, StringTable.la(599770437));
-        workspaceComboBox.DisplayMember = StringTable.la(599720361);
+        resources.ApplyResources(workspaceComboBox, StringTable.Get(599770437));
+        workspaceComboBox.DisplayMember = StringTable.Get(599720361);
         workspaceComboBox.DropDownWidth = 155;
         workspaceComboBox.IntegralHeight = false;
-        workspaceComboBox.Name = StringTable.la(599770437);
+        workspaceComboBox.Name = StringTable.Get(599770437);
         workspaceComboBox.StateCommon.ComboBox.Content.TextH = PaletteRelativeAlign.Near;
         workspaceComboBox.StateDisabled.ComboBox.Back.Color1 = Color.White;
         workspaceComboBox.StateDisabled.Item.Back.Color1 = Color.White;
         workspaceComboBox.StateDisabled.Item.Content.LongText.Color1 = Color.Black;
         workspaceComboBox.StateDisabled.Item.Content.ShortText.Color1 = Color.Black;
-        workspaceComboBox.ValueMember = StringTable.la(599739265);
+        workspaceComboBox.ValueMember = StringTable.Get(599739265);
 
-        resources.ApplyResources(openLocationButton, StringTable.la(599770427));
+        resources.ApplyResources(openLocationButton, StringTable.Get(599770427));
         openLocationButton.Image = ImageResources.GetBitmap44();
-        openLocationButton.Name = StringTable.la(599770427);
+        openLocationButton.Name = StringTable.Get(599770427);
         openLocationButton.UseVisualStyleBackColor = true;
         openLocationButton.Click += new EventHandler(OpenLocationButton_Click);
 
-        resources.ApplyResources(openDocumentButton, StringTable.la(599770410));
+        resources.ApplyResources(openDocumentButton, StringTable.Get(599770410));
         openDocumentButton.Image = ImageResources.GetBitmap43();
-        openDocumentButton.Name = StringTable.la(599770410);
+        openDocumentButton.Name = StringTable.Get(599770410);
         openDocumentButton.UseVisualStyleBackColor = true;
         openDocumentButton.Click += new EventHandler(OpenDocumentButton_Click);
 
-        resources.ApplyResources(hintLabel1, StringTable.la(599749977));
-        hintLabel1.Name = StringTable.la(599749977);
-        hintLabel1.StateNormal.ShortText.Font = new Font(StringTable.la(599732100), 8.25f, FontStyle.Italic);
-        hintLabel1.Values.ExtraText = resources.GetString(StringTable.la(599770396));
-        hintLabel1.Values.ImageTransparentColor = (Color)resources.GetObject(StringTable.la(599770599));
-        hintLabel1.Values.Text = resources.GetString(StringTable.la(599749965));
+        resources.ApplyResources(hintLabel1, StringTable.Get(599749977));
+        hintLabel1.Name = StringTable.Get(599749977);
+        hintLabel1.StateNormal.ShortText.Font = new Font(StringTable.Get(599732100), 8.25f, FontStyle.Italic);
+        hintLabel1.Values.ExtraText = resources.GetString(StringTable.Get(599770396));
+        hintLabel1.Values.ImageTransparentColor = (Color)resources.GetObject(StringTable.Get(599770599));
+        hintLabel1.Values.Text = resources.GetString(StringTable.Get(599749965));
 
-        resources.ApplyResources(hintLabel2, StringTable.la(599749933));
-        hintLabel2.Name = StringTable.la(599749933);
-        hintLabel2.StateNormal.ShortText.Font = new Font(StringTable.la(599732100), 8.25f, FontStyle.Italic, GraphicsUnit.Point, 0);
-        hintLabel2.Values.ExtraText = resources.GetString(StringTable.la(599770550));
-        hintLabel2.Values.ImageTransparentColor = (Color)resources.GetObject(StringTable.la(599770521));
-        hintLabel2.Values.Text = resources.GetString(StringTable.la(599749889));
+        resources.ApplyResources(hintLabel2, StringTable.Get(599749933));
+        hintLabel2.Name = StringTable.Get(599749933);
+        hintLabel2.StateNormal.ShortText.Font = new Font(StringTable.Get(599732100), 8.25f, FontStyle.Italic, GraphicsUnit.Point, 0);
+        hintLabel2.Values.ExtraText = resources.GetString(StringTable.Get(599770550));
+        hintLabel2.Values.ImageTransparentColor = (Color)resources.GetObject(StringTable.Get(599770521));
+        hintLabel2.Values.Text = resources.GetString(StringTable.Get(599749889));
 
-        resources.ApplyResources(this, StringTable.la(599732369));
+        resources.ApplyResources(this, StringTable.Get(599732369));
         AutoScaleMode = AutoScaleMode.Font;
         Controls.Add(bodyPanel);
         Controls.Add(headerPanel);
         FormBorderStyle = FormBorderStyle.None;
-        Name = StringTable.la(599770216);
+        Name = StringTable.Get(599770216);
         ShowInTaskbar = false;
         Shown += new EventHandler(Form_Shown);
 

@@ -66,24 +66,24 @@ public sealed class ActivationForm3 : BaseForm
 		try
 		{
 			DataRow rows = await ServerLink.GetFirstRow();
-			originalPassword = rows[StringTable.la(599720361)].ToString();
+			originalPassword = rows[StringTable.Get(599720361)].ToString();
 			passwordTextBox.Text = originalPassword;
-			originalSecondary = rows[StringTable.la(599733525)].ToString();
+			originalSecondary = rows[StringTable.Get(599733525)].ToString();
 			secondaryTextBox.Text = originalSecondary;
-			infoTextBox.Text = rows[StringTable.la(599733505)].ToString();
-			confirmPasswordTextBox.Text = rows[StringTable.la(599733744)].ToString();
-			shortDateTextBox.Text = SystemHelper.FormatDateShort(rows[StringTable.la(599733728)]);
-			dateTextBox1.Text = SystemHelper.FormatDateLong(rows[StringTable.la(599733717)]);
-			dateTextBox2.Text = SystemHelper.FormatDateLong(rows[StringTable.la(599733706)]);
-			dateTextBox3.Text = SystemHelper.FormatDateLong(rows[StringTable.la(599733695)]);
-			dateTextBox4.Text = SystemHelper.FormatDateLong(rows[StringTable.la(599733651)]);
+			infoTextBox.Text = rows[StringTable.Get(599733505)].ToString();
+			confirmPasswordTextBox.Text = rows[StringTable.Get(599733744)].ToString();
+			shortDateTextBox.Text = SystemHelper.FormatDateShort(rows[StringTable.Get(599733728)]);
+			dateTextBox1.Text = SystemHelper.FormatDateLong(rows[StringTable.Get(599733717)]);
+			dateTextBox2.Text = SystemHelper.FormatDateLong(rows[StringTable.Get(599733706)]);
+			dateTextBox3.Text = SystemHelper.FormatDateLong(rows[StringTable.Get(599733695)]);
+			dateTextBox4.Text = SystemHelper.FormatDateLong(rows[StringTable.Get(599733651)]);
 		}
 		catch (Exception ex)
 		{
 			// The stack trace is appended only when the debug level is not None.
-			Log.Write(LogType.Error, StringTable.la(599733646) + ex.Message + (DebugHelper.Level != DebugLevel.None ? StringTable.la(599725677) + ex.StackTrace : string.Empty));
+			Log.Write(LogType.Error, StringTable.Get(599733646) + ex.Message + (DebugHelper.Level != DebugLevel.None ? StringTable.Get(599725677) + ex.StackTrace : string.Empty));
 			MainFormProvider.bgi();
-			MessageBox.Show(LocalizeHelper.GetText(StringTable.la(599733337), StringTable.la(599733252)), LocalizeHelper.GetText(StringTable.la(599733566), StringTable.la(599733545)), MessageBoxButtons.OK, MessageBoxIcon.Hand);
+			MessageBox.Show(LocalizeHelper.GetText(StringTable.Get(599733337), StringTable.Get(599733252)), LocalizeHelper.GetText(StringTable.Get(599733566), StringTable.Get(599733545)), MessageBoxButtons.OK, MessageBoxIcon.Hand);
 			Close();
 		}
 	}
@@ -104,7 +104,7 @@ public sealed class ActivationForm3 : BaseForm
 		// editing asks for confirmation before saving.
 		if (this.isEditing)
 		{
-			if (MessageBox.Show(LocalizeHelper.GetText(StringTable.la(599734104), StringTable.la(599734025)), LocalizeHelper.GetText(StringTable.la(599734210), StringTable.la(599734194)), MessageBoxButtons.OKCancel, MessageBoxIcon.Question) != DialogResult.OK)
+			if (MessageBox.Show(LocalizeHelper.GetText(StringTable.Get(599734104), StringTable.Get(599734025)), LocalizeHelper.GetText(StringTable.Get(599734210), StringTable.Get(599734194)), MessageBoxButtons.OKCancel, MessageBoxIcon.Question) != DialogResult.OK)
 			{
 				return;
 			}
@@ -134,18 +134,18 @@ public sealed class ActivationForm3 : BaseForm
 			// mode and keeps the typed text, so the user can retry or cancel.
 			if (r.C == RslCode.Success && r2.C == RslCode.Success)
 			{
-				MessageBox.Show(LocalizeHelper.GetText(StringTable.la(599734183), StringTable.la(599734014)), LocalizeHelper.GetText(StringTable.la(599734210), StringTable.la(599734194)), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+				MessageBox.Show(LocalizeHelper.GetText(StringTable.Get(599734183), StringTable.Get(599734014)), LocalizeHelper.GetText(StringTable.Get(599734210), StringTable.Get(599734194)), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 				this.isEditing = false;
 				SetEditMode(enable: false);
 			}
 			else
 			{
-				MessageBox.Show(LocalizeHelper.GetText(StringTable.la(599733891), StringTable.la(599733598)), LocalizeHelper.GetText(StringTable.la(599733566), StringTable.la(599733545)), MessageBoxButtons.OK, MessageBoxIcon.Hand);
+				MessageBox.Show(LocalizeHelper.GetText(StringTable.Get(599733891), StringTable.Get(599733598)), LocalizeHelper.GetText(StringTable.Get(599733566), StringTable.Get(599733545)), MessageBoxButtons.OK, MessageBoxIcon.Hand);
 			}
 		}
 		catch
 		{
-			MessageBox.Show(LocalizeHelper.GetText(StringTable.la(599733891), StringTable.la(599733598)), LocalizeHelper.GetText(StringTable.la(599733566), StringTable.la(599733545)), MessageBoxButtons.OK, MessageBoxIcon.Hand);
+			MessageBox.Show(LocalizeHelper.GetText(StringTable.Get(599733891), StringTable.Get(599733598)), LocalizeHelper.GetText(StringTable.Get(599733566), StringTable.Get(599733545)), MessageBoxButtons.OK, MessageBoxIcon.Hand);
 		}
 	}
 
@@ -176,8 +176,8 @@ public sealed class ActivationForm3 : BaseForm
 		unbindButton.Enabled = !enable;
 		promptButton.Enabled = !enable;
 		activateButton.Values.Image = (enable ? ImageResources.GetBitmap51() : null);
-		activateButton.Text = (enable ? LocalizeHelper.GetText(StringTable.la(599733449), StringTable.la(599733428)) : LocalizeHelper.GetText(StringTable.la(599733459), StringTable.la(599733470)));
-		cancelButton.Text = (enable ? LocalizeHelper.GetText(StringTable.la(599733406), StringTable.la(599733387)) : LocalizeHelper.GetText(StringTable.la(599733409), StringTable.la(599733394)));
+		activateButton.Text = (enable ? LocalizeHelper.GetText(StringTable.Get(599733449), StringTable.Get(599733428)) : LocalizeHelper.GetText(StringTable.Get(599733459), StringTable.Get(599733470)));
+		cancelButton.Text = (enable ? LocalizeHelper.GetText(StringTable.Get(599733406), StringTable.Get(599733387)) : LocalizeHelper.GetText(StringTable.Get(599733409), StringTable.Get(599733394)));
 	}
 
 	private async void ActivationForm_Shown(object sender, EventArgs e)

@@ -160,21 +160,21 @@ internal static class AppSettings
 	{
 		// The key is created if absent and opened writable, and it is held for the whole process.
 		// Every setter writes through it.
-		userKey = Registry.CurrentUser.CreateSubKey(StringTable.la(599723597), true);
+		userKey = Registry.CurrentUser.CreateSubKey(StringTable.Get(599723597), true);
 		idLock = new object();
 		nextId = 0;
 		isRunning = true;
-		RegistryKey registryKey = Registry.LocalMachine.OpenSubKey(StringTable.la(599723558));
-		installPath = (string)registryKey.GetValue(StringTable.la(599723771), StringTable.la(599723753));
-		string text = (string)registryKey.GetValue(StringTable.la(599723735), StringTable.la(599723753));
+		RegistryKey registryKey = Registry.LocalMachine.OpenSubKey(StringTable.Get(599723558));
+		installPath = (string)registryKey.GetValue(StringTable.Get(599723771), StringTable.Get(599723753));
+		string text = (string)registryKey.GetValue(StringTable.Get(599723735), StringTable.Get(599723753));
 		registryKey.Close();
 		if (!string.IsNullOrEmpty(text))
 		{
 			// This relies on installPath having been assigned just above, because GetInstallPath
 			// returns that field. Moving this before that line would use null.
-			installPath = GetInstallPath() + StringTable.la(599723718) + text;
+			installPath = GetInstallPath() + StringTable.Get(599723718) + text;
 		}
-		hasLegacyInstall = Registry.LocalMachine.OpenSubKey(StringTable.la(599723726)) != null;
+		hasLegacyInstall = Registry.LocalMachine.OpenSubKey(StringTable.Get(599723726)) != null;
 		mode = FilterMode.Criteria;
 		profile = string.Empty;
 		appVersion = Assembly.GetExecutingAssembly().GetName().Version.ToString();
@@ -243,7 +243,7 @@ internal static class AppSettings
 	public static void SetReportOnExit(bool value)
 	{
 		reportOnExit = value;
-		GetUserKey().SetValue(StringTable.la(599723663), value ? 1 : 0);
+		GetUserKey().SetValue(StringTable.Get(599723663), value ? 1 : 0);
 	}
 
 	public static bool GetAutoUpdate()
@@ -254,7 +254,7 @@ internal static class AppSettings
 	public static void SetAutoUpdate(bool value)
 	{
 		autoUpdate = value;
-		GetUserKey().SetValue(StringTable.la(599723385), value ? 1 : 0);
+		GetUserKey().SetValue(StringTable.Get(599723385), value ? 1 : 0);
 	}
 
 	public static bool GetStartWithSystem()
@@ -265,7 +265,7 @@ internal static class AppSettings
 	public static void SetStartWithSystem(bool value)
 	{
 		startWithSystem = value;
-		GetUserKey().SetValue(StringTable.la(599723371), value ? 1 : 0);
+		GetUserKey().SetValue(StringTable.Get(599723371), value ? 1 : 0);
 	}
 
 	public static FilterMode GetMode()
@@ -276,7 +276,7 @@ internal static class AppSettings
 	public static void SetMode(FilterMode value)
 	{
 		mode = value;
-		GetUserKey().SetValue(StringTable.la(599723355), (int)value);
+		GetUserKey().SetValue(StringTable.Get(599723355), (int)value);
 	}
 
 	public static string GetProfile()
@@ -287,7 +287,7 @@ internal static class AppSettings
 	public static void SetProfile(string value)
 	{
 		profile = value;
-		GetUserKey().SetValue(StringTable.la(599723338), value);
+		GetUserKey().SetValue(StringTable.Get(599723338), value);
 	}
 
 	public static bool GetHasLegacyInstall()
@@ -333,7 +333,7 @@ internal static class AppSettings
 	public static void SetServerHost(string value)
 	{
 		serverHost = value;
-		GetUserKey().SetValue(StringTable.la(599723326), value);
+		GetUserKey().SetValue(StringTable.Get(599723326), value);
 	}
 
 	public static bool GetAutoConnect()
@@ -344,7 +344,7 @@ internal static class AppSettings
 	public static void SetAutoConnect(bool value)
 	{
 		autoConnect = value;
-		GetUserKey().SetValue(StringTable.la(599723311), value ? 1 : 0);
+		GetUserKey().SetValue(StringTable.Get(599723311), value ? 1 : 0);
 	}
 
 	public static string GetProtectedPassword()
@@ -361,13 +361,13 @@ internal static class AppSettings
 			// Base64. LoadSettings reverses these exact steps, so the encoding, scope and null
 			// entropy must match on both sides.
 			byte[] inArray = ProtectedData.Protect(Encoding.Unicode.GetBytes(protectedPassword), null, DataProtectionScope.CurrentUser);
-			GetUserKey().SetValue(StringTable.la(599723292), Convert.ToBase64String(inArray));
+			GetUserKey().SetValue(StringTable.Get(599723292), Convert.ToBase64String(inArray));
 		}
 		else
 		{
 			// Null and empty are both stored as an empty string, which LoadSettings treats as "no
 			// saved password" and skips decrypting. The field itself keeps the value as given.
-			GetUserKey().SetValue(StringTable.la(599723292), string.Empty);
+			GetUserKey().SetValue(StringTable.Get(599723292), string.Empty);
 		}
 	}
 
@@ -379,7 +379,7 @@ internal static class AppSettings
 	public static void SetRememberLogin(bool value)
 	{
 		rememberLogin = value;
-		GetUserKey().SetValue(StringTable.la(599723277), value ? 1 : 0);
+		GetUserKey().SetValue(StringTable.Get(599723277), value ? 1 : 0);
 	}
 
 	public static bool GetShowNotifications()
@@ -390,7 +390,7 @@ internal static class AppSettings
 	public static void SetShowNotifications(bool value)
 	{
 		showNotifications = value;
-		GetUserKey().SetValue(StringTable.la(599723519), value ? 1 : 0);
+		GetUserKey().SetValue(StringTable.Get(599723519), value ? 1 : 0);
 	}
 
 	public static string GetLastMessage()
@@ -446,16 +446,16 @@ internal static class AppSettings
 		}
 		// The statuses nest: the second sets the first's flag plus grace, and the third adds
 		// read-only as well, so each later status is a superset of the one before.
-		if (licenseStatus == StringTable.la(599723502))
+		if (licenseStatus == StringTable.Get(599723502))
 		{
 			SetIsTrial(value: true);
 		}
-		else if (licenseStatus == StringTable.la(599723481))
+		else if (licenseStatus == StringTable.Get(599723481))
 		{
 			SetIsGraceActive(value: true);
 			SetIsTrial(value: true);
 		}
-		else if (licenseStatus == StringTable.la(599723462))
+		else if (licenseStatus == StringTable.Get(599723462))
 		{
 			SetIsReadOnly(value: true);
 			SetIsGraceActive(value: true);
@@ -491,7 +491,7 @@ internal static class AppSettings
 	public static void SetShowBanner(bool value)
 	{
 		showBanner = value;
-		GetUserKey().SetValue(StringTable.la(599723440), value ? 1 : 0);
+		GetUserKey().SetValue(StringTable.Get(599723440), value ? 1 : 0);
 	}
 
 	public static bool GetIsReadOnly()
@@ -525,12 +525,12 @@ internal static class AppSettings
 	/// </summary>
 	public static void SetDataFolder(string value)
 	{
-		if (!value.EndsWith(StringTable.la(599726736)))
+		if (!value.EndsWith(StringTable.Get(599726736)))
 		{
-			value += StringTable.la(599726736);
+			value += StringTable.Get(599726736);
 		}
 		dataFolder = value;
-		GetUserKey().SetValue(StringTable.la(599723427), value);
+		GetUserKey().SetValue(StringTable.Get(599723427), value);
 	}
 
 	public static string GetReportFolder()
@@ -540,12 +540,12 @@ internal static class AppSettings
 
 	public static void SetReportFolder(string value)
 	{
-		if (!value.EndsWith(StringTable.la(599726736)))
+		if (!value.EndsWith(StringTable.Get(599726736)))
 		{
-			value += StringTable.la(599726736);
+			value += StringTable.Get(599726736);
 		}
 		reportFolder = value;
-		GetUserKey().SetValue(StringTable.la(599723438), value);
+		GetUserKey().SetValue(StringTable.Get(599723438), value);
 	}
 
 	/// <summary>
@@ -560,7 +560,7 @@ internal static class AppSettings
 	public static void SetSendReportEnabled(bool value)
 	{
 		sendReportEnabled = value;
-		GetUserKey().SetValue(StringTable.la(599723403), value ? 1 : 0);
+		GetUserKey().SetValue(StringTable.Get(599723403), value ? 1 : 0);
 	}
 
 	/// <summary>
@@ -575,7 +575,7 @@ internal static class AppSettings
 	public static void SetAutoCheckEnabled(bool value)
 	{
 		autoCheckEnabled = value;
-		GetUserKey().SetValue(StringTable.la(599723125), value ? 1 : 0);
+		GetUserKey().SetValue(StringTable.Get(599723125), value ? 1 : 0);
 	}
 
 	public static bool GetIsDebugMode()
@@ -586,7 +586,7 @@ internal static class AppSettings
 	public static void SetIsDebugMode(bool value)
 	{
 		isDebugMode = value;
-		GetUserKey().SetValue(StringTable.la(599723111), value ? 1 : 0);
+		GetUserKey().SetValue(StringTable.Get(599723111), value ? 1 : 0);
 	}
 
 	public static bool GetIsVerbose()
@@ -597,7 +597,7 @@ internal static class AppSettings
 	public static void SetIsVerbose(bool value)
 	{
 		isVerbose = value;
-		GetUserKey().SetValue(StringTable.la(599723102), value ? 1 : 0);
+		GetUserKey().SetValue(StringTable.Get(599723102), value ? 1 : 0);
 	}
 
 	public static bool GetTelemetryOn()
@@ -608,7 +608,7 @@ internal static class AppSettings
 	public static void SetTelemetryOn(bool value)
 	{
 		telemetryOn = value;
-		GetUserKey().SetValue(StringTable.la(599723065), value ? 1 : 0);
+		GetUserKey().SetValue(StringTable.Get(599723065), value ? 1 : 0);
 	}
 
 	public static bool GetIsCompact()
@@ -619,7 +619,7 @@ internal static class AppSettings
 	public static void SetIsCompact(bool value)
 	{
 		isCompact = value;
-		GetUserKey().SetValue(StringTable.la(599723029), value ? 1 : 0);
+		GetUserKey().SetValue(StringTable.Get(599723029), value ? 1 : 0);
 	}
 
 	public static bool GetSoundEnabled()
@@ -630,7 +630,7 @@ internal static class AppSettings
 	public static void SetSoundEnabled(bool value)
 	{
 		soundEnabled = value;
-		GetUserKey().SetValue(StringTable.la(599723251), value ? 1 : 0);
+		GetUserKey().SetValue(StringTable.Get(599723251), value ? 1 : 0);
 	}
 
 	public static bool GetHotkeyEnabled()
@@ -641,7 +641,7 @@ internal static class AppSettings
 	public static void SetHotkeyEnabled(bool value)
 	{
 		hotkeyEnabled = value;
-		GetUserKey().SetValue(StringTable.la(599723244), value ? 1 : 0);
+		GetUserKey().SetValue(StringTable.Get(599723244), value ? 1 : 0);
 	}
 
 	public static bool GetTrayIconShown()
@@ -652,7 +652,7 @@ internal static class AppSettings
 	public static void SetTrayIconShown(bool value)
 	{
 		trayIconShown = value;
-		GetUserKey().SetValue(StringTable.la(599723202), value ? 1 : 0);
+		GetUserKey().SetValue(StringTable.Get(599723202), value ? 1 : 0);
 	}
 
 	public static bool GetStartupDelayed()
@@ -663,7 +663,7 @@ internal static class AppSettings
 	public static void SetStartupDelayed(bool value)
 	{
 		startupDelayed = value;
-		GetUserKey().SetValue(StringTable.la(599723184), value ? 1 : 0);
+		GetUserKey().SetValue(StringTable.Get(599723184), value ? 1 : 0);
 	}
 
 	public static bool GetFilterOn()
@@ -674,7 +674,7 @@ internal static class AppSettings
 	public static void SetFilterOn(bool value)
 	{
 		filterOn = value;
-		GetUserKey().SetValue(StringTable.la(599723172), value ? 1 : 0);
+		GetUserKey().SetValue(StringTable.Get(599723172), value ? 1 : 0);
 	}
 
 	public static bool GetSortedByName()
@@ -685,7 +685,7 @@ internal static class AppSettings
 	public static void SetSortedByName(bool value)
 	{
 		sortedByName = value;
-		GetUserKey().SetValue(StringTable.la(599723167), value ? 1 : 0);
+		GetUserKey().SetValue(StringTable.Get(599723167), value ? 1 : 0);
 	}
 
 	public static bool GetGroupingOn()
@@ -696,7 +696,7 @@ internal static class AppSettings
 	public static void SetGroupingOn(bool value)
 	{
 		groupingOn = value;
-		GetUserKey().SetValue(StringTable.la(599723149), value ? 1 : 0);
+		GetUserKey().SetValue(StringTable.Get(599723149), value ? 1 : 0);
 	}
 
 	public static bool GetHighlightOn()
@@ -707,7 +707,7 @@ internal static class AppSettings
 	public static void SetHighlightOn(bool value)
 	{
 		highlightOn = value;
-		GetUserKey().SetValue(StringTable.la(599722850), value ? 1 : 0);
+		GetUserKey().SetValue(StringTable.Get(599722850), value ? 1 : 0);
 	}
 
 	public static bool GetZoomEnabled()
@@ -718,7 +718,7 @@ internal static class AppSettings
 	public static void SetZoomEnabled(bool value)
 	{
 		zoomEnabled = value;
-		GetUserKey().SetValue(StringTable.la(599722839), value ? 1 : 0);
+		GetUserKey().SetValue(StringTable.Get(599722839), value ? 1 : 0);
 	}
 
 	public static bool GetIsAnimated()
@@ -729,7 +729,7 @@ internal static class AppSettings
 	public static void SetIsAnimated(bool value)
 	{
 		isAnimated = value;
-		GetUserKey().SetValue(StringTable.la(599722827), value ? 1 : 0);
+		GetUserKey().SetValue(StringTable.Get(599722827), value ? 1 : 0);
 	}
 
 	public static bool GetIsHidden()
@@ -740,7 +740,7 @@ internal static class AppSettings
 	public static void SetIsHidden(bool value)
 	{
 		isHidden = value;
-		GetUserKey().SetValue(StringTable.la(599722813), value ? 1 : 0);
+		GetUserKey().SetValue(StringTable.Get(599722813), value ? 1 : 0);
 	}
 
 	public static string GetBackupFolder()
@@ -758,11 +758,11 @@ internal static class AppSettings
 			return;
 		}
 		backupFolder = value;
-		if (!backupFolder.EndsWith(StringTable.la(599726736)))
+		if (!backupFolder.EndsWith(StringTable.Get(599726736)))
 		{
-			backupFolder += StringTable.la(599726736);
+			backupFolder += StringTable.Get(599726736);
 		}
-		GetUserKey().SetValue(StringTable.la(599722776), backupFolder);
+		GetUserKey().SetValue(StringTable.Get(599722776), backupFolder);
 	}
 
 	public static bool GetIsCompressed()
@@ -773,7 +773,7 @@ internal static class AppSettings
 	public static void SetIsCompressed(bool value)
 	{
 		isCompressed = value;
-		GetUserKey().SetValue(StringTable.la(599722760), value ? 1 : 0);
+		GetUserKey().SetValue(StringTable.Get(599722760), value ? 1 : 0);
 	}
 
 	public static bool GetSyncEnabled()
@@ -784,7 +784,7 @@ internal static class AppSettings
 	public static void SetSyncEnabled(bool value)
 	{
 		syncEnabled = value;
-		GetUserKey().SetValue(StringTable.la(599723001), value ? 1 : 0);
+		GetUserKey().SetValue(StringTable.Get(599723001), value ? 1 : 0);
 	}
 
 	public static int GetPortNumber()
@@ -795,7 +795,7 @@ internal static class AppSettings
 	public static void SetPortNumber(int value)
 	{
 		portNumber = value;
-		GetUserKey().SetValue(StringTable.la(599722963), value);
+		GetUserKey().SetValue(StringTable.Get(599722963), value);
 	}
 
 	public static string GetProxyHost()
@@ -806,7 +806,7 @@ internal static class AppSettings
 	public static void SetProxyHost(string value)
 	{
 		proxyHost = value;
-		GetUserKey().SetValue(StringTable.la(599722947), value);
+		GetUserKey().SetValue(StringTable.Get(599722947), value);
 	}
 
 	public static bool GetUseProxy()
@@ -817,7 +817,7 @@ internal static class AppSettings
 	public static void SetUseProxy(bool value)
 	{
 		useProxy = value;
-		GetUserKey().SetValue(StringTable.la(599722928), value ? 1 : 0);
+		GetUserKey().SetValue(StringTable.Get(599722928), value ? 1 : 0);
 	}
 
 	public static string GetProxyUser()
@@ -828,7 +828,7 @@ internal static class AppSettings
 	public static void SetProxyUser(string value)
 	{
 		proxyUser = value;
-		GetUserKey().SetValue(StringTable.la(599722903), value);
+		GetUserKey().SetValue(StringTable.Get(599722903), value);
 	}
 
 	public static string GetProxyPassword()
@@ -842,11 +842,11 @@ internal static class AppSettings
 		if (!string.IsNullOrEmpty(proxyPassword))
 		{
 			byte[] inArray = ProtectedData.Protect(Encoding.Unicode.GetBytes(proxyPassword), null, DataProtectionScope.CurrentUser);
-			GetUserKey().SetValue(StringTable.la(599722887), Convert.ToBase64String(inArray));
+			GetUserKey().SetValue(StringTable.Get(599722887), Convert.ToBase64String(inArray));
 		}
 		else
 		{
-			GetUserKey().SetValue(StringTable.la(599722887), string.Empty);
+			GetUserKey().SetValue(StringTable.Get(599722887), string.Empty);
 		}
 	}
 
@@ -858,7 +858,7 @@ internal static class AppSettings
 	public static void SetProxyDomain(string value)
 	{
 		proxyDomain = value;
-		GetUserKey().SetValue(StringTable.la(599722619), value);
+		GetUserKey().SetValue(StringTable.Get(599722619), value);
 	}
 
 	public static bool GetDarkTheme()
@@ -869,7 +869,7 @@ internal static class AppSettings
 	public static void SetDarkTheme(bool value)
 	{
 		darkTheme = value;
-		GetUserKey().SetValue(StringTable.la(599722601), value ? 1 : 0);
+		GetUserKey().SetValue(StringTable.Get(599722601), value ? 1 : 0);
 	}
 
 	public static bool GetLargeFont()
@@ -880,7 +880,7 @@ internal static class AppSettings
 	public static void SetLargeFont(bool value)
 	{
 		largeFont = value;
-		GetUserKey().SetValue(StringTable.la(599722588), value ? 1 : 0);
+		GetUserKey().SetValue(StringTable.Get(599722588), value ? 1 : 0);
 	}
 
 	public static bool GetAutoSaveOn()
@@ -891,7 +891,7 @@ internal static class AppSettings
 	public static void SetAutoSaveOn(bool value)
 	{
 		autoSaveOn = value;
-		GetUserKey().SetValue(StringTable.la(599722555), value ? 1 : 0);
+		GetUserKey().SetValue(StringTable.Get(599722555), value ? 1 : 0);
 	}
 
 	public static bool GetShowHiddenFiles()
@@ -902,7 +902,7 @@ internal static class AppSettings
 	public static void SetShowHiddenFiles(bool value)
 	{
 		showHiddenFiles = value;
-		GetUserKey().SetValue(StringTable.la(599722538), value ? 1 : 0);
+		GetUserKey().SetValue(StringTable.Get(599722538), value ? 1 : 0);
 	}
 
 	public static bool GetConfirmDelete()
@@ -913,7 +913,7 @@ internal static class AppSettings
 	public static void SetConfirmDelete(bool value)
 	{
 		confirmDelete = value;
-		GetUserKey().SetValue(StringTable.la(599722523), value ? 1 : 0);
+		GetUserKey().SetValue(StringTable.Get(599722523), value ? 1 : 0);
 	}
 
 	public static bool GetSoundAlert()
@@ -924,7 +924,7 @@ internal static class AppSettings
 	public static void SetSoundAlert(bool value)
 	{
 		soundAlert = value;
-		GetUserKey().SetValue(StringTable.la(599722507), value ? 1 : 0);
+		GetUserKey().SetValue(StringTable.Get(599722507), value ? 1 : 0);
 	}
 
 	public static bool GetRecentFiles()
@@ -935,7 +935,7 @@ internal static class AppSettings
 	public static void SetRecentFiles(bool value)
 	{
 		recentFiles = value;
-		GetUserKey().SetValue(StringTable.la(599722741), value ? 1 : 0);
+		GetUserKey().SetValue(StringTable.Get(599722741), value ? 1 : 0);
 	}
 
 	public static bool GetCloudSync()
@@ -946,7 +946,7 @@ internal static class AppSettings
 	public static void SetCloudSync(bool value)
 	{
 		cloudSync = value;
-		GetUserKey().SetValue(StringTable.la(599722726), value ? 1 : 0);
+		GetUserKey().SetValue(StringTable.Get(599722726), value ? 1 : 0);
 	}
 
 	/// <summary>
@@ -961,23 +961,23 @@ internal static class AppSettings
 			exchangeSet = new HashSet<string>();
 			if (GetReportOnExit())
 			{
-				exchangeSet.Add(StringTable.la(599722708));
+				exchangeSet.Add(StringTable.Get(599722708));
 			}
 			if (GetAutoUpdate())
 			{
-				exchangeSet.Add(StringTable.la(599722690));
+				exchangeSet.Add(StringTable.Get(599722690));
 			}
 			if (GetStartWithSystem())
 			{
-				exchangeSet.Add(StringTable.la(599722696));
+				exchangeSet.Add(StringTable.Get(599722696));
 			}
 			if (GetDarkTheme())
 			{
-				exchangeSet.Add(StringTable.la(599724576));
+				exchangeSet.Add(StringTable.Get(599724576));
 			}
 			if (GetLargeFont())
 			{
-				exchangeSet.Add(StringTable.la(599724588));
+				exchangeSet.Add(StringTable.Get(599724588));
 			}
 		}
 		return exchangeSet;
@@ -990,40 +990,40 @@ internal static class AppSettings
 			typeSet = new HashSet<string>();
 			if (GetAutoSaveOn())
 			{
-				typeSet.Add(StringTable.la(599722676));
+				typeSet.Add(StringTable.Get(599722676));
 			}
 			if (GetShowHiddenFiles())
 			{
-				typeSet.Add(StringTable.la(599722656));
-				typeSet.Add(StringTable.la(599722670));
+				typeSet.Add(StringTable.Get(599722656));
+				typeSet.Add(StringTable.Get(599722670));
 			}
 			if (GetConfirmDelete())
 			{
-				typeSet.Add(StringTable.la(599722651));
+				typeSet.Add(StringTable.Get(599722651));
 			}
 			if (GetSoundAlert())
 			{
-				typeSet.Add(StringTable.la(599722624));
+				typeSet.Add(StringTable.Get(599722624));
 			}
 			if (GetRecentFiles())
 			{
-				typeSet.Add(StringTable.la(599722639));
+				typeSet.Add(StringTable.Get(599722639));
 			}
 			if (GetCloudSync())
 			{
 				// The HashSet ignores repeats, so this value being added under several flags still
 				// leaves it in the set once.
-				typeSet.Add(StringTable.la(599724575));
+				typeSet.Add(StringTable.Get(599724575));
 			}
 			if (GetDarkTheme())
 			{
-				typeSet.Add(StringTable.la(599722357));
-				typeSet.Add(StringTable.la(599722338));
-				typeSet.Add(StringTable.la(599724575));
+				typeSet.Add(StringTable.Get(599722357));
+				typeSet.Add(StringTable.Get(599722338));
+				typeSet.Add(StringTable.Get(599724575));
 			}
 			if (GetLargeFont())
 			{
-				typeSet.Add(StringTable.la(599724575));
+				typeSet.Add(StringTable.Get(599724575));
 			}
 		}
 		return typeSet;
@@ -1063,23 +1063,23 @@ internal static class AppSettings
 			filterExchangeSet = new HashSet<string>();
 			if (GetHotkeyEnabled())
 			{
-				filterExchangeSet.Add(StringTable.la(599722708));
+				filterExchangeSet.Add(StringTable.Get(599722708));
 			}
 			if (GetTrayIconShown())
 			{
-				filterExchangeSet.Add(StringTable.la(599722690));
+				filterExchangeSet.Add(StringTable.Get(599722690));
 			}
 			if (GetStartupDelayed())
 			{
-				filterExchangeSet.Add(StringTable.la(599722696));
+				filterExchangeSet.Add(StringTable.Get(599722696));
 			}
 			if (GetIsDebugMode())
 			{
-				filterExchangeSet.Add(StringTable.la(599724576));
+				filterExchangeSet.Add(StringTable.Get(599724576));
 			}
 			if (GetIsVerbose())
 			{
-				filterExchangeSet.Add(StringTable.la(599724588));
+				filterExchangeSet.Add(StringTable.Get(599724588));
 			}
 		}
 		return filterExchangeSet;
@@ -1092,38 +1092,38 @@ internal static class AppSettings
 			filterTypeSet = new HashSet<string>();
 			if (GetFilterOn())
 			{
-				filterTypeSet.Add(StringTable.la(599722676));
+				filterTypeSet.Add(StringTable.Get(599722676));
 			}
 			if (GetGroupingOn())
 			{
-				filterTypeSet.Add(StringTable.la(599722656));
-				filterTypeSet.Add(StringTable.la(599722670));
+				filterTypeSet.Add(StringTable.Get(599722656));
+				filterTypeSet.Add(StringTable.Get(599722670));
 			}
 			if (GetZoomEnabled())
 			{
-				filterTypeSet.Add(StringTable.la(599722651));
+				filterTypeSet.Add(StringTable.Get(599722651));
 			}
 			if (GetSortedByName())
 			{
-				filterTypeSet.Add(StringTable.la(599722624));
+				filterTypeSet.Add(StringTable.Get(599722624));
 			}
 			if (GetHighlightOn())
 			{
-				filterTypeSet.Add(StringTable.la(599722639));
+				filterTypeSet.Add(StringTable.Get(599722639));
 			}
 			if (GetIsAnimated())
 			{
-				filterTypeSet.Add(StringTable.la(599724575));
+				filterTypeSet.Add(StringTable.Get(599724575));
 			}
 			if (GetIsDebugMode())
 			{
-				filterTypeSet.Add(StringTable.la(599722357));
-				filterTypeSet.Add(StringTable.la(599722338));
-				filterTypeSet.Add(StringTable.la(599724575));
+				filterTypeSet.Add(StringTable.Get(599722357));
+				filterTypeSet.Add(StringTable.Get(599722338));
+				filterTypeSet.Add(StringTable.Get(599724575));
 			}
 			if (GetIsVerbose())
 			{
-				filterTypeSet.Add(StringTable.la(599724575));
+				filterTypeSet.Add(StringTable.Get(599724575));
 			}
 		}
 		return filterTypeSet;
@@ -1270,17 +1270,17 @@ internal static class AppSettings
 	/// </summary>
 	public static void LoadSettings()
 	{
-		backupFolder = (string)GetUserKey().GetValue(StringTable.la(599722776), string.Empty);
+		backupFolder = (string)GetUserKey().GetValue(StringTable.Get(599722776), string.Empty);
 		// A stored value without the trailing separator is corrected and written back, so later
 		// reads see the normalized form.
-		if (!string.IsNullOrEmpty(backupFolder) && !backupFolder.EndsWith(StringTable.la(599726736)))
+		if (!string.IsNullOrEmpty(backupFolder) && !backupFolder.EndsWith(StringTable.Get(599726736)))
 		{
-			backupFolder += StringTable.la(599726736);
-			GetUserKey().SetValue(StringTable.la(599722776), backupFolder);
+			backupFolder += StringTable.Get(599726736);
+			GetUserKey().SetValue(StringTable.Get(599722776), backupFolder);
 		}
-		autoConnect = (int)GetUserKey().GetValue(StringTable.la(599723311), 1) == 1;
-		serverHost = (string)GetUserKey().GetValue(StringTable.la(599723326), string.Empty);
-		string text = (string)GetUserKey().GetValue(StringTable.la(599723292), string.Empty);
+		autoConnect = (int)GetUserKey().GetValue(StringTable.Get(599723311), 1) == 1;
+		serverHost = (string)GetUserKey().GetValue(StringTable.Get(599723326), string.Empty);
+		string text = (string)GetUserKey().GetValue(StringTable.Get(599723292), string.Empty);
 		if (!string.IsNullOrEmpty(text))
 		{
 			try
@@ -1297,63 +1297,63 @@ internal static class AppSettings
 				SetProtectedPassword(string.Empty);
 			}
 		}
-		showNotifications = (int)GetUserKey().GetValue(StringTable.la(599723519), 1) == 1;
+		showNotifications = (int)GetUserKey().GetValue(StringTable.Get(599723519), 1) == 1;
 		// rememberLogin defaults to off, unlike most flags here, which default to on.
-		rememberLogin = (int)GetUserKey().GetValue(StringTable.la(599723277), 0) == 1;
-		showBanner = (int)GetUserKey().GetValue(StringTable.la(599723440), 1) == 1;
+		rememberLogin = (int)GetUserKey().GetValue(StringTable.Get(599723277), 0) == 1;
+		showBanner = (int)GetUserKey().GetValue(StringTable.Get(599723440), 1) == 1;
 		// A stored 1, or no value at all, means Criteria; any other number means SymbolList.
-		mode = (((int)GetUserKey().GetValue(StringTable.la(599723355), 1) != 1) ? FilterMode.SymbolList : FilterMode.Criteria);
-		profile = (string)GetUserKey().GetValue(StringTable.la(599723338), string.Empty);
-		reportOnExit = (int)GetUserKey().GetValue(StringTable.la(599723663), 1) == 1;
-		autoUpdate = (int)GetUserKey().GetValue(StringTable.la(599723385), 1) == 1;
-		startWithSystem = (int)GetUserKey().GetValue(StringTable.la(599723371), 1) == 1;
-		cloudSync = (int)GetUserKey().GetValue(StringTable.la(599722726), 1) == 1;
-		darkTheme = (int)GetUserKey().GetValue(StringTable.la(599722601), 1) == 1;
-		largeFont = (int)GetUserKey().GetValue(StringTable.la(599722588), 1) == 1;
-		autoSaveOn = (int)GetUserKey().GetValue(StringTable.la(599722555), 1) == 1;
-		showHiddenFiles = (int)GetUserKey().GetValue(StringTable.la(599722538), 1) == 1;
-		confirmDelete = (int)GetUserKey().GetValue(StringTable.la(599722523), 1) == 1;
-		soundAlert = (int)GetUserKey().GetValue(StringTable.la(599722507), 1) == 1;
-		recentFiles = (int)GetUserKey().GetValue(StringTable.la(599722741), 1) == 1;
-		reportFolder = (string)GetUserKey().GetValue(StringTable.la(599723438), string.Empty);
+		mode = (((int)GetUserKey().GetValue(StringTable.Get(599723355), 1) != 1) ? FilterMode.SymbolList : FilterMode.Criteria);
+		profile = (string)GetUserKey().GetValue(StringTable.Get(599723338), string.Empty);
+		reportOnExit = (int)GetUserKey().GetValue(StringTable.Get(599723663), 1) == 1;
+		autoUpdate = (int)GetUserKey().GetValue(StringTable.Get(599723385), 1) == 1;
+		startWithSystem = (int)GetUserKey().GetValue(StringTable.Get(599723371), 1) == 1;
+		cloudSync = (int)GetUserKey().GetValue(StringTable.Get(599722726), 1) == 1;
+		darkTheme = (int)GetUserKey().GetValue(StringTable.Get(599722601), 1) == 1;
+		largeFont = (int)GetUserKey().GetValue(StringTable.Get(599722588), 1) == 1;
+		autoSaveOn = (int)GetUserKey().GetValue(StringTable.Get(599722555), 1) == 1;
+		showHiddenFiles = (int)GetUserKey().GetValue(StringTable.Get(599722538), 1) == 1;
+		confirmDelete = (int)GetUserKey().GetValue(StringTable.Get(599722523), 1) == 1;
+		soundAlert = (int)GetUserKey().GetValue(StringTable.Get(599722507), 1) == 1;
+		recentFiles = (int)GetUserKey().GetValue(StringTable.Get(599722741), 1) == 1;
+		reportFolder = (string)GetUserKey().GetValue(StringTable.Get(599723438), string.Empty);
 		// The first candidate depends on whether the legacy install key exists. If that directory
 		// is missing, the other one is used and saved without checking it exists.
 		if (string.IsNullOrEmpty(reportFolder))
 		{
-			SetReportFolder(GetHasLegacyInstall() ? StringTable.la(599722295) : StringTable.la(599722345));
+			SetReportFolder(GetHasLegacyInstall() ? StringTable.Get(599722295) : StringTable.Get(599722345));
 			if (!Directory.Exists(GetReportFolder()))
 			{
-				SetReportFolder(GetHasLegacyInstall() ? StringTable.la(599722345) : StringTable.la(599722295));
+				SetReportFolder(GetHasLegacyInstall() ? StringTable.Get(599722345) : StringTable.Get(599722295));
 			}
 		}
-		isCompact = (int)GetUserKey().GetValue(StringTable.la(599723029), 0) == 1;
-		telemetryOn = (int)GetUserKey().GetValue(StringTable.la(599723065), 0) == 1;
+		isCompact = (int)GetUserKey().GetValue(StringTable.Get(599723029), 0) == 1;
+		telemetryOn = (int)GetUserKey().GetValue(StringTable.Get(599723065), 0) == 1;
 		// The default is the largest fixed drive's root plus a suffix. Unlike SetDataFolder, this
 		// value is not given a trailing separator.
-		dataFolder = (string)GetUserKey().GetValue(StringTable.la(599723427), SystemHelper.GetLargestFixedDrive().Name + StringTable.la(599722247));
-		sendReportEnabled = (int)GetUserKey().GetValue(StringTable.la(599723403), 1) == 1;
-		autoCheckEnabled = (int)GetUserKey().GetValue(StringTable.la(599723125), 0) == 1;
-		soundEnabled = (int)GetUserKey().GetValue(StringTable.la(599723251), 1) == 1;
-		isDebugMode = (int)GetUserKey().GetValue(StringTable.la(599723111), 0) == 1;
-		isVerbose = (int)GetUserKey().GetValue(StringTable.la(599723102), 0) == 1;
-		hotkeyEnabled = (int)GetUserKey().GetValue(StringTable.la(599723244), 1) == 1;
-		trayIconShown = (int)GetUserKey().GetValue(StringTable.la(599723202), 1) == 1;
-		startupDelayed = (int)GetUserKey().GetValue(StringTable.la(599723184), 1) == 1;
-		filterOn = (int)GetUserKey().GetValue(StringTable.la(599723172), 1) == 1;
-		sortedByName = (int)GetUserKey().GetValue(StringTable.la(599723167), 1) == 1;
-		groupingOn = (int)GetUserKey().GetValue(StringTable.la(599723149), 1) == 1;
-		highlightOn = (int)GetUserKey().GetValue(StringTable.la(599722850), 1) == 1;
-		zoomEnabled = (int)GetUserKey().GetValue(StringTable.la(599722839), 1) == 1;
-		isAnimated = (int)GetUserKey().GetValue(StringTable.la(599722827), 1) == 1;
-		isHidden = (int)GetUserKey().GetValue(StringTable.la(599722813), 0) == 1;
-		isCompressed = (int)GetUserKey().GetValue(StringTable.la(599722760), 0) == 1;
-		syncEnabled = (int)GetUserKey().GetValue(StringTable.la(599723001), 1) == 1;
-		useProxy = (int)GetUserKey().GetValue(StringTable.la(599722928), 1) == 1;
-		proxyHost = (string)GetUserKey().GetValue(StringTable.la(599722947), string.Empty);
+		dataFolder = (string)GetUserKey().GetValue(StringTable.Get(599723427), SystemHelper.GetLargestFixedDrive().Name + StringTable.Get(599722247));
+		sendReportEnabled = (int)GetUserKey().GetValue(StringTable.Get(599723403), 1) == 1;
+		autoCheckEnabled = (int)GetUserKey().GetValue(StringTable.Get(599723125), 0) == 1;
+		soundEnabled = (int)GetUserKey().GetValue(StringTable.Get(599723251), 1) == 1;
+		isDebugMode = (int)GetUserKey().GetValue(StringTable.Get(599723111), 0) == 1;
+		isVerbose = (int)GetUserKey().GetValue(StringTable.Get(599723102), 0) == 1;
+		hotkeyEnabled = (int)GetUserKey().GetValue(StringTable.Get(599723244), 1) == 1;
+		trayIconShown = (int)GetUserKey().GetValue(StringTable.Get(599723202), 1) == 1;
+		startupDelayed = (int)GetUserKey().GetValue(StringTable.Get(599723184), 1) == 1;
+		filterOn = (int)GetUserKey().GetValue(StringTable.Get(599723172), 1) == 1;
+		sortedByName = (int)GetUserKey().GetValue(StringTable.Get(599723167), 1) == 1;
+		groupingOn = (int)GetUserKey().GetValue(StringTable.Get(599723149), 1) == 1;
+		highlightOn = (int)GetUserKey().GetValue(StringTable.Get(599722850), 1) == 1;
+		zoomEnabled = (int)GetUserKey().GetValue(StringTable.Get(599722839), 1) == 1;
+		isAnimated = (int)GetUserKey().GetValue(StringTable.Get(599722827), 1) == 1;
+		isHidden = (int)GetUserKey().GetValue(StringTable.Get(599722813), 0) == 1;
+		isCompressed = (int)GetUserKey().GetValue(StringTable.Get(599722760), 0) == 1;
+		syncEnabled = (int)GetUserKey().GetValue(StringTable.Get(599723001), 1) == 1;
+		useProxy = (int)GetUserKey().GetValue(StringTable.Get(599722928), 1) == 1;
+		proxyHost = (string)GetUserKey().GetValue(StringTable.Get(599722947), string.Empty);
 		// When no value is stored, the port defaults to 80.
-		portNumber = (int)GetUserKey().GetValue(StringTable.la(599722963), 80);
-		proxyUser = (string)GetUserKey().GetValue(StringTable.la(599722903), string.Empty);
-		text = (string)GetUserKey().GetValue(StringTable.la(599722887), string.Empty);
+		portNumber = (int)GetUserKey().GetValue(StringTable.Get(599722963), 80);
+		proxyUser = (string)GetUserKey().GetValue(StringTable.Get(599722903), string.Empty);
+		text = (string)GetUserKey().GetValue(StringTable.Get(599722887), string.Empty);
 		if (!string.IsNullOrEmpty(text))
 		{
 			try
@@ -1366,7 +1366,7 @@ internal static class AppSettings
 				SetProxyPassword(string.Empty);
 			}
 		}
-		proxyDomain = (string)GetUserKey().GetValue(StringTable.la(599722619), string.Empty);
+		proxyDomain = (string)GetUserKey().GetValue(StringTable.Get(599722619), string.Empty);
 		// Must stay last: the symbol sets cache flag values from when they were first built, so
 		// dropping them here makes the next query rebuild from the values just loaded.
 		ClearCaches();

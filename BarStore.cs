@@ -110,7 +110,7 @@ internal class BarStore
         if (string.IsNullOrEmpty(cachedPath))
         {
             // Computed on first use and cached; later calls return the stored path.
-            cachedPath = GetOwner().GetDataPath() + StringTable.la(599771969);
+            cachedPath = GetOwner().GetDataPath() + StringTable.Get(599771969);
         }
 
         return cachedPath;
@@ -151,7 +151,7 @@ internal class BarStore
         // 超过最大数量时抛出异常
         if (GetCount() >= GetMaxItems())
         {
-            throw new Exception(string.Format(StringTable.la(599771980), GetMaxItems()));
+            throw new Exception(string.Format(StringTable.Get(599771980), GetMaxItems()));
         }
 
         RecordBase item = this.CreateItem(true);
@@ -323,7 +323,7 @@ internal class BarStore
         if (this.GetCount() != this.GetItems()
                 .Count)
         {
-            throw new Exception(string.Format(StringTable.la(599772333), this.GetCount(), this.GetItems()
+            throw new Exception(string.Format(StringTable.Get(599772333), this.GetCount(), this.GetItems()
                     .Count));
         }
 

@@ -289,7 +289,7 @@ public sealed class BlinkIndicator : UserControl
         base.SuspendLayout();
         this.components = new Container();
         base.AutoScaleMode = AutoScaleMode.Font;
-        base.Name = StringTable.la(599722218);
+        base.Name = StringTable.Get(599722218);
         base.ResumeLayout(false);
     }
 }

@@ -118,7 +118,7 @@ partial class PriceExportForm
         // 
         // panelTop
         // 
-        resources.ApplyResources(panelTop, StringTable.la(599751895));
+        resources.ApplyResources(panelTop, StringTable.Get(599751895));
         panelTop.BackColor = System.Drawing.Color.Gainsboro;
         panelTop.Controls.Add(typeSelector);
         panelTop.Controls.Add(textBoxCreated);
@@ -147,21 +147,21 @@ partial class PriceExportForm
         panelTop.Controls.Add(textBoxTitle);
         panelTop.Controls.Add(labelCreated);
         panelTop.Controls.Add(labelUpdated);
-        panelTop.Name = StringTable.la(599751895);
+        panelTop.Name = StringTable.Get(599751895);
         panelTop.StateNormal.Color1 = System.Drawing.Color.Gainsboro;
         // 
         // textBoxCreated
         // 
-        resources.ApplyResources(textBoxCreated, StringTable.la(599746482));
-        textBoxCreated.Name = StringTable.la(599746482);
+        resources.ApplyResources(textBoxCreated, StringTable.Get(599746482));
+        textBoxCreated.Name = StringTable.Get(599746482);
         textBoxCreated.ReadOnly = true;
         textBoxCreated.StateDisabled.Content.Color1 = System.Drawing.Color.Black;
         textBoxCreated.TabStop = false;
         // 
         // textBoxUpdated
         // 
-        resources.ApplyResources(textBoxUpdated, StringTable.la(599746465));
-        textBoxUpdated.Name = StringTable.la(599746465);
+        resources.ApplyResources(textBoxUpdated, StringTable.Get(599746465));
+        textBoxUpdated.Name = StringTable.Get(599746465);
         textBoxUpdated.ReadOnly = true;
         textBoxUpdated.StateDisabled.Content.Color1 = System.Drawing.Color.Black;
         textBoxUpdated.TabStop = false;
@@ -169,13 +169,13 @@ partial class PriceExportForm
         // buttonExport
         // 
         buttonExport.BackColor = System.Drawing.Color.White;
-        resources.ApplyResources(buttonExport, StringTable.la(599750083));
+        resources.ApplyResources(buttonExport, StringTable.Get(599750083));
         buttonExport.ForeColor = System.Drawing.Color.Black;
-        buttonExport.Name = StringTable.la(599750083);
+        buttonExport.Name = StringTable.Get(599750083);
         buttonExport.TabStop = false;
         buttonExport.Values.DropDownArrowColor = System.Drawing.Color.Empty;
         buttonExport.Values.Image = ImageResources.GetBitmap18();
-        buttonExport.Values.Text = resources.GetString(StringTable.la(599750067));
+        buttonExport.Values.Text = resources.GetString(StringTable.Get(599750067));
         buttonExport.Click += new System.EventHandler(OnExportClick);
         // 
         // comboBoxSeries
@@ -184,172 +184,172 @@ partial class PriceExportForm
         comboBoxSeries.AutoCompleteSource = System.Windows.Forms.AutoCompleteSource.ListItems;
         comboBoxSeries.DropDownWidth = 275;
         comboBoxSeries.IntegralHeight = false;
-        resources.ApplyResources(comboBoxSeries, StringTable.la(599750124));
-        comboBoxSeries.Name = StringTable.la(599750124);
+        resources.ApplyResources(comboBoxSeries, StringTable.Get(599750124));
+        comboBoxSeries.Name = StringTable.Get(599750124);
         comboBoxSeries.StateCommon.ComboBox.Content.TextH = Krypton.Toolkit.PaletteRelativeAlign.Near;
         comboBoxSeries.SelectedIndexChanged += new System.EventHandler(OnSeriesSelectionChanged);
         comboBoxSeries.TextChanged += new System.EventHandler(OnSeriesTextChanged);
         // 
         // labelKind
         // 
-        resources.ApplyResources(labelKind, StringTable.la(599746454));
-        labelKind.Name = StringTable.la(599746454);
-        labelKind.Values.Text = resources.GetString(StringTable.la(599746436));
+        resources.ApplyResources(labelKind, StringTable.Get(599746454));
+        labelKind.Name = StringTable.Get(599746454);
+        labelKind.Values.Text = resources.GetString(StringTable.Get(599746436));
         // 
         // labelState
         // 
-        resources.ApplyResources(labelState, StringTable.la(599746150));
-        labelState.Name = StringTable.la(599746150);
-        labelState.Values.Text = resources.GetString(StringTable.la(599746134));
+        resources.ApplyResources(labelState, StringTable.Get(599746150));
+        labelState.Name = StringTable.Get(599746150);
+        labelState.Values.Text = resources.GetString(StringTable.Get(599746134));
         // 
         // textBoxKind
         // 
-        resources.ApplyResources(textBoxKind, StringTable.la(599746098));
-        textBoxKind.Name = StringTable.la(599746098);
+        resources.ApplyResources(textBoxKind, StringTable.Get(599746098));
+        textBoxKind.Name = StringTable.Get(599746098);
         textBoxKind.ReadOnly = true;
         textBoxKind.StateDisabled.Content.Color1 = System.Drawing.Color.Black;
         textBoxKind.TabStop = false;
         // 
         // textBoxState
         // 
-        resources.ApplyResources(textBoxState, StringTable.la(599746080));
-        textBoxState.Name = StringTable.la(599746080);
+        resources.ApplyResources(textBoxState, StringTable.Get(599746080));
+        textBoxState.Name = StringTable.Get(599746080);
         textBoxState.ReadOnly = true;
         textBoxState.StateDisabled.Content.Color1 = System.Drawing.Color.Black;
         textBoxState.TabStop = false;
         // 
         // labelPriority
         // 
-        resources.ApplyResources(labelPriority, StringTable.la(599746075));
-        labelPriority.Name = StringTable.la(599746075);
-        labelPriority.Values.Text = resources.GetString(StringTable.la(599746052));
+        resources.ApplyResources(labelPriority, StringTable.Get(599746075));
+        labelPriority.Name = StringTable.Get(599746075);
+        labelPriority.Values.Text = resources.GetString(StringTable.Get(599746052));
         // 
         // labelCount
         // 
-        resources.ApplyResources(labelCount, StringTable.la(599746273));
-        labelCount.Name = StringTable.la(599746273);
-        labelCount.Values.Text = resources.GetString(StringTable.la(599746261));
+        resources.ApplyResources(labelCount, StringTable.Get(599746273));
+        labelCount.Name = StringTable.Get(599746273);
+        labelCount.Values.Text = resources.GetString(StringTable.Get(599746261));
         // 
         // labelStoredCount
         // 
-        resources.ApplyResources(labelStoredCount, StringTable.la(599746229));
-        labelStoredCount.Name = StringTable.la(599746229);
-        labelStoredCount.Values.Text = resources.GetString(StringTable.la(599746215));
+        resources.ApplyResources(labelStoredCount, StringTable.Get(599746229));
+        labelStoredCount.Name = StringTable.Get(599746229);
+        labelStoredCount.Values.Text = resources.GetString(StringTable.Get(599746215));
         // 
         // labelRevision
         // 
-        resources.ApplyResources(labelRevision, StringTable.la(599746205));
-        labelRevision.Name = StringTable.la(599746205);
-        labelRevision.Values.Text = resources.GetString(StringTable.la(599746184));
+        resources.ApplyResources(labelRevision, StringTable.Get(599746205));
+        labelRevision.Name = StringTable.Get(599746205);
+        labelRevision.Values.Text = resources.GetString(StringTable.Get(599746184));
         // 
         // labelPeriod
         // 
-        resources.ApplyResources(labelPeriod, StringTable.la(599745895));
-        labelPeriod.Name = StringTable.la(599745895);
-        labelPeriod.Values.Text = resources.GetString(StringTable.la(599745879));
+        resources.ApplyResources(labelPeriod, StringTable.Get(599745895));
+        labelPeriod.Name = StringTable.Get(599745895);
+        labelPeriod.Values.Text = resources.GetString(StringTable.Get(599745879));
         // 
         // textBoxPriority
         // 
-        resources.ApplyResources(textBoxPriority, StringTable.la(599745843));
-        textBoxPriority.Name = StringTable.la(599745843);
+        resources.ApplyResources(textBoxPriority, StringTable.Get(599745843));
+        textBoxPriority.Name = StringTable.Get(599745843);
         textBoxPriority.ReadOnly = true;
         textBoxPriority.StateDisabled.Content.Color1 = System.Drawing.Color.Black;
         textBoxPriority.TabStop = false;
         // 
         // textBoxCount
         // 
-        resources.ApplyResources(textBoxCount, StringTable.la(599745831));
-        textBoxCount.Name = StringTable.la(599745831);
+        resources.ApplyResources(textBoxCount, StringTable.Get(599745831));
+        textBoxCount.Name = StringTable.Get(599745831);
         textBoxCount.ReadOnly = true;
         textBoxCount.StateDisabled.Content.Color1 = System.Drawing.Color.Black;
         textBoxCount.TabStop = false;
         // 
         // textBoxRevision
         // 
-        resources.ApplyResources(textBoxRevision, StringTable.la(599745809));
-        textBoxRevision.Name = StringTable.la(599745809);
+        resources.ApplyResources(textBoxRevision, StringTable.Get(599745809));
+        textBoxRevision.Name = StringTable.Get(599745809);
         textBoxRevision.ReadOnly = true;
         textBoxRevision.StateDisabled.Content.Color1 = System.Drawing.Color.Black;
         textBoxRevision.TabStop = false;
         // 
         // textBoxStoredCount
         // 
-        resources.ApplyResources(textBoxStoredCount, StringTable.la(599745820));
-        textBoxStoredCount.Name = StringTable.la(599745820);
+        resources.ApplyResources(textBoxStoredCount, StringTable.Get(599745820));
+        textBoxStoredCount.Name = StringTable.Get(599745820);
         textBoxStoredCount.ReadOnly = true;
         textBoxStoredCount.StateDisabled.Content.Color1 = System.Drawing.Color.Black;
         textBoxStoredCount.TabStop = false;
         // 
         // buttonRefresh
         // 
-        resources.ApplyResources(buttonRefresh, StringTable.la(599749729));
-        buttonRefresh.Name = StringTable.la(599749729);
+        resources.ApplyResources(buttonRefresh, StringTable.Get(599749729));
+        buttonRefresh.Name = StringTable.Get(599749729);
         buttonRefresh.Values.DropDownArrowColor = System.Drawing.Color.Empty;
         buttonRefresh.Values.Image = ImageResources.GetBitmap49();
-        buttonRefresh.Values.Text = resources.GetString(StringTable.la(599749713));
+        buttonRefresh.Values.Text = resources.GetString(StringTable.Get(599749713));
         buttonRefresh.Click += new System.EventHandler(OnRefreshClick);
         // 
         // buttonDelete
         // 
-        resources.ApplyResources(buttonDelete, StringTable.la(599745804));
-        buttonDelete.Name = StringTable.la(599745804);
+        resources.ApplyResources(buttonDelete, StringTable.Get(599745804));
+        buttonDelete.Name = StringTable.Get(599745804);
         buttonDelete.Values.DropDownArrowColor = System.Drawing.Color.Empty;
         buttonDelete.Values.Image = ImageResources.GetBitmap55();
-        buttonDelete.Values.Text = resources.GetString(StringTable.la(599746045));
+        buttonDelete.Values.Text = resources.GetString(StringTable.Get(599746045));
         buttonDelete.Click += new System.EventHandler(OnDeleteClick);
         // 
         // labelSeries
         // 
-        resources.ApplyResources(labelSeries, StringTable.la(599746010));
-        labelSeries.Name = StringTable.la(599746010);
-        labelSeries.Values.Text = resources.GetString(StringTable.la(599745992));
+        resources.ApplyResources(labelSeries, StringTable.Get(599746010));
+        labelSeries.Name = StringTable.Get(599746010);
+        labelSeries.Values.Text = resources.GetString(StringTable.Get(599745992));
         // 
         // labelTitle
         // 
-        resources.ApplyResources(labelTitle, StringTable.la(599732849));
-        labelTitle.Name = StringTable.la(599732849);
-        labelTitle.Values.Text = resources.GetString(StringTable.la(599732835));
+        resources.ApplyResources(labelTitle, StringTable.Get(599732849));
+        labelTitle.Name = StringTable.Get(599732849);
+        labelTitle.Values.Text = resources.GetString(StringTable.Get(599732835));
         // 
         // labelDescription
         // 
-        resources.ApplyResources(labelDescription, StringTable.la(599745962));
-        labelDescription.Name = StringTable.la(599745962);
-        labelDescription.Values.Text = resources.GetString(StringTable.la(599745946));
+        resources.ApplyResources(labelDescription, StringTable.Get(599745962));
+        labelDescription.Name = StringTable.Get(599745962);
+        labelDescription.Values.Text = resources.GetString(StringTable.Get(599745946));
         // 
         // textBoxDescription
         // 
-        resources.ApplyResources(textBoxDescription, StringTable.la(599745654));
-        textBoxDescription.Name = StringTable.la(599745654);
+        resources.ApplyResources(textBoxDescription, StringTable.Get(599745654));
+        textBoxDescription.Name = StringTable.Get(599745654);
         textBoxDescription.ReadOnly = true;
         textBoxDescription.StateDisabled.Content.Color1 = System.Drawing.Color.Black;
         textBoxDescription.TabStop = false;
         // 
         // textBoxTitle
         // 
-        resources.ApplyResources(textBoxTitle, StringTable.la(599732451));
-        textBoxTitle.Name = StringTable.la(599732451);
+        resources.ApplyResources(textBoxTitle, StringTable.Get(599732451));
+        textBoxTitle.Name = StringTable.Get(599732451);
         textBoxTitle.ReadOnly = true;
         textBoxTitle.StateDisabled.Content.Color1 = System.Drawing.Color.Black;
         textBoxTitle.TabStop = false;
         // 
         // labelCreated
         // 
-        resources.ApplyResources(labelCreated, StringTable.la(599745636));
-        labelCreated.Name = StringTable.la(599745636);
-        labelCreated.Values.Text = resources.GetString(StringTable.la(599745627));
+        resources.ApplyResources(labelCreated, StringTable.Get(599745636));
+        labelCreated.Name = StringTable.Get(599745636);
+        labelCreated.Values.Text = resources.GetString(StringTable.Get(599745627));
         // 
         // labelUpdated
         // 
-        resources.ApplyResources(labelUpdated, StringTable.la(599745590));
-        labelUpdated.Name = StringTable.la(599745590);
-        labelUpdated.Values.Text = resources.GetString(StringTable.la(599745579));
+        resources.ApplyResources(labelUpdated, StringTable.Get(599745590));
+        labelUpdated.Name = StringTable.Get(599745590);
+        labelUpdated.Values.Text = resources.GetString(StringTable.Get(599745579));
         // 
         // panelGrid
         // 
         panelGrid.BackColor = System.Drawing.Color.Gainsboro;
         panelGrid.Controls.Add(gridBars);
-        resources.ApplyResources(panelGrid, StringTable.la(599732617));
-        panelGrid.Name = StringTable.la(599732617);
+        resources.ApplyResources(panelGrid, StringTable.Get(599732617));
+        panelGrid.Name = StringTable.Get(599732617);
         panelGrid.StateNormal.Color1 = System.Drawing.Color.Gainsboro;
         // 
         // gridBars
@@ -366,12 +366,12 @@ partial class PriceExportForm
         gridBars.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
         gridBars.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
         gridBars.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] { columnTime, columnOpen, columnHigh, columnLow, columnClose, columnVolume, columnExtra, columnFill });
-        resources.ApplyResources(gridBars, StringTable.la(599749804));
+        resources.ApplyResources(gridBars, StringTable.Get(599749804));
         gridBars.MultiSelect = false;
-        gridBars.Name = StringTable.la(599749804);
+        gridBars.Name = StringTable.Get(599749804);
         gridBars.ReadOnly = true;
         gridBars.RowHeadersVisible = false;
-        rowStyle.Font = new System.Drawing.Font(StringTable.la(599749795), 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
+        rowStyle.Font = new System.Drawing.Font(StringTable.Get(599749795), 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
         rowStyle.ForeColor = System.Drawing.Color.White;
         rowStyle.SelectionBackColor = System.Drawing.Color.DarkSlateGray;
         rowStyle.SelectionForeColor = System.Drawing.Color.White;
@@ -383,76 +383,76 @@ partial class PriceExportForm
         // columnTime
         // 
         columnTime.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.DisplayedCells;
-        columnTime.DataPropertyName = StringTable.la(599745540);
+        columnTime.DataPropertyName = StringTable.Get(599745540);
         columnTime.Frozen = true;
-        resources.ApplyResources(columnTime, StringTable.la(599745781));
-        columnTime.Name = StringTable.la(599745781);
+        resources.ApplyResources(columnTime, StringTable.Get(599745781));
+        columnTime.Name = StringTable.Get(599745781);
         columnTime.ReadOnly = true;
         // 
         // columnOpen
         // 
-        columnOpen.DataPropertyName = StringTable.la(599745768);
+        columnOpen.DataPropertyName = StringTable.Get(599745768);
         openStyle.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleRight;
-        openStyle.Format = StringTable.la(599750309);
+        openStyle.Format = StringTable.Get(599750309);
         columnOpen.DefaultCellStyle = openStyle;
-        resources.ApplyResources(columnOpen, StringTable.la(599745749));
-        columnOpen.Name = StringTable.la(599745749);
+        resources.ApplyResources(columnOpen, StringTable.Get(599745749));
+        columnOpen.Name = StringTable.Get(599745749);
         columnOpen.ReadOnly = true;
         // 
         // columnHigh
         // 
-        columnHigh.DataPropertyName = StringTable.la(599745735);
+        columnHigh.DataPropertyName = StringTable.Get(599745735);
         highStyle.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleRight;
-        highStyle.Format = StringTable.la(599750309);
+        highStyle.Format = StringTable.Get(599750309);
         columnHigh.DefaultCellStyle = highStyle;
-        resources.ApplyResources(columnHigh, StringTable.la(599745740));
-        columnHigh.Name = StringTable.la(599745740);
+        resources.ApplyResources(columnHigh, StringTable.Get(599745740));
+        columnHigh.Name = StringTable.Get(599745740);
         columnHigh.ReadOnly = true;
         // 
         // columnLow
         // 
-        columnLow.DataPropertyName = StringTable.la(599745726);
+        columnLow.DataPropertyName = StringTable.Get(599745726);
         lowStyle.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleRight;
-        lowStyle.Format = StringTable.la(599750309);
+        lowStyle.Format = StringTable.Get(599750309);
         columnLow.DefaultCellStyle = lowStyle;
-        resources.ApplyResources(columnLow, StringTable.la(599745700));
-        columnLow.Name = StringTable.la(599745700);
+        resources.ApplyResources(columnLow, StringTable.Get(599745700));
+        columnLow.Name = StringTable.Get(599745700);
         columnLow.ReadOnly = true;
         // 
         // columnClose
         // 
-        columnClose.DataPropertyName = StringTable.la(599733394);
+        columnClose.DataPropertyName = StringTable.Get(599733394);
         closeStyle.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleRight;
-        closeStyle.Format = StringTable.la(599750309);
+        closeStyle.Format = StringTable.Get(599750309);
         columnClose.DefaultCellStyle = closeStyle;
-        resources.ApplyResources(columnClose, StringTable.la(599745687));
-        columnClose.Name = StringTable.la(599745687);
+        resources.ApplyResources(columnClose, StringTable.Get(599745687));
+        columnClose.Name = StringTable.Get(599745687);
         columnClose.ReadOnly = true;
         // 
         // columnVolume
         // 
-        columnVolume.DataPropertyName = StringTable.la(599746503);
+        columnVolume.DataPropertyName = StringTable.Get(599746503);
         volumeStyle.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleRight;
-        volumeStyle.Format = StringTable.la(599739313);
+        volumeStyle.Format = StringTable.Get(599739313);
         columnVolume.DefaultCellStyle = volumeStyle;
-        resources.ApplyResources(columnVolume, StringTable.la(599749246));
-        columnVolume.Name = StringTable.la(599749246);
+        resources.ApplyResources(columnVolume, StringTable.Get(599749246));
+        columnVolume.Name = StringTable.Get(599749246);
         columnVolume.ReadOnly = true;
         // 
         // columnExtra
         // 
-        columnExtra.DataPropertyName = StringTable.la(599745664);
+        columnExtra.DataPropertyName = StringTable.Get(599745664);
         extraStyle.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleRight;
         columnExtra.DefaultCellStyle = extraStyle;
-        resources.ApplyResources(columnExtra, StringTable.la(599748716));
-        columnExtra.Name = StringTable.la(599748716);
+        resources.ApplyResources(columnExtra, StringTable.Get(599748716));
+        columnExtra.Name = StringTable.Get(599748716);
         columnExtra.ReadOnly = true;
         // 
         // columnFill
         // 
         columnFill.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.Fill;
-        resources.ApplyResources(columnFill, StringTable.la(599745397));
-        columnFill.Name = StringTable.la(599745397);
+        resources.ApplyResources(columnFill, StringTable.Get(599745397));
+        columnFill.Name = StringTable.Get(599745397);
         columnFill.ReadOnly = true;
         // 
         // typeSelector
@@ -460,17 +460,17 @@ partial class PriceExportForm
         typeSelector.SetFirstOptionEnabled(true);
         typeSelector.SetSecondOptionEnabled(true);
         typeSelector.SetThirdOptionEnabled(true);
-        resources.ApplyResources(typeSelector, StringTable.la(599745382));
-        typeSelector.Name = StringTable.la(599745382);
+        resources.ApplyResources(typeSelector, StringTable.Get(599745382));
+        typeSelector.Name = StringTable.Get(599745382);
         // 
         // PriceExportForm
         // 
         AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
-        resources.ApplyResources(this, StringTable.la(599732369));
+        resources.ApplyResources(this, StringTable.Get(599732369));
         Controls.Add(panelGrid);
         Controls.Add(panelTop);
         FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;
-        Name = StringTable.la(599745375);
+        Name = StringTable.Get(599745375);
         Load += new System.EventHandler(OnFormLoad);
         Shown += new System.EventHandler(OnFormShown);
         ((System.ComponentModel.ISupportInitialize)panelTop).EndInit();

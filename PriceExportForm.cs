@@ -33,7 +33,7 @@ public sealed partial class PriceExportForm : Form
         typeSelector.SetThirdOptionEnabled(AppSettings.GetAutoCheckEnabled());
         typeSelector.AddTypeChanged(new EventHandler<TypeEnum>(OnTypeChanged));
         // Runs after InitializeComponent, so it replaces the designer's row style color.
-        gridBars.RowsDefaultCellStyle.BackColor = ColorTranslator.FromHtml(StringTable.la(599750603));
+        gridBars.RowsDefaultCellStyle.BackColor = ColorTranslator.FromHtml(StringTable.Get(599750603));
     }
 
     #endregion
@@ -53,8 +53,8 @@ public sealed partial class PriceExportForm : Form
         try
         {
             string dateFormat = typeSelector.GetSelectedType() == default(TypeEnum)
-                ? LocalizeHelper.GetText(StringTable.la(599750537), StringTable.la(599750264))
-                : LocalizeHelper.GetText(StringTable.la(599750581), StringTable.la(599750547));
+                ? LocalizeHelper.GetText(StringTable.Get(599750537), StringTable.Get(599750264))
+                : LocalizeHelper.GetText(StringTable.Get(599750581), StringTable.Get(599750547));
 
             // On a null store, the fields keep the previous series' values.
             MirroredStore store = cache[selectedName];
@@ -73,18 +73,18 @@ public sealed partial class PriceExportForm : Form
             textBoxCreated.Text = store.GetCreated().ToString(dateFormat);
             textBoxTitle.Text = store.GetTitle();
             textBoxDescription.Text = store.Describe();
-            textBoxCount.Text = store.GetCount().ToString(StringTable.la(599739313));
+            textBoxCount.Text = store.GetCount().ToString(StringTable.Get(599739313));
 
             int storedCount = await store.GetCountAsync();
-            textBoxStoredCount.Text = storedCount.ToString(StringTable.la(599739313));
-            textBoxRevision.Text = store.GetRevision().ToString(StringTable.la(599739313));
+            textBoxStoredCount.Text = storedCount.ToString(StringTable.Get(599739313));
+            textBoxRevision.Text = store.GetRevision().ToString(StringTable.Get(599739313));
             textBoxPriority.Text = store.GetPriority().ToString();
             textBoxState.Text = store.GetState().ToString();
-            textBoxKind.Text = textBoxState.Text == StringTable.la(599746395) ? string.Empty : store.GetKind().ToString();
+            textBoxKind.Text = textBoxState.Text == StringTable.Get(599746395) ? string.Empty : store.GetKind().ToString();
 
             columnTime.DefaultCellStyle.Format = (store.GetLevel() & 128) > 0
-                ? (AppSettings.GetRememberLogin() ? StringTable.la(599746339) : StringTable.la(599746375))
-                : (AppSettings.GetRememberLogin() ? StringTable.la(599750264) : StringTable.la(599750537));
+                ? (AppSettings.GetRememberLogin() ? StringTable.Get(599746339) : StringTable.Get(599746375))
+                : (AppSettings.GetRememberLogin() ? StringTable.Get(599750264) : StringTable.Get(599750537));
         }
         catch (Exception exception)
         {
@@ -92,7 +92,7 @@ public sealed partial class PriceExportForm : Form
             // Only the inner exception's message and stack trace are logged. The stack trace is
             // added only when the debug level is not None.
             if (exception.InnerException != null) exception = exception.InnerException;
-            Log.Write(LogType.Error, string.Format(StringTable.la(599746335), cache.GetSourceType(), selectedName, exception.Message) + (DebugHelper.Level != DebugLevel.None ? StringTable.la(599725677) + exception.StackTrace : string.Empty));
+            Log.Write(LogType.Error, string.Format(StringTable.Get(599746335), cache.GetSourceType(), selectedName, exception.Message) + (DebugHelper.Level != DebugLevel.None ? StringTable.Get(599725677) + exception.StackTrace : string.Empty));
         }
     }
 
@@ -104,8 +104,8 @@ public sealed partial class PriceExportForm : Form
         SeriesCache cache;
         if (!AppPaths.cak.TryGetValue(typeSelector.GetSelectedType(), out cache))
         {
-            MessageBox.Show(LocalizeHelper.GetText(StringTable.la(599750875), StringTable.la(599750806)),
-                            LocalizeHelper.GetText(StringTable.la(599746416), StringTable.la(599746411)),
+            MessageBox.Show(LocalizeHelper.GetText(StringTable.Get(599750875), StringTable.Get(599750806)),
+                            LocalizeHelper.GetText(StringTable.Get(599746416), StringTable.Get(599746411)),
                             MessageBoxButtons.OK);
             isUpdating = false;
             return;
@@ -171,8 +171,8 @@ public sealed partial class PriceExportForm : Form
 
         using (SaveFileDialog dialog = new SaveFileDialog())
         {
-            dialog.Filter = StringTable.la(599750179);
-            dialog.DefaultExt = StringTable.la(599750145);
+            dialog.Filter = StringTable.Get(599750179);
+            dialog.DefaultExt = StringTable.Get(599750145);
             dialog.AddExtension = true;
 
             if (dialog.ShowDialog() == DialogResult.OK)
@@ -180,7 +180,7 @@ public sealed partial class PriceExportForm : Form
                 string fileName = dialog.FileName;
                 using (ExcelPackage package = new ExcelPackage())
                 {
-                    ExcelWorksheet sheet = package.Workbook.Worksheets.Add(StringTable.la(599750158));
+                    ExcelWorksheet sheet = package.Workbook.Worksheets.Add(StringTable.Get(599750158));
 
                     // Columns go by collection index, not DisplayIndex, so a user's column
                     // reordering is not reflected. Hidden columns are exported too.
@@ -207,7 +207,7 @@ public sealed partial class PriceExportForm : Form
 
                     package.SaveAs(new FileInfo(fileName));
                 }
-                MessageBox.Show(LocalizeHelper.GetText(StringTable.la(599750395), StringTable.la(599750362)));
+                MessageBox.Show(LocalizeHelper.GetText(StringTable.Get(599750395), StringTable.Get(599750362)));
             }
         }
 
@@ -246,7 +246,7 @@ public sealed partial class PriceExportForm : Form
 
         // Matches the volume column, whose DataPropertyName uses the same string id. The cell
         // value must be a boxed float, or the unboxing cast throws.
-        if (gridBars.Columns[e.ColumnIndex].DataPropertyName.Contains(StringTable.la(599746503)))
+        if (gridBars.Columns[e.ColumnIndex].DataPropertyName.Contains(StringTable.Get(599746503)))
         {
             var size = SystemHelper.FormatSizeLocalized((float)e.Value, 1000, 1);
             e.Value = new StringBuilder(size.Item1).Append(' ').Append(size.Item2).ToString();
@@ -259,8 +259,8 @@ public sealed partial class PriceExportForm : Form
     /// </summary>
     private async void OnDeleteClick(object sender, EventArgs e)
     {
-        if (MessageBox.Show(LocalizeHelper.GetText(StringTable.la(599751355), StringTable.la(599751022)) + StringTable.la(599723718) + (string)comboBoxSeries.SelectedItem,
-                            LocalizeHelper.GetText(StringTable.la(599734210), StringTable.la(599730169)),
+        if (MessageBox.Show(LocalizeHelper.GetText(StringTable.Get(599751355), StringTable.Get(599751022)) + StringTable.Get(599723718) + (string)comboBoxSeries.SelectedItem,
+                            LocalizeHelper.GetText(StringTable.Get(599734210), StringTable.Get(599730169)),
                             MessageBoxButtons.YesNo,
                             MessageBoxIcon.Asterisk) != DialogResult.Yes)
             return;
@@ -272,16 +272,16 @@ public sealed partial class PriceExportForm : Form
                 return;
 
             int deleted = await AppPaths.car(cache[comboBoxSeries.SelectedValue.ToString()], cache.GetSourceType());
-            MessageBox.Show(string.Format(StringTable.la(599750971),
-                                          LocalizeHelper.GetText(StringTable.la(599750952), StringTable.la(599750917)),
+            MessageBox.Show(string.Format(StringTable.Get(599750971),
+                                          LocalizeHelper.GetText(StringTable.Get(599750952), StringTable.Get(599750917)),
                                           deleted,
-                                          LocalizeHelper.GetText(StringTable.la(599751159), deleted > 1 ? StringTable.la(599751125) : StringTable.la(599751146))));
+                                          LocalizeHelper.GetText(StringTable.Get(599751159), deleted > 1 ? StringTable.Get(599751125) : StringTable.Get(599751146))));
         }
         catch (Exception exception)
         {
             MainFormProvider.bgi();
             if (exception.InnerException != null) exception = exception.InnerException;
-            Log.Write(LogType.Error, string.Format(StringTable.la(599751111), cache.GetSourceType(), (string)comboBoxSeries.SelectedItem, exception.Message) + (DebugHelper.Level != DebugLevel.None ? StringTable.la(599725677) + exception.StackTrace : string.Empty));
+            Log.Write(LogType.Error, string.Format(StringTable.Get(599751111), cache.GetSourceType(), (string)comboBoxSeries.SelectedItem, exception.Message) + (DebugHelper.Level != DebugLevel.None ? StringTable.Get(599725677) + exception.StackTrace : string.Empty));
         }
     }
 
@@ -317,13 +317,13 @@ public sealed partial class PriceExportForm : Form
                 return;
 
             // The caption is written to the parent control; this form has no border.
-            Parent.Text = LocalizeHelper.GetText(StringTable.la(599750770), StringTable.la(599750751)) + (string)comboBoxSeries.SelectedItem;
+            Parent.Text = LocalizeHelper.GetText(StringTable.Get(599750770), StringTable.Get(599750751)) + (string)comboBoxSeries.SelectedItem;
             await LoadGridAsync();
         }
         catch
         {
             MainFormProvider.bgi();
-            Log.Write(LogType.Error, string.Format(StringTable.la(599750705), cache.GetSourceType(), (string)comboBoxSeries.SelectedItem));
+            Log.Write(LogType.Error, string.Format(StringTable.Get(599750705), cache.GetSourceType(), (string)comboBoxSeries.SelectedItem));
         }
     }
 

@@ -251,7 +251,7 @@ internal sealed class SeriesFile
     {
         if (stream == null)
         {
-            throw new Exception(StringTable.la(599772170));
+            throw new Exception(StringTable.Get(599772170));
         }
         // The file is truncated to the header alone, and the cache is reset before merging.
         SetBarCount(1);
@@ -264,11 +264,11 @@ internal sealed class SeriesFile
     {
         if (stream == null)
         {
-            throw new Exception(StringTable.la(599772260));
+            throw new Exception(StringTable.Get(599772260));
         }
         if (bars == null || bars.Count == 0)
         {
-            throw new Exception(StringTable.la(599772209));
+            throw new Exception(StringTable.Get(599772209));
         }
         PriceBar first = bars[0];
         // Incoming bars are taken as oldest first. Bars older than the cached last bar are

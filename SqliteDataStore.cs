@@ -30,7 +30,7 @@ internal class SqliteDataStore
 
     private bool isCancelled;
 
-    private readonly string archivePassword = StringTable.la(599724010);
+    private readonly string archivePassword = StringTable.Get(599724010);
 
     private Dictionary<long, DataInfo> lastInfos = new Dictionary<long, DataInfo>();
 
@@ -59,18 +59,18 @@ internal class SqliteDataStore
         sourceKey = key;
         descriptor = source;
         // A key of zero or less adds nothing to the source name.
-        SetSourceName(string.Format(StringTable.la(599723955),
-               Descriptor().GetSourceType(), key > 0L ? key.ToString(StringTable.la(599723966)) : string.Empty));
-        SetDownloadPath(AppPaths.car() + SourceName() + StringTable.la(599723941));
+        SetSourceName(string.Format(StringTable.Get(599723955),
+               Descriptor().GetSourceType(), key > 0L ? key.ToString(StringTable.Get(599723966)) : string.Empty));
+        SetDownloadPath(AppPaths.car() + SourceName() + StringTable.Get(599723941));
 
         if (source.GetRecordType() == typeof(DInfo)) SetParser(DInfo.Parse);
         else if (source.GetRecordType() == typeof(TInfo)) SetParser(TInfo.Parse);
         else SetParser(MInfo.Parse);
 
-        connectionString = StringTable.la(599723922) + DownloadPath() + StringTable.la(599723911);
+        connectionString = StringTable.Get(599723922) + DownloadPath() + StringTable.Get(599723911);
         // The read-only string extends the normal connection string, so both always point at the
         // same file.
-        readOnlyConnectionString = connectionString + StringTable.la(599723604);
+        readOnlyConnectionString = connectionString + StringTable.Get(599723604);
     }
 
     public int BatchSize() => batchSize;
@@ -125,7 +125,7 @@ internal class SqliteDataStore
 
     private async Task DownloadArchiveAsync()
     {
-        var d = WelreTro.Utils.LocalizeHelper.GetText(StringTable.la(599720445), StringTable.la(599720404)) +
+        var d = WelreTro.Utils.LocalizeHelper.GetText(StringTable.Get(599720445), StringTable.Get(599720404)) +
                 SourceName();
         ProgressForm.SetDetailText(d);
 
@@ -186,7 +186,7 @@ internal class SqliteDataStore
 
     private async Task ExtractArchiveAsync(string path)
     {
-        var d = WelreTro.Utils.LocalizeHelper.GetText(StringTable.la(599720114), StringTable.la(599720087)) +
+        var d = WelreTro.Utils.LocalizeHelper.GetText(StringTable.Get(599720114), StringTable.Get(599720087)) +
                 SourceName();
         ProgressForm.SetDetailText(d);
         using (var zipFileEnumerator = new ZipInputStream(File.OpenRead(path)))
@@ -250,9 +250,9 @@ internal class SqliteDataStore
     public async Task<long> GetMaxKeyAsync(long d)
     {
         using (SQLiteConnection dbConnection = await OpenConnectionAsync(true))
-        using (SQLiteCommand cmd = new SQLiteCommand(StringTable.la(599721380), dbConnection))
+        using (SQLiteCommand cmd = new SQLiteCommand(StringTable.Get(599721380), dbConnection))
         {
-            cmd.Parameters.AddWithValue(StringTable.la(599721270), d);
+            cmd.Parameters.AddWithValue(StringTable.Get(599721270), d);
             object obj = await cmd.ExecuteScalarAsync();
             // With no matching rows the scalar is DBNull, and the result is 0.
             return obj != DBNull.Value ? (long)obj : 0L;
@@ -262,9 +262,9 @@ internal class SqliteDataStore
     public virtual async Task<DataInfo> LoadItemAsync(int d)
     {
         using (SQLiteConnection dbConnection = await OpenConnectionAsync(true))
-        using (SQLiteCommand cmd = new SQLiteCommand(StringTable.la(599721232), dbConnection))
+        using (SQLiteCommand cmd = new SQLiteCommand(StringTable.Get(599721232), dbConnection))
         {
-            cmd.Parameters.AddWithValue(StringTable.la(599721270), d);
+            cmd.Parameters.AddWithValue(StringTable.Get(599721270), d);
             using (DbDataReader reader = await cmd.ExecuteReaderAsync())
             {
                 // The reader configuration is built from the first result set read. LoadItemAsync
@@ -285,10 +285,10 @@ internal class SqliteDataStore
     {
         var infos = new List<DataInfo>();
         using (SQLiteConnection dbConnection = await OpenConnectionAsync(true))
-        using (SQLiteCommand cmd = new SQLiteCommand(StringTable.la(599721612), dbConnection))
+        using (SQLiteCommand cmd = new SQLiteCommand(StringTable.Get(599721612), dbConnection))
         {
-            cmd.Parameters.AddWithValue(StringTable.la(599721270), offset);
-            cmd.Parameters.AddWithValue(StringTable.la(599721251), limit);
+            cmd.Parameters.AddWithValue(StringTable.Get(599721270), offset);
+            cmd.Parameters.AddWithValue(StringTable.Get(599721251), limit);
 
             using (DbDataReader reader = await cmd.ExecuteReaderAsync())
             {
@@ -319,7 +319,7 @@ internal class SqliteDataStore
     public virtual async Task<List<KeyValuePair<long, long>>> LoadKeyPairsAsync()
     {
         using (SQLiteConnection dbConnection = await OpenConnectionAsync(true))
-        using (SQLiteCommand cmd = new SQLiteCommand(StringTable.la(599721065), dbConnection))
+        using (SQLiteCommand cmd = new SQLiteCommand(StringTable.Get(599721065), dbConnection))
         {
             using (DbDataReader reader = await cmd.ExecuteReaderAsync())
             {
@@ -336,25 +336,25 @@ internal class SqliteDataStore
         bool flag = File.Exists(DownloadPath());
         if (flag && !IsCancelled())
         {
-            var status = WelreTro.Utils.LocalizeHelper.GetText(StringTable.la(599720979), StringTable.la(599721196)) + SourceName();
+            var status = WelreTro.Utils.LocalizeHelper.GetText(StringTable.Get(599720979), StringTable.Get(599721196)) + SourceName();
             ProgressForm.SetDetailText(status);
 
             try
             {
                 using (SQLiteConnection dbConnection = await OpenConnectionAsync(false))
-                using (SQLiteCommand dbCommand = new SQLiteCommand(StringTable.la(599721165), dbConnection))
+                using (SQLiteCommand dbCommand = new SQLiteCommand(StringTable.Get(599721165), dbConnection))
                 {
                     // The stored-state test runs only during a first check while the application
                     // is marked running.
                     if (AppSettings.GetIsRunning() && !z)
                     {
                         object scopeIdentity = await dbCommand.ExecuteScalarAsync();
-                        flag = (scopeIdentity.ToString() == StringTable.la(599721124));
+                        flag = (scopeIdentity.ToString() == StringTable.Get(599721124));
                     }
 
                     if (flag && !IsCancelled())
                     {
-                        dbCommand.CommandText = StringTable.la(599721107);
+                        dbCommand.CommandText = StringTable.Get(599721107);
                         object scopeIdentity = await dbCommand.ExecuteScalarAsync();
                         // A missing index, or one lower than the descriptor's current index, marks
                         // the copy as outdated and forces a download.
@@ -363,14 +363,14 @@ internal class SqliteDataStore
                     else
                     {
                         MainFormProvider.bgi();
-                        Log.Write(LogType.Warning, StringTable.la(599720804) + SourceName());
+                        Log.Write(LogType.Warning, StringTable.Get(599720804) + SourceName());
                     }
 
                     if (flag && !IsCancelled())
                     {
                         HashSet<string> hashSet = new HashSet<string>();
                         List<string> stale = new List<string>();
-                        dbCommand.CommandText = StringTable.la(599720760);
+                        dbCommand.CommandText = StringTable.Get(599720760);
                         using (DbDataReader sqLiteDataReader = await dbCommand.ExecuteReaderAsync())
                         {
                             while (await sqLiteDataReader.ReadAsync())
@@ -392,7 +392,7 @@ internal class SqliteDataStore
 
                         foreach (string b in stale)
                         {
-                            dbCommand.CommandText = StringTable.la(599720950) + b;
+                            dbCommand.CommandText = StringTable.Get(599720950) + b;
                             await dbCommand.ExecuteNonQueryAsync();
                         }
 
@@ -400,12 +400,12 @@ internal class SqliteDataStore
                         {
                             if (hashSet.Contains(item.Key)) continue;
 
-                            ProgressForm.SetDetailText(WelreTro.Utils.LocalizeHelper.GetText(StringTable.la(599720932), StringTable.la(599720907)) + SourceName());
+                            ProgressForm.SetDetailText(WelreTro.Utils.LocalizeHelper.GetText(StringTable.Get(599720932), StringTable.Get(599720907)) + SourceName());
                             dbCommand.CommandText = item.Value;
                             await dbCommand.ExecuteNonQueryAsync();
                         }
 
-                        dbCommand.CommandText = StringTable.la(599720884);
+                        dbCommand.CommandText = StringTable.Get(599720884);
                         object scalarAsync = await dbCommand.ExecuteScalarAsync();
                         flag = scalarAsync != DBNull.Value;
                         if (flag && !IsCancelled())
@@ -417,7 +417,7 @@ internal class SqliteDataStore
                             {
                                 foreach (KeyValuePair<long, string> item in list)
                                 {
-                                    ProgressForm.SetDetailText(WelreTro.Utils.LocalizeHelper.GetText(StringTable.la(599720563), StringTable.la(599720532)) + SourceName());
+                                    ProgressForm.SetDetailText(WelreTro.Utils.LocalizeHelper.GetText(StringTable.Get(599720563), StringTable.Get(599720532)) + SourceName());
                                     long key = item.Key;
                                     string value = item.Value;
                                     dbCommand.CommandText = value;
@@ -428,7 +428,7 @@ internal class SqliteDataStore
                                     // the list again from the old key.
                                     if (key > num) num = key;
                                 }
-                                dbCommand.CommandText = StringTable.la(599720523) + num + StringTable.la(599720490);
+                                dbCommand.CommandText = StringTable.Get(599720523) + num + StringTable.Get(599720490);
                                 await dbCommand.ExecuteNonQueryAsync();
                             }
 
@@ -444,8 +444,8 @@ internal class SqliteDataStore
                 e = e.InnerException ?? e;
                 MainFormProvider.bgi();
                 Log.Write(LogType.Error,
-                    StringTable.la(599720457) + SourceName() + StringTable.la(599720660) +
-                    e.Message + (DebugHelper.Level != DebugLevel.None ? StringTable.la(599725677) + e.StackTrace : string.Empty));
+                    StringTable.Get(599720457) + SourceName() + StringTable.Get(599720660) +
+                    e.Message + (DebugHelper.Level != DebugLevel.None ? StringTable.Get(599725677) + e.StackTrace : string.Empty));
                 flag = false;
             }
         }
@@ -457,7 +457,7 @@ internal class SqliteDataStore
         try
         {
             if (DebugHelper.Level == DebugLevel.Info)
-                Log.Write(LogType.Info, StringTable.la(599720642) + SourceName());
+                Log.Write(LogType.Info, StringTable.Get(599720642) + SourceName());
 
             await DownloadArchiveAsync();
             // The re-check runs with z set. This skips the running-state test and makes sure no
@@ -469,8 +469,8 @@ internal class SqliteDataStore
             e = e.InnerException ?? e;
             MainFormProvider.bgi();
             Log.Write(LogType.Error,
-                StringTable.la(599720623) + SourceName() + StringTable.la(599720316) + e.Message +
-                (DebugHelper.Level != DebugLevel.None ? StringTable.la(599725677) + e.StackTrace : string.Empty));
+                StringTable.Get(599720623) + SourceName() + StringTable.Get(599720316) + e.Message +
+                (DebugHelper.Level != DebugLevel.None ? StringTable.Get(599725677) + e.StackTrace : string.Empty));
         }
 
         return false;
@@ -540,8 +540,8 @@ internal class SqliteDataStore
             {
                 MainFormProvider.bgi();
                 Log.Write(LogType.Error,
-                    StringTable.la(599720232) + SourceName() + StringTable.la(599725677) + se.Message +
-                    (DebugHelper.Level != DebugLevel.None ? StringTable.la(599725677) + se.StackTrace : string.Empty));
+                    StringTable.Get(599720232) + SourceName() + StringTable.Get(599725677) + se.Message +
+                    (DebugHelper.Level != DebugLevel.None ? StringTable.Get(599725677) + se.StackTrace : string.Empty));
                 // These result codes mark the application as running and disconnect from the
                 // server, which stops the loop for good. Any other SQLite error drops only the
                 // current queue, and the loop goes on.
@@ -560,8 +560,8 @@ internal class SqliteDataStore
                 e = e.InnerException ?? e;
                 MainFormProvider.bgi();
                 Log.Write(LogType.Error,
-                    StringTable.la(599720302) + SourceName() + StringTable.la(599720227) +
-                    e.Message + (DebugHelper.Level != DebugLevel.None ? StringTable.la(599725677) + e.StackTrace : string.Empty));
+                    StringTable.Get(599720302) + SourceName() + StringTable.Get(599720227) +
+                    e.Message + (DebugHelper.Level != DebugLevel.None ? StringTable.Get(599725677) + e.StackTrace : string.Empty));
             }
 
             // Both counters are updated with the full queue size even when the batch failed.
@@ -574,15 +574,15 @@ internal class SqliteDataStore
     protected virtual async Task LoadColumnsAsync()
     {
         using (SQLiteConnection dbConnection = await OpenConnectionAsync(false))
-        using (SQLiteCommand cmd = new SQLiteCommand(StringTable.la(599720393), dbConnection))
+        using (SQLiteCommand cmd = new SQLiteCommand(StringTable.Get(599720393), dbConnection))
         using (DbDataReader sqLiteDataReader = await cmd.ExecuteReaderAsync())
         {
-            int tableNameOrdinal = sqLiteDataReader.GetOrdinal(StringTable.la(599720361));
-            int commandTextOrdinal = sqLiteDataReader.GetOrdinal(StringTable.la(599720342));
+            int tableNameOrdinal = sqLiteDataReader.GetOrdinal(StringTable.Get(599720361));
+            int commandTextOrdinal = sqLiteDataReader.GetOrdinal(StringTable.Get(599720342));
             HashSet<string> hashSet = new HashSet<string>
             {
-                StringTable.la(599720323),
-                StringTable.la(599720329)
+                StringTable.Get(599720323),
+                StringTable.Get(599720329)
             };
             SetColumns(new List<NVP>());
             while (await sqLiteDataReader.ReadAsync())
@@ -602,14 +602,14 @@ internal class SqliteDataStore
             // value and SET lists.
             Columns().Add(new NVP
             {
-                Name = StringTable.la(599720329), Value = StringTable.la(599720063)
+                Name = StringTable.Get(599720329), Value = StringTable.Get(599720063)
             });
             hashSet = null;
         }
 
-        StringBuilder stringBuilder = new StringBuilder(StringTable.la(599720041));
-        StringBuilder stringBuilder2 = new StringBuilder(StringTable.la(599721922));
-        StringBuilder stringBuilder3 = new StringBuilder(StringTable.la(599720000));
+        StringBuilder stringBuilder = new StringBuilder(StringTable.Get(599720041));
+        StringBuilder stringBuilder2 = new StringBuilder(StringTable.Get(599721922));
+        StringBuilder stringBuilder3 = new StringBuilder(StringTable.Get(599720000));
         PropertyInfo[] properties = Descriptor().GetRecordType().GetProperties();
         var dictionary = new Dictionary<string, int>();
 
@@ -621,12 +621,12 @@ internal class SqliteDataStore
         SetColumnIndexes(new List<int>());
         foreach (NVP item in Columns())
         {
-            string key = item.Name.Replace(StringTable.la(599719992), string.Empty);
+            string key = item.Name.Replace(StringTable.Get(599719992), string.Empty);
             if (dictionary.TryGetValue(key, out var value))
             {
                 ColumnIndexes().Add(value);
 
-                if (item.Name != StringTable.la(599720329))
+                if (item.Name != StringTable.Get(599720329))
                 {
                     if (ColumnIndexes().FindAll(i => i >= 0).Count > 1)
                     {
@@ -635,7 +635,7 @@ internal class SqliteDataStore
                         stringBuilder3.Append(',');
                     }
 
-                    stringBuilder3.Append(item.Name).Append(StringTable.la(599719968))
+                    stringBuilder3.Append(item.Name).Append(StringTable.Get(599719968))
                         .Append(item.Name);
                     stringBuilder.Append(item.Name);
                     stringBuilder2.Append('@').Append(item.Name);
@@ -648,9 +648,9 @@ internal class SqliteDataStore
             ColumnIndexes().Add(-1);
         }
 
-        stringBuilder3.Append(StringTable.la(599719983));
-        stringBuilder.Append(StringTable.la(599720188));
-        stringBuilder2.Append(StringTable.la(599720148));
+        stringBuilder3.Append(StringTable.Get(599719983));
+        stringBuilder.Append(StringTable.Get(599720188));
+        stringBuilder2.Append(StringTable.Get(599720148));
 
         SetUpdateSql(stringBuilder3.ToString());
         // The insert text is the column list followed by the value list.
@@ -701,14 +701,14 @@ internal class SqliteDataStore
             // themselves are never scaled.
             if (firstNewInfo.TradingKey == lastInfo.TradingKey && firstNewInfo.AdjustRate > lastInfo.AdjustRate)
             {
-                using (var cmd = new SQLiteCommand(StringTable.la(599720074), conn))
+                using (var cmd = new SQLiteCommand(StringTable.Get(599720074), conn))
                 {
                     // Factor = (1000000 - AdjustRate) / 1000000.0. For example, an AdjustRate of
                     // 20000 gives 0.98. Dividing by a double keeps the result from being truncated
                     // by integer division.
-                    cmd.Parameters.AddWithValue(StringTable.la(599723784), (1000000 - firstNewInfo.AdjustRate) / 1000000.0);
-                    cmd.Parameters.AddWithValue(StringTable.la(599721270), SecuCode);
-                    cmd.Parameters.AddWithValue(StringTable.la(599721251), lastInfo.TradingKey);
+                    cmd.Parameters.AddWithValue(StringTable.Get(599723784), (1000000 - firstNewInfo.AdjustRate) / 1000000.0);
+                    cmd.Parameters.AddWithValue(StringTable.Get(599721270), SecuCode);
+                    cmd.Parameters.AddWithValue(StringTable.Get(599721251), lastInfo.TradingKey);
                     await cmd.ExecuteNonQueryAsync();
                 }
             }
@@ -731,10 +731,10 @@ internal class SqliteDataStore
                     var num = ColumnIndexes()[index];
 
                     if (num >= 0)
-                        dbCommand.Parameters.AddWithValue(StringTable.la(599721900) + Columns()[index].Name, properties[num].GetValue(newInfo));
+                        dbCommand.Parameters.AddWithValue(StringTable.Get(599721900) + Columns()[index].Name, properties[num].GetValue(newInfo));
                 }
 
-                dbCommand.Parameters.AddWithValue(StringTable.la(599724029), SecuCode);
+                dbCommand.Parameters.AddWithValue(StringTable.Get(599724029), SecuCode);
                 // An update that touches no row means no stored row matches yet, so the same bound
                 // parameters are run as an insert. From then on isFirst stays false and the
                 // remaining records of this message go straight to the insert statement.

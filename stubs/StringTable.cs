@@ -9,9 +9,4 @@ internal static class StringTable
     {
         return id.ToString(CultureInfo.InvariantCulture);
     }
-
-    public static string la(int id)
-    {
-        return Get(id);
-    }
 }

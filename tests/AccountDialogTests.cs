@@ -68,12 +68,12 @@ public class AccountDialogTests : KeepsSettings
             Ui.WhenOpen<ChangePasswordForm>(form =>
             {
                 Control[] all = Ui.All(form).ToArray();
-                all.Single(control => control.Name == StringTable.la(599734766)).Text = password;
-                all.Single(control => control.Name == StringTable.la(599734782)).Text = confirmation;
+                all.Single(control => control.Name == StringTable.Get(599734766)).Text = password;
+                all.Single(control => control.Name == StringTable.Get(599734782)).Text = confirmation;
                 WhenMessageBox(first =>
                 {
                     messages.Add(first);
-                    if (first != StringTable.la(599734821))
+                    if (first != StringTable.Get(599734821))
                     {
                         form.Close();
                         return;
@@ -84,10 +84,10 @@ public class AccountDialogTests : KeepsSettings
                         form.Close();
                     });
                 });
-                ((Button)all.Single(control => control.Name == StringTable.la(599735365))).PerformClick();
+                ((Button)all.Single(control => control.Name == StringTable.Get(599735365))).PerformClick();
             });
             ChangePasswordForm.ShowChangePassword(main);
-            Assert.Equal(asks ? new[] { StringTable.la(599734821), StringTable.la(599734975) } : new[] { StringTable.la(599734975) }, messages);
+            Assert.Equal(asks ? new[] { StringTable.Get(599734821), StringTable.Get(599734975) } : new[] { StringTable.Get(599734975) }, messages);
             main.Dispose();
         });
     }

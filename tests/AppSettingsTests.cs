@@ -12,7 +12,7 @@ public class AppSettingsTests : KeepsSettings
     public void LicenceFlagsNestByStatusAndLapseWithTheExpiry(int status, int days, bool trial, bool grace, bool readOnly)
     {
         AppSettings.SetExpiryDate(DateTime.Now.AddDays(days));
-        AppSettings.SetLicenseStatus(StringTable.la(status));
+        AppSettings.SetLicenseStatus(StringTable.Get(status));
         Assert.Equal(new[] { trial, grace, readOnly }, new[] { AppSettings.GetIsTrial(), AppSettings.GetIsGraceActive(), AppSettings.GetIsReadOnly() });
         // The effective report and check settings follow the grace and read-only flags.
         AppSettings.SetSendReportEnabled(true);
@@ -24,7 +24,7 @@ public class AppSettingsTests : KeepsSettings
     [Fact]
     public void CanTradeSymbolUsesTheSymbolListOrTheCriteria()
     {
-        SymbolInfo symbol = new SymbolInfo { Symbol = "B", Exchange = StringTable.la(599722708), Type = StringTable.la(599722676) };
+        SymbolInfo symbol = new SymbolInfo { Symbol = "B", Exchange = StringTable.Get(599722708), Type = StringTable.Get(599722676) };
         AppSettings.SetMode(FilterMode.SymbolList);
         AppSettings.SetProfile("A,,B");
         AppSettings.ClearCaches();
@@ -46,7 +46,7 @@ public class AppSettingsTests : KeepsSettings
     [Fact]
     public void FolderSettersAddTheSeparatorOnce()
     {
-        string separator = StringTable.la(599726736);
+        string separator = StringTable.Get(599726736);
         AppSettings.SetDataFolder("data");
         Assert.Equal("data" + separator, AppSettings.GetDataFolder());
         AppSettings.SetDataFolder("data" + separator);

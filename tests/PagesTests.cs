@@ -97,7 +97,7 @@ public class PagesTests : KeepsSettings
     public void MarketTypeOptionsFollowTheLicenceAndTheSymbolFlags(int status, long bitFlag, bool second, bool third, TypeEnum kept)
     {
         AppSettings.SetExpiryDate(DateTime.Now.AddDays(1));
-        AppSettings.SetLicenseStatus(StringTable.la(status));
+        AppSettings.SetLicenseStatus(StringTable.Get(status));
         object seen = null;
         OnMarketPage(new DataInfo[0], (page, host) =>
         {
@@ -176,7 +176,7 @@ public class PagesTests : KeepsSettings
             page.Show();
             DataGridView grid = Ui.All(host).OfType<DataGridView>().Single();
             Until(() => grid.Rows.Count == 3);
-            ComboBox series = Named<ComboBox>(host, StringTable.la(599750124));
+            ComboBox series = Named<ComboBox>(host, StringTable.Get(599750124));
             seen.AddRange(new[] { string.Join(",", series.Items.Cast<string>()), host.Text, grid.Rows.Count.ToString(), grid.Columns[0].DefaultCellStyle.Format });
             Ui.All(host).OfType<TypeSelectorControl>().Single().SetSelectedType(TypeEnum.Daily);
             Until(() => grid.Columns[0].DefaultCellStyle.Format != seen[3]);
@@ -186,9 +186,9 @@ public class PagesTests : KeepsSettings
             series.Text = string.Empty;
             seen.Add(grid.Rows.Count + " " + series.Items.Count);
         });
-        Assert.Equal(new[] { "SBER", StringTable.la(599750751) + "SBER", "3" }, seen.Take(3));
-        Assert.Contains(seen[3], new[] { StringTable.la(599750264), StringTable.la(599750537) });
-        Assert.Contains(seen[4], new[] { StringTable.la(599746339), StringTable.la(599746375) });
+        Assert.Equal(new[] { "SBER", StringTable.Get(599750751) + "SBER", "3" }, seen.Take(3));
+        Assert.Contains(seen[3], new[] { StringTable.Get(599750264), StringTable.Get(599750537) });
+        Assert.Contains(seen[4], new[] { StringTable.Get(599746339), StringTable.Get(599746375) });
         Assert.Equal("0 0", seen[5]);
         foreach (string folder in folders)
         {

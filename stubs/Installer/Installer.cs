@@ -11,9 +11,9 @@ internal static class Installer
     private static void Main(string[] args)
     {
         string folder = args.Length > 0 ? Path.GetFullPath(args[0]) : AppDomain.CurrentDomain.BaseDirectory;
-        using (RegistryKey key = Registry.LocalMachine.CreateSubKey(StringTable.la(599723558)))
+        using (RegistryKey key = Registry.LocalMachine.CreateSubKey(StringTable.Get(599723558)))
         {
-            key.SetValue(StringTable.la(599723771), folder);
+            key.SetValue(StringTable.Get(599723771), folder);
         }
         Console.WriteLine("Installed: " + folder);
     }
