@@ -149,7 +149,7 @@ namespace WelreTro.Framework.Shared
         {
             WebSocketClosed?.Invoke( this, new WebSocketClosedEventArgs( msg, reason ) );
 
-            if ( DebugHelper.Level != 0 )
+            if ( DebugHelper.Level != DebugLevel.None )
             {
                 Log.Write( LogType.Trace, String.Format( "WebSocketClient.OnWebSocketClosed invoked (id={0}, session={1})", this.ClientId, this.SessionId ) );
             }
