@@ -52,7 +52,7 @@ public sealed partial class PriceExportForm : Form
         string selectedName = (string)comboBoxSeries.SelectedItem;
         try
         {
-            string dateFormat = typeSelector.GetSelectedType() == default(TypeEnum)
+            string dateFormat = typeSelector.GetSelectedType() == TypeEnum.Stock
                 ? LocalizeHelper.GetText(StringTable.Get(599750537), StringTable.Get(599750264))
                 : LocalizeHelper.GetText(StringTable.Get(599750581), StringTable.Get(599750547));
 
