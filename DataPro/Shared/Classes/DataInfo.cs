@@ -487,13 +487,13 @@ namespace DataPro.Shared.Classes
 		/// Sort order by TradingKey only. Records with equal keys compare as 0, and their relative
 		/// order is not fixed by List.Sort.
 		/// </summary>
-		public static int Compare(DataInfo val1, DataInfo val2)
+		public static int Compare(DataInfo x, DataInfo y)
 		{
-			if (val1.TradingKey > val2.TradingKey)
+			if (x.TradingKey > y.TradingKey)
 			{
 				return 1;
 			}
-			if (val1.TradingKey < val2.TradingKey)
+			if (x.TradingKey < y.TradingKey)
 			{
 				return -1;
 			}
