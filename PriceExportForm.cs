@@ -31,7 +31,7 @@ public sealed partial class PriceExportForm : Form
         // The settings override the designer, which enables all three options.
         typeSelector.SetSecondOptionEnabled(AppSettings.GetSendReportEnabled());
         typeSelector.SetThirdOptionEnabled(AppSettings.GetAutoCheckEnabled());
-        typeSelector.AddTypeChanged(new EventHandler<TypeEnum>(OnTypeChanged));
+        typeSelector.AddTypeChanged(OnTypeChanged);
         // Runs after InitializeComponent, so it replaces the designer's row style color.
         gridBars.RowsDefaultCellStyle.BackColor = ColorTranslator.FromHtml(StringTable.Get(599750603));
     }
