@@ -21,7 +21,7 @@ namespace WelreTro.Utils {
         public static MemoryStream Encrypt(string input, RSAParameters pair) {
             using (var rsa = new RSACryptoServiceProvider()) {
                 rsa.ImportParameters(pair);
-                // UTF-8 keeps every character; ASCII text gives the same bytes as before.
+                // UTF-8 keeps every character; ASCII text gives the same bytes as in ASCII encoding.
                 return Encrypt(new MemoryStream(Encoding.UTF8.GetBytes(input)), rsa);
             }
         }
