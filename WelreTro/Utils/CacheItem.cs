@@ -63,10 +63,10 @@ namespace WelreTro.Utils
         }
 
         //необходимо для сортировки коллекции
-        public static int Compare(CacheItem val1, CacheItem val2)
+        public static int Compare(CacheItem x, CacheItem y)
 
         {
-            return string.CompareOrdinal(val1._key, val2._key);
+            return string.CompareOrdinal(x._key, y._key);
         }
 
         #endregion
