@@ -23,13 +23,13 @@ namespace WelreTro.Data
 		/// Convert DataTable to a List<T>, conversion optimized to do it once a time
 		/// </summary>
 		/// <typeparam name="T">Result class for transform rows</typeparam>
-		/// <param name="tb">DataTable for convert to</param>
+		/// <param name="table">DataTable for convert to</param>
 		/// <returns>List of converted objects</returns>
-		public static List<T> FromDataTable<T>(DataTable tb) where T : new()
+		public static List<T> FromDataTable<T>(DataTable table) where T : new()
 		{
 			// The reader is never disposed here; it reads the table's rows in column order, so
 			// column names map to properties exactly as for a database reader.
-			var rd = tb.CreateDataReader();
+			var rd = table.CreateDataReader();
 			return
 				  FromReader<T>(rd, null);
 		}
@@ -38,11 +38,11 @@ namespace WelreTro.Data
 		/// Convert DataTable to a List<T>, conversion optimized to do it once a time
 		/// </summary>
 		/// <typeparam name="T">Result class for transform rows</typeparam>
-		/// <param name="tb">DataTable for convert to</param>
+		/// <param name="table">DataTable for convert to</param>
 		/// <returns>List of converted objects</returns>
-		public static async Task<List<T>> FromDataTableAsync<T>(DataTable tb) where T : new()
+		public static async Task<List<T>> FromDataTableAsync<T>(DataTable table) where T : new()
         {
-			var rd = tb.CreateDataReader();
+			var rd = table.CreateDataReader();
 			return
 				  await FromReaderAsync<T>(rd, null);
 		}
