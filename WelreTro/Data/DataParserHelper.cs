@@ -827,9 +827,9 @@ namespace WelreTro.Data
             foreach (PropertyInfo prop in props)
             {
 
-                ComparisionStyle attra = (ComparisionStyle)Attribute.GetCustomAttribute(prop, typeof(ComparisionStyle));
+                ComparisionStyle styleAttr = (ComparisionStyle)Attribute.GetCustomAttribute(prop, typeof(ComparisionStyle));
 
-                if (attra != null && attra.Mode == ComparisionMode.Ignored)
+                if (styleAttr != null && styleAttr.Mode == ComparisionMode.Ignored)
                     continue;
 
                 object newVal = prop.GetValue(newData);
@@ -918,9 +918,9 @@ namespace WelreTro.Data
             foreach (PropertyInfo prop in props)
             {
 
-                ComparisionStyle attra = (ComparisionStyle)Attribute.GetCustomAttribute(prop, typeof(ComparisionStyle));
+                ComparisionStyle styleAttr = (ComparisionStyle)Attribute.GetCustomAttribute(prop, typeof(ComparisionStyle));
 
-                if (attra != null && attra.Mode == ComparisionMode.Ignored)
+                if (styleAttr != null && styleAttr.Mode == ComparisionMode.Ignored)
                     continue;
 
                 object newVal = prop.GetValue(newData);
