@@ -955,7 +955,7 @@ namespace WelreTro.Data
             int lastIndex = 0;
             // Set to true once a field that is not a key (or any field when ignoreKeys is set) is
             // written. If only keys were written, the result is "".
-            bool noKeyChanged = false;
+            bool nonKeyChanged = false;
             int index = -1;
 
             foreach (FieldComparision info in infos)
@@ -988,13 +988,13 @@ namespace WelreTro.Data
                     builder.Append(info.Convert(valA));
 
                 if (ignoreKeys || info.Mode != ComparisionMode.Key)
-                    noKeyChanged = true;
+                    nonKeyChanged = true;
 
                 // lastIndex becomes the index a bare value would occupy next.
                 ++lastIndex;
             }
 
-            if (noKeyChanged)
+            if (nonKeyChanged)
                 return builder.ToString();
 
             return "";
