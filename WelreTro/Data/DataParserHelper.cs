@@ -965,12 +965,12 @@ namespace WelreTro.Data
 
                 ++index;
 
-                object valA = info.Info.GetValue(newData);
-                object valB = oldData == null ? null : info.Info.GetValue(oldData);
+                object newVal = info.Info.GetValue(newData);
+                object oldVal = oldData == null ? null : info.Info.GetValue(oldData);
 
                 // Key fields are written even when unchanged, so the receiver can tell which
                 // record the diff is for, unless ignoreKeys is set.
-                if ((ignoreKeys || (info.Mode != ComparisionMode.Key)) && oldData != null && Equals(valA, valB))
+                if ((ignoreKeys || (info.Mode != ComparisionMode.Key)) && oldData != null && Equals(newVal, oldVal))
                     continue;
 
                 // lastIndex is 0 only until the first field is written.
@@ -981,11 +981,11 @@ namespace WelreTro.Data
                 // give "a|3^d", and changes at 3 and 4 give "3^d|e".
                 if (index != lastIndex)
                 {
-                    builder.Append(index).Append(PAIR_SEPERATOR).Append(info.Convert(valA));
+                    builder.Append(index).Append(PAIR_SEPERATOR).Append(info.Convert(newVal));
                     lastIndex = index;
                 }
                 else
-                    builder.Append(info.Convert(valA));
+                    builder.Append(info.Convert(newVal));
 
                 if (ignoreKeys || info.Mode != ComparisionMode.Key)
                     nonKeyChanged = true;
