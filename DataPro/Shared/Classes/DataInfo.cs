@@ -251,7 +251,6 @@ namespace DataPro.Shared.Classes
 		}
 		public override string Encode(DataInfo prev, bool both = true)
 		{
-			string result;
 			// Encoding runs under a lock on the instance, so the cached EncodedFirst and
 			// EncodedNext strings are built at most once even when several threads encode the same
 			// record.
@@ -367,9 +366,8 @@ namespace DataPro.Shared.Classes
 					base.EncodedFirst = first;
 				}
 				// A null prev yields the full line, and any other prev yields the delta line.
-				result = ((prev == null) ? base.EncodedFirst : base.EncodedNext);
+				return (prev == null) ? base.EncodedFirst : base.EncodedNext;
 			}
-			return result;
 		}
 		/// <summary>
 		/// Parses '#'-separated lines. The first line holds absolute values, and each later line
@@ -706,7 +704,6 @@ namespace DataPro.Shared.Classes
 		}
 		public override string Encode(DataInfo prev, bool both = true)
 		{
-			string result;
 			lock (this)
 			{
 				if (prev != null)
@@ -778,9 +775,8 @@ namespace DataPro.Shared.Classes
 					}
 					base.EncodedFirst = first;
 				}
-				result = ((prev == null) ? base.EncodedFirst : base.EncodedNext);
+				return (prev == null) ? base.EncodedFirst : base.EncodedNext;
 			}
-			return result;
 		}
 		/// <summary>
 		/// Same scheme as DInfo.Parse, but with 13 fields per line. A shorter line throws

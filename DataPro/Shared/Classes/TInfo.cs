@@ -26,7 +26,6 @@ namespace DataPro.Shared.Classes
 		}
 		public override string Encode(DataInfo prev, bool both = true)
 		{
-			string result;
 			lock (this)
 			{
 				if (prev != null)
@@ -60,9 +59,8 @@ namespace DataPro.Shared.Classes
 						.Append(base.Vol).Append('|')
 						.Append(this.Side).ToString();
 				}
-				result = ((prev == null) ? base.EncodedFirst : base.EncodedNext);
+				return (prev == null) ? base.EncodedFirst : base.EncodedNext;
 			}
-			return result;
 		}
 		/// <summary>
 		/// Same scheme as DInfo.Parse, with 6 fields per line. A shorter line throws
