@@ -238,16 +238,13 @@ public sealed class MarketDataForm : Form
                     {
                         var cell = worksheet.Cells[i + 2, j + 1];
 
-                        var value = dataGridView.Rows[i].Cells[j].FormattedValue?.ToString()
-                                    ?? dataGridView.Rows[i].Cells[j].Value?.ToString()
-                                    ?? string.Empty;
-
-                        cell.Value = value;
+                        cell.Value = dataGridView.Rows[i].Cells[j].FormattedValue?.ToString()
+                                     ?? dataGridView.Rows[i].Cells[j].Value?.ToString()
+                                     ?? string.Empty;
                     }
 
                     // Сохранение файла
-                    var fileInfo = new FileInfo(excelFilePath);
-                    package.SaveAs(fileInfo);
+                    package.SaveAs(new FileInfo(excelFilePath));
                 }
 
                 saved = true;
@@ -299,8 +296,7 @@ public sealed class MarketDataForm : Form
 
         if (column == dateColumn)
         {
-            string epochDate = DataHelper.DecryptDate(row.TradingKey, typeSelector.GetSelectedType()).ToString(dateFormat);
-            e.Value = epochDate;
+            e.Value = DataHelper.DecryptDate(row.TradingKey, typeSelector.GetSelectedType()).ToString(dateFormat);
             e.FormattingApplied = true;
             e.CellStyle.SelectionForeColor = e.CellStyle.ForeColor = SystemHelper.PickCompareColor(row.RefPx, row.ClosePx);
         }
