@@ -198,10 +198,9 @@ public sealed partial class PriceExportForm : Form
                             // The formatted value is preferred, so the file shows the grid's
                             // displayed text, volume formatting included. Every cell is written as
                             // a string.
-                            string text = gridCell.FormattedValue?.ToString()
-                                          ?? gridCell.Value?.ToString()
-                                          ?? string.Empty;
-                            cell.Value = text;
+                            cell.Value = gridCell.FormattedValue?.ToString()
+                                         ?? gridCell.Value?.ToString()
+                                         ?? string.Empty;
                         }
                     }
 
