@@ -155,7 +155,7 @@ public sealed class MainForm : Form
         AddButton(LocalizeHelper.GetText("Настройки", "Settings"), (s, e) => SettingsForm.ShowSettings(this));
         AddButton(LocalizeHelper.GetText("Сменить пароль", "Change password"), (s, e) => ChangePasswordForm.ShowChangePassword(this));
         AddButton(LocalizeHelper.GetText("Код", "Code"), (s, e) => ActivationForm.ShowDialog(this));
-        AddButton(LocalizeHelper.GetText("Профиль", "Profile"), (s, e) => ActivationForm3.ShowActivation(this));
+        AddButton(LocalizeHelper.GetText("Профиль", "Profile"), (s, e) => ProfileForm.ShowProfile(this));
         AddButton(LocalizeHelper.GetText("О программе", "About"), (s, e) => AboutForm.Show(this));
 
         tabPages = new TabControl { Dock = DockStyle.Fill };

@@ -9,7 +9,7 @@ using System.Drawing;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 
-public sealed class ActivationForm3 : BaseForm
+public sealed class ProfileForm : BaseForm
 {
 	private bool isEditing;
 	private System.ComponentModel.IContainer components;
@@ -50,12 +50,12 @@ public sealed class ActivationForm3 : BaseForm
 	private string originalPassword = string.Empty;
 	private string originalSecondary = string.Empty;
 
-	private ActivationForm3() => InitializeComponent();
+	private ProfileForm() => InitializeComponent();
 
 	/// <summary>
 	/// A null owner is replaced by MainFormProvider.GetMainForm().
 	/// </summary>
-	public static void ShowActivation(Form owner) => new ActivationForm3().ShowWithOwner(owner == null ? MainFormProvider.GetMainForm() : owner);
+	public static void ShowProfile(Form owner) => new ProfileForm().ShowWithOwner(owner == null ? MainFormProvider.GetMainForm() : owner);
 
 	/// <summary>
 	/// Any exception here, from the server call or a missing column, is logged and reported, and
@@ -180,7 +180,7 @@ public sealed class ActivationForm3 : BaseForm
 		cancelButton.Text = (enable ? LocalizeHelper.GetText(StringTable.Get(599733406), StringTable.Get(599733387)) : LocalizeHelper.GetText(StringTable.Get(599733409), StringTable.Get(599733394)));
 	}
 
-	private async void ActivationForm_Shown(object sender, EventArgs e)
+	private async void ProfileForm_Shown(object sender, EventArgs e)
 	{
 		await LoadDataAsync();
 		// This runs only after the load has finished, whether it succeeded or closed the form.
@@ -204,7 +204,7 @@ public sealed class ActivationForm3 : BaseForm
 	private void InitializeComponent()
 	{
 		this.components = new System.ComponentModel.Container();
-		System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(ActivationForm3));
+		System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(ProfileForm));
 		this.headerPanel = new Krypton.Toolkit.KryptonPanel();
 		this.closeButton = new ControlBoxButton();
 		this.logoPictureBox = new System.Windows.Forms.PictureBox();
@@ -531,7 +531,7 @@ public sealed class ActivationForm3 : BaseForm
 		this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;
 		this.Name = "Profile";
 		this.ShowInTaskbar = false;
-		this.Shown += new System.EventHandler(this.ActivationForm_Shown);
+		this.Shown += new System.EventHandler(this.ProfileForm_Shown);
 		((System.ComponentModel.ISupportInitialize)(this.headerPanel)).EndInit();
 		this.headerPanel.ResumeLayout(false);
 		this.headerPanel.PerformLayout();
