@@ -39,7 +39,7 @@ namespace DataPro.Shared.Classes
 			{
 			case TypeEnum.Investing:
 				return 1.0;
-			case TypeEnum.Daily:
+			case TypeEnum.Minute:
 				return 60.0;
 			default:
 				return 86400.0;
