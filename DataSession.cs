@@ -31,7 +31,7 @@ internal sealed class DataSession : DataSource
 
     #region Transactions
 
-    public override async Task PushMessageAsync(Msg message, int t)
+    public override async Task PushMessageAsync(Msg message, int index)
     {
         // Once loaded, incoming messages are dropped rather than queued.
         if (GetIsLoaded())
@@ -58,16 +58,16 @@ internal sealed class DataSession : DataSource
     public override async Task<long> ResolveIdAsync(long id)
     {
         // An id missing from the symbol map returns -1 without querying the store.
-        if (AppPaths.GetSymbols().TryGetValue(id, out SymbolInfo x))
+        if (AppPaths.GetSymbols().TryGetValue(id, out _))
         {
             return await store.GetMaxKeyAsync(id);
         }
         return -1;
     }
 
-    public override async Task<DataInfo> FetchItemAsync(int n, int index)
+    public override async Task<DataInfo> FetchItemAsync(int itemId, int index)
     {
-        return await store.LoadItemAsync(n);
+        return await store.LoadItemAsync(itemId);
     }
 
     public override async Task<List<KeyValuePair<long, long>>> GatherItemsAsync()
@@ -75,9 +75,9 @@ internal sealed class DataSession : DataSource
         return await store.LoadKeyPairsAsync();
     }
 
-    public override async Task<List<DataInfo>> FetchRangeAsync(int s, int offset, int l, int sortOrder = 0)
+    public override async Task<List<DataInfo>> FetchRangeAsync(int index, int code, int tradingKey, int maxCount = 0)
     {
-        return await store.LoadPageAsync(offset, l, sortOrder);
+        return await store.LoadPageAsync(code, tradingKey, maxCount);
     }
 
     #endregion

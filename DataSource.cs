@@ -195,8 +195,8 @@ internal class DataSource
 		return result;
 	}
 
-	public virtual async Task<List<DataInfo>> FetchRangeAsync(int index, int startIndex, int endIndex, int pageSize)
+	public virtual async Task<List<DataInfo>> FetchRangeAsync(int index, int code, int tradingKey, int maxCount)
 	{
-		return await GetLoaders()[index - 1].LoadPageAsync(startIndex, endIndex, pageSize);
+		return await GetLoaders()[index - 1].LoadPageAsync(code, tradingKey, maxCount);
 	}
 }

@@ -281,14 +281,14 @@ internal class SqliteDataStore
         return null;
     }
 
-    public virtual async Task<List<DataInfo>> LoadPageAsync(int offset, int limit, int maxCount)
+    public virtual async Task<List<DataInfo>> LoadPageAsync(int code, int tradingKey, int maxCount)
     {
         var infos = new List<DataInfo>();
         using (SQLiteConnection dbConnection = await OpenConnectionAsync(true))
         using (SQLiteCommand cmd = new SQLiteCommand(StringTable.Get(599721612), dbConnection))
         {
-            cmd.Parameters.AddWithValue(StringTable.Get(599721270), offset);
-            cmd.Parameters.AddWithValue(StringTable.Get(599721251), limit);
+            cmd.Parameters.AddWithValue(StringTable.Get(599721270), code);
+            cmd.Parameters.AddWithValue(StringTable.Get(599721251), tradingKey);
 
             using (DbDataReader reader = await cmd.ExecuteReaderAsync())
             {
