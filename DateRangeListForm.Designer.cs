@@ -162,7 +162,7 @@ partial class DateRangeListForm
         // 
         resources.ApplyResources(refreshButton, "button1");
         refreshButton.Name = "button1";
-        refreshButton.Values.DropDownArrowColor = new Color?(Color.Empty);
+        refreshButton.Values.DropDownArrowColor = Color.Empty;
         refreshButton.Values.ExtraText = resources.GetString("button1.ExtraText");
         refreshButton.Values.Image = ImageResources.GetBitmap54();
         refreshButton.Values.ImageTransparentColor = (Color)resources.GetObject("button1.ImageTransparentColor");
@@ -173,7 +173,7 @@ partial class DateRangeListForm
         // 
         resources.ApplyResources(openButton, "button2");
         openButton.Name = "button2";
-        openButton.Values.DropDownArrowColor = new Color?(Color.Empty);
+        openButton.Values.DropDownArrowColor = Color.Empty;
         openButton.Values.ExtraText = resources.GetString("button2.ExtraText");
         openButton.Values.Image = ImageResources.GetBitmap4();
         openButton.Values.ImageTransparentColor = (Color)resources.GetObject("button2.ImageTransparentColor");
@@ -184,7 +184,7 @@ partial class DateRangeListForm
         // 
         resources.ApplyResources(deleteButton, "button3");
         deleteButton.Name = "button3";
-        deleteButton.Values.DropDownArrowColor = new Color?(Color.Empty);
+        deleteButton.Values.DropDownArrowColor = Color.Empty;
         deleteButton.Values.ExtraText = resources.GetString("button3.ExtraText");
         deleteButton.Values.Image = ImageResources.GetBitmap6();
         deleteButton.Values.ImageTransparentColor = (Color)resources.GetObject("button3.ImageTransparentColor");
