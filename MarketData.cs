@@ -310,8 +310,8 @@ public sealed class MarketData
     /// searched by ticker with the other overload. Both arguments must be non-null records, since
     /// their Symbol is read directly.
     /// </summary>
-    public static int CompareBySymbol(MarketData data, MarketData data2)
+    public static int CompareBySymbol(MarketData data, MarketData other)
     {
-        return String.CompareOrdinal(data.Symbol, data2.Symbol);
+        return String.CompareOrdinal(data.Symbol, other.Symbol);
     }
 }
