@@ -65,18 +65,18 @@ public sealed class ProfileForm : BaseForm
 	{
 		try
 		{
-			DataRow rows = await ServerLink.GetFirstRow();
-			originalPassword = rows[StringTable.Get(599720361)].ToString();
+			DataRow row = await ServerLink.GetFirstRow();
+			originalPassword = row[StringTable.Get(599720361)].ToString();
 			passwordTextBox.Text = originalPassword;
-			originalSecondary = rows[StringTable.Get(599733525)].ToString();
+			originalSecondary = row[StringTable.Get(599733525)].ToString();
 			secondaryTextBox.Text = originalSecondary;
-			infoTextBox.Text = rows[StringTable.Get(599733505)].ToString();
-			confirmPasswordTextBox.Text = rows[StringTable.Get(599733744)].ToString();
-			shortDateTextBox.Text = SystemHelper.FormatDateShort(rows[StringTable.Get(599733728)]);
-			dateTextBox1.Text = SystemHelper.FormatDateLong(rows[StringTable.Get(599733717)]);
-			dateTextBox2.Text = SystemHelper.FormatDateLong(rows[StringTable.Get(599733706)]);
-			dateTextBox3.Text = SystemHelper.FormatDateLong(rows[StringTable.Get(599733695)]);
-			dateTextBox4.Text = SystemHelper.FormatDateLong(rows[StringTable.Get(599733651)]);
+			infoTextBox.Text = row[StringTable.Get(599733505)].ToString();
+			confirmPasswordTextBox.Text = row[StringTable.Get(599733744)].ToString();
+			shortDateTextBox.Text = SystemHelper.FormatDateShort(row[StringTable.Get(599733728)]);
+			dateTextBox1.Text = SystemHelper.FormatDateLong(row[StringTable.Get(599733717)]);
+			dateTextBox2.Text = SystemHelper.FormatDateLong(row[StringTable.Get(599733706)]);
+			dateTextBox3.Text = SystemHelper.FormatDateLong(row[StringTable.Get(599733695)]);
+			dateTextBox4.Text = SystemHelper.FormatDateLong(row[StringTable.Get(599733651)]);
 		}
 		catch (Exception ex)
 		{
@@ -119,20 +119,19 @@ public sealed class ProfileForm : BaseForm
 		{
 			// Only a changed value is sent; an unchanged one gets a local Success result, so the
 			// check below treats it as passed without a server call.
-			ActRsl actRsl = ((!(passwordTextBox.Text == originalPassword)) ? (await ServerLink.ExecuteCommand(passwordTextBox.Text)) : new ActRsl
+			ActRsl passwordResult = ((!(passwordTextBox.Text == originalPassword)) ? (await ServerLink.ExecuteCommand(passwordTextBox.Text)) : new ActRsl
 			{
 				C = RslCode.Success
 			});
-			ActRsl r = actRsl;
 			// This runs after the first request finishes. If this one fails, the first change may
 			// already be applied, while the originals still hold the loaded values.
-			ActRsl r2 = ((!(secondaryTextBox.Text == originalSecondary)) ? (await ServerLink.ExecuteQuery(secondaryTextBox.Text)) : new ActRsl
+			ActRsl secondaryResult = ((!(secondaryTextBox.Text == originalSecondary)) ? (await ServerLink.ExecuteQuery(secondaryTextBox.Text)) : new ActRsl
 			{
 				C = RslCode.Success
 			});
 			// Edit mode ends only when both results succeed. On failure the form stays in edit
 			// mode and keeps the typed text, so the user can retry or cancel.
-			if (r.C == RslCode.Success && r2.C == RslCode.Success)
+			if (passwordResult.C == RslCode.Success && secondaryResult.C == RslCode.Success)
 			{
 				MessageBox.Show(LocalizeHelper.GetText(StringTable.Get(599734183), StringTable.Get(599734014)), LocalizeHelper.GetText(StringTable.Get(599734210), StringTable.Get(599734194)), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 				this.isEditing = false;
