@@ -125,12 +125,11 @@ internal class SqliteDataStore
 
     private async Task DownloadArchiveAsync()
     {
-        var d = WelreTro.Utils.LocalizeHelper.GetText(StringTable.Get(599720445), StringTable.Get(599720404)) +
-                SourceName();
-        ProgressForm.SetDetailText(d);
+        ProgressForm.SetDetailText(WelreTro.Utils.LocalizeHelper.GetText(StringTable.Get(599720445), StringTable.Get(599720404)) +
+                SourceName());
 
-        string x = await ServerLink.GetTypeValue(Descriptor().GetSourceType(), SourceKey());
-        string fileName = Path.GetFileName(x);
+        string url = await ServerLink.GetTypeValue(Descriptor().GetSourceType(), SourceKey());
+        string fileName = Path.GetFileName(url);
         string text = AppPaths.car() + fileName;
         // Both the old archive and the local database are deleted before the download. A failed
         // download therefore leaves no copy, and the next check downloads again.
@@ -156,7 +155,7 @@ internal class SqliteDataStore
         {
             using (HttpClient client = new HttpClient(handler))
             using (HttpResponseMessage response =
-                await client.SendAsync(new HttpRequestMessage(HttpMethod.Get, x),
+                await client.SendAsync(new HttpRequestMessage(HttpMethod.Get, url),
                     HttpCompletionOption.ResponseHeadersRead))
             {
                 response.EnsureSuccessStatusCode();
@@ -166,12 +165,12 @@ internal class SqliteDataStore
                 using (FileStream targetStream = new FileStream(text, FileMode.Create))
                 {
                     byte[] buffer = new byte[32768];
-                    int sza;
-                    while ((sza = await stream.ReadAsync(buffer, 0, 32768)) > 0)
+                    int count;
+                    while ((count = await stream.ReadAsync(buffer, 0, 32768)) > 0)
                     {
-                        await targetStream.WriteAsync(buffer, 0, sza);
-                        ProgressForm.AddSpeedSample((double)sza);
-                        ProgressForm.SetCompletedSize(ProgressForm.GetCompletedSize() + sza);
+                        await targetStream.WriteAsync(buffer, 0, count);
+                        ProgressForm.AddSpeedSample((double)count);
+                        ProgressForm.SetCompletedSize(ProgressForm.GetCompletedSize() + count);
                     }
                 }
             }
@@ -186,9 +185,8 @@ internal class SqliteDataStore
 
     private async Task ExtractArchiveAsync(string path)
     {
-        var d = WelreTro.Utils.LocalizeHelper.GetText(StringTable.Get(599720114), StringTable.Get(599720087)) +
-                SourceName();
-        ProgressForm.SetDetailText(d);
+        ProgressForm.SetDetailText(WelreTro.Utils.LocalizeHelper.GetText(StringTable.Get(599720114), StringTable.Get(599720087)) +
+                SourceName());
         using (var zipFileEnumerator = new ZipInputStream(File.OpenRead(path)))
         {
             zipFileEnumerator.Password = ArchivePassword();
@@ -247,24 +245,24 @@ internal class SqliteDataStore
         return conn;
     }
 
-    public async Task<long> GetMaxKeyAsync(long d)
+    public async Task<long> GetMaxKeyAsync(long code)
     {
         using (SQLiteConnection dbConnection = await OpenConnectionAsync(true))
         using (SQLiteCommand cmd = new SQLiteCommand(StringTable.Get(599721380), dbConnection))
         {
-            cmd.Parameters.AddWithValue(StringTable.Get(599721270), d);
+            cmd.Parameters.AddWithValue(StringTable.Get(599721270), code);
             object obj = await cmd.ExecuteScalarAsync();
             // With no matching rows the scalar is DBNull, and the result is 0.
             return obj != DBNull.Value ? (long)obj : 0L;
         }
     }
 
-    public virtual async Task<DataInfo> LoadItemAsync(int d)
+    public virtual async Task<DataInfo> LoadItemAsync(int code)
     {
         using (SQLiteConnection dbConnection = await OpenConnectionAsync(true))
         using (SQLiteCommand cmd = new SQLiteCommand(StringTable.Get(599721232), dbConnection))
         {
-            cmd.Parameters.AddWithValue(StringTable.Get(599721270), d);
+            cmd.Parameters.AddWithValue(StringTable.Get(599721270), code);
             using (DbDataReader reader = await cmd.ExecuteReaderAsync())
             {
                 // The reader configuration is built from the first result set read. LoadItemAsync
@@ -296,8 +294,7 @@ internal class SqliteDataStore
 
                 while (await reader.ReadAsync())
                 {
-                    DataInfo b = (DataInfo)DataReaderHelper.ObjectFromReader(reader, Descriptor().GetRecordType(), readerConfig);
-                    infos.Add(b);
+                    infos.Add((DataInfo)DataReaderHelper.ObjectFromReader(reader, Descriptor().GetRecordType(), readerConfig));
                 }
             }
         }
@@ -331,7 +328,7 @@ internal class SqliteDataStore
         }
     }
 
-    public async Task<bool> CheckAndRefreshAsync(bool z)
+    public async Task<bool> CheckAndRefreshAsync(bool afterDownload)
     {
         bool flag = File.Exists(DownloadPath());
         if (flag && !IsCancelled())
@@ -346,19 +343,19 @@ internal class SqliteDataStore
                 {
                     // The stored-state test runs only during a first check while the application
                     // is marked running.
-                    if (AppSettings.GetIsRunning() && !z)
+                    if (AppSettings.GetIsRunning() && !afterDownload)
                     {
-                        object scopeIdentity = await dbCommand.ExecuteScalarAsync();
-                        flag = (scopeIdentity.ToString() == StringTable.Get(599721124));
+                        object scalar = await dbCommand.ExecuteScalarAsync();
+                        flag = (scalar.ToString() == StringTable.Get(599721124));
                     }
 
                     if (flag && !IsCancelled())
                     {
                         dbCommand.CommandText = StringTable.Get(599721107);
-                        object scopeIdentity = await dbCommand.ExecuteScalarAsync();
+                        object scalar = await dbCommand.ExecuteScalarAsync();
                         // A missing index, or one lower than the descriptor's current index, marks
                         // the copy as outdated and forces a download.
-                        flag = (scopeIdentity != DBNull.Value && int.Parse(scopeIdentity.ToString()) >= CurrentIndex());
+                        flag = (scalar != DBNull.Value && int.Parse(scalar.ToString()) >= CurrentIndex());
                     }
                     else
                     {
@@ -375,24 +372,24 @@ internal class SqliteDataStore
                         {
                             while (await sqLiteDataReader.ReadAsync())
                             {
-                                string b = sqLiteDataReader.GetString(0);
+                                string name = sqLiteDataReader.GetString(0);
                                 // Settings stored in the database but absent from Settings are
                                 // removed, once the reader is closed, by running a fixed prefix
                                 // plus the name. Settings missing from the database are then
                                 // created by running their SQL value.
-                                if (!Settings().ContainsKey(b))
+                                if (!Settings().ContainsKey(name))
                                 {
-                                    stale.Add(b);
+                                    stale.Add(name);
                                     continue;
                                 }
 
-                                hashSet.Add(b);
+                                hashSet.Add(name);
                             }
                         }
 
-                        foreach (string b in stale)
+                        foreach (string name in stale)
                         {
-                            dbCommand.CommandText = StringTable.Get(599720950) + b;
+                            dbCommand.CommandText = StringTable.Get(599720950) + name;
                             await dbCommand.ExecuteNonQueryAsync();
                         }
 
@@ -450,9 +447,9 @@ internal class SqliteDataStore
             }
         }
 
-        // Reached with a valid copy only after cancellation. z marks the pass after a download, so
+        // Reached with a valid copy only after cancellation. afterDownload marks the pass after a download, so
         // there is never a second download and the recursion is at most one level deep.
-        if (flag || z || IsCancelled()) return false;
+        if (flag || afterDownload || IsCancelled()) return false;
 
         try
         {
@@ -460,7 +457,7 @@ internal class SqliteDataStore
                 Log.Write(LogType.Info, StringTable.Get(599720642) + SourceName());
 
             await DownloadArchiveAsync();
-            // The re-check runs with z set. This skips the running-state test and makes sure no
+            // The re-check runs with afterDownload set. This skips the running-state test and makes sure no
             // further download is started.
             return await CheckAndRefreshAsync(true);
         }
