@@ -28,7 +28,7 @@ public sealed class ProfileForm : BaseForm
 	private Krypton.Toolkit.KryptonLabel captionLabel8;
 	private Krypton.Toolkit.KryptonButton unbindButton;
 	private Krypton.Toolkit.KryptonButton promptButton;
-	private Krypton.Toolkit.KryptonButton activateButton;
+	private Krypton.Toolkit.KryptonButton editButton;
 	private Krypton.Toolkit.KryptonButton cancelButton;
 	private FormDragger formDragger;
 	private ControlBoxButton closeButton;
@@ -98,7 +98,7 @@ public sealed class ProfileForm : BaseForm
 		DigitPromptForm.ShowDialog(this);
 	}
 
-	private async void ActivateButton_Click(object sender, EventArgs e)
+	private async void EditButton_Click(object sender, EventArgs e)
 	{
 		// The same button has two roles: the first click enters edit mode, and a click while
 		// editing asks for confirmation before saving.
@@ -174,8 +174,8 @@ public sealed class ProfileForm : BaseForm
 		hostButton.Enabled = !enable;
 		unbindButton.Enabled = !enable;
 		promptButton.Enabled = !enable;
-		activateButton.Values.Image = (enable ? ImageResources.GetBitmap51() : null);
-		activateButton.Text = (enable ? LocalizeHelper.GetText(StringTable.Get(599733449), StringTable.Get(599733428)) : LocalizeHelper.GetText(StringTable.Get(599733459), StringTable.Get(599733470)));
+		editButton.Values.Image = (enable ? ImageResources.GetBitmap51() : null);
+		editButton.Text = (enable ? LocalizeHelper.GetText(StringTable.Get(599733449), StringTable.Get(599733428)) : LocalizeHelper.GetText(StringTable.Get(599733459), StringTable.Get(599733470)));
 		cancelButton.Text = (enable ? LocalizeHelper.GetText(StringTable.Get(599733406), StringTable.Get(599733387)) : LocalizeHelper.GetText(StringTable.Get(599733409), StringTable.Get(599733394)));
 	}
 
@@ -211,7 +211,7 @@ public sealed class ProfileForm : BaseForm
 		this.footerPanel = new Krypton.Toolkit.KryptonPanel();
 		this.separatorLabel = new System.Windows.Forms.Label();
 		this.cancelButton = new Krypton.Toolkit.KryptonButton();
-		this.activateButton = new Krypton.Toolkit.KryptonButton();
+		this.editButton = new Krypton.Toolkit.KryptonButton();
 		this.nameLabel = new Krypton.Toolkit.KryptonLabel();
 		this.captionLabel1 = new Krypton.Toolkit.KryptonLabel();
 		this.captionLabel2 = new Krypton.Toolkit.KryptonLabel();
@@ -293,7 +293,7 @@ public sealed class ProfileForm : BaseForm
 		// 
 		this.footerPanel.Controls.Add(this.separatorLabel);
 		this.footerPanel.Controls.Add(this.cancelButton);
-		this.footerPanel.Controls.Add(this.activateButton);
+		this.footerPanel.Controls.Add(this.editButton);
 		resources.ApplyResources(this.footerPanel, "kryptonPanel2");
 		this.footerPanel.Name = "kryptonPanel2";
 		this.footerPanel.StateNormal.Color1 = System.Drawing.Color.Gainsboro;
@@ -317,14 +317,14 @@ public sealed class ProfileForm : BaseForm
 		// 
 		// kryptonButton5
 		// 
-		resources.ApplyResources(this.activateButton, "kryptonButton5");
-		this.activateButton.ForeColor = System.Drawing.Color.White;
-		this.activateButton.Name = "kryptonButton5";
-		this.activateButton.TabStop = false;
-		this.activateButton.Values.DropDownArrowColor = System.Drawing.Color.Empty;
-		this.activateButton.Values.Image = ImageResources.GetBitmap17();
-		this.activateButton.Values.Text = resources.GetString("kryptonButton5.Values.Text");
-		this.activateButton.Click += new System.EventHandler(this.ActivateButton_Click);
+		resources.ApplyResources(this.editButton, "kryptonButton5");
+		this.editButton.ForeColor = System.Drawing.Color.White;
+		this.editButton.Name = "kryptonButton5";
+		this.editButton.TabStop = false;
+		this.editButton.Values.DropDownArrowColor = System.Drawing.Color.Empty;
+		this.editButton.Values.Image = ImageResources.GetBitmap17();
+		this.editButton.Values.Text = resources.GetString("kryptonButton5.Values.Text");
+		this.editButton.Click += new System.EventHandler(this.EditButton_Click);
 		// 
 		// nameLabel
 		// 
