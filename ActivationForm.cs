@@ -26,9 +26,8 @@ public sealed class ActivationForm : BaseForm
 
     public static void ShowDialog(Form owner)
     {
-        ActivationForm wrkObj = new ActivationForm();
         // A null owner falls back to MainFormProvider.GetMainForm().
-        wrkObj.ShowWithOwner(owner == null ? MainFormProvider.GetMainForm() : owner);
+        new ActivationForm().ShowWithOwner(owner == null ? MainFormProvider.GetMainForm() : owner);
     }
 
     private ActivationForm()
