@@ -53,8 +53,8 @@ public sealed class ChangePasswordForm : BaseForm
         {
             try
             {
-                ActRsl mRslMgr = await ServerLink.SendEncryptedPair(this.oldPasswordTextBox.Text, this.newPasswordTextBox.Text);
-                if (mRslMgr.C == RslCode.OK)
+                ActRsl result = await ServerLink.SendEncryptedPair(this.oldPasswordTextBox.Text, this.newPasswordTextBox.Text);
+                if (result.C == RslCode.OK)
                 {
                     MessageBox.Show(LocalizeHelper.GetText(StringTable.Get(599735012), string.Empty), LocalizeHelper.GetText(StringTable.Get(599734210), string.Empty), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                     // The dialog closes only on success. On failure it stays open so the user can
@@ -65,7 +65,7 @@ public sealed class ChangePasswordForm : BaseForm
                 {
                     // The server's detail text D is appended to the failure text before
                     // localizing.
-                    MessageBox.Show(LocalizeHelper.GetText(StringTable.Get(599734975) + mRslMgr.D, string.Empty), LocalizeHelper.GetText(StringTable.Get(599734210), string.Empty), MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                    MessageBox.Show(LocalizeHelper.GetText(StringTable.Get(599734975) + result.D, string.Empty), LocalizeHelper.GetText(StringTable.Get(599734210), string.Empty), MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 }
             }
             catch
