@@ -188,12 +188,12 @@ internal static class AppPaths
     }
 
     /// <summary>
-    /// Reads the symbols from the session store; forceReload keeps only those with a market row.
+    /// Reads the symbols from the session store; marketsOnly keeps only those with a market row.
     /// A failed read is logged and gives an empty list.
     /// </summary>
-    public static async Task<List<SymbolInfo>> GetSymbolsAsync(bool forceReload)
+    public static async Task<List<SymbolInfo>> GetSymbolsAsync(bool marketsOnly)
     {
-        List<SymbolInfo> list = await RunLogged(session.GetRecordsAsync(forceReload)) ?? new List<SymbolInfo>();
+        List<SymbolInfo> list = await RunLogged(session.GetRecordsAsync(marketsOnly)) ?? new List<SymbolInfo>();
         lock (symbols)
         {
             foreach (SymbolInfo symbol in list)

@@ -46,9 +46,9 @@ internal sealed class DataSession : DataSource
     {
         return await store.FindRecord(recordKey);
     }
-    public async Task<List<SymbolInfo>> GetRecordsAsync(bool forceReload)
+    public async Task<List<SymbolInfo>> GetRecordsAsync(bool marketsOnly)
     {
-        return await store.ListRecords(forceReload);
+        return await store.ListRecords(marketsOnly);
     }
 
     #endregion

@@ -238,13 +238,13 @@ internal sealed class RecordStore : SqliteDataStore
     /// <summary>
     /// Возвращает список котировок.
     /// </summary>
-    /// <param name="includePrefix">Добавлять ли условие к запросу</param>
-    public async Task<List<SymbolInfo>> ListRecords(bool includePrefix)
+    /// <param name="marketsOnly">Добавлять ли условие к запросу</param>
+    public async Task<List<SymbolInfo>> ListRecords(bool marketsOnly)
     {
         string sql = "select * from quotes";
 
         // Limits the list to quotes whose symbol is present in markets.
-        if(includePrefix)
+        if(marketsOnly)
             sql += " where symbol in (select symbol from markets)";
         
         using (SQLiteConnection dbc = await OpenConnectionAsync(true))
