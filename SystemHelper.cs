@@ -88,12 +88,12 @@ internal static class SystemHelper
 
     public static DriveInfo GetLargestFixedDrive()
     {
-        DriveInfo data = null;
+        DriveInfo largest = null;
         foreach (DriveInfo d in DriveInfo.GetDrives())
             if (d.IsReady && d.DriveType == DriveType.Fixed)
-                if (data == null || d.AvailableFreeSpace > data.AvailableFreeSpace)
-                    data = d;
-        return data;
+                if (largest == null || d.AvailableFreeSpace > largest.AvailableFreeSpace)
+                    largest = d;
+        return largest;
     }
 
     public static void CloseWindow(IntPtr handle)
@@ -107,26 +107,26 @@ internal static class SystemHelper
         return warning > current ? ColorTextWarning : ColorTextError;
     }
 
-    public static string FormatDateShort(object data)
+    public static string FormatDateShort(object value)
     {
-        if (data == null || data == DBNull.Value)
+        if (value == null || value == DBNull.Value)
             return string.Empty;
 
-        if (DateTime.TryParse(data.ToString(), out DateTime dataTime))
-            return dataTime.ToString(LocalizeHelper.GetText("dd MMMM yyyy", "dd MMMM yyyy"));
+        if (DateTime.TryParse(value.ToString(), out DateTime date))
+            return date.ToString(LocalizeHelper.GetText("dd MMMM yyyy", "dd MMMM yyyy"));
 
-        return data.ToString();
+        return value.ToString();
     }
 
-    public static string FormatDateLong(object data)
+    public static string FormatDateLong(object value)
     {
-        if (data == null || data == DBNull.Value)
+        if (value == null || value == DBNull.Value)
             return string.Empty;
 
-        if (DateTime.TryParse(data.ToString(), out DateTime dataTime))
-            return dataTime.ToString(LocalizeHelper.GetText("dd.MM.yyyy HH:mm:ss", "dd.MM.yyyy HH:mm:ss"));
+        if (DateTime.TryParse(value.ToString(), out DateTime date))
+            return date.ToString(LocalizeHelper.GetText("dd.MM.yyyy HH:mm:ss", "dd.MM.yyyy HH:mm:ss"));
 
-        return data.ToString();
+        return value.ToString();
     }
 
     public static void DownloadFile(string fileUrl, string saveTo)
@@ -254,7 +254,7 @@ public sealed class DocumentViewForm : BaseForm
         }
     }
 
-    private void WebBrownstar_Navigating(object sender, WebBrowserNavigatingEventArgs e)
+    private void WebBrowser_Navigating(object sender, WebBrowserNavigatingEventArgs e)
     {
         if (VisibilityWaitForm || !String.IsNullOrEmpty(e.TargetFrameName)) return;
         e.Cancel = true;
@@ -376,7 +376,7 @@ public sealed class DocumentViewForm : BaseForm
         uiTextBox1.Name = "uiTextBox1";
         uiTextBox1.Size = new Size(534, 348);
         uiTextBox1.TabIndex = 0;
-        uiTextBox1.Navigating += new WebBrowserNavigatingEventHandler(WebBrownstar_Navigating);
+        uiTextBox1.Navigating += new WebBrowserNavigatingEventHandler(WebBrowser_Navigating);
         // 
         // formDragger
         // 
