@@ -24,7 +24,7 @@ internal sealed class RecordStore : SqliteDataStore
     /// <summary>
     /// -1 means the update counter has not been seeded yet.
     /// </summary>
-    private long _oldestUpdateTicks = -1;
+    private long _lastSequence = -1;
 
     /// <summary>
     /// Возвращает котировку по его имени.
@@ -205,7 +205,7 @@ internal sealed class RecordStore : SqliteDataStore
     {
         // The first call seeds the counter from the markets row count and then empties the table.
         // Later calls only increment, so with 5 rows the numbers run 6, 7 and so on.
-        if (_oldestUpdateTicks == -1)
+        if (_lastSequence == -1)
         {
             try
             {
@@ -214,9 +214,9 @@ internal sealed class RecordStore : SqliteDataStore
                     var res = await cmd.ExecuteScalarAsync();
 
                     if (res != DBNull.Value)
-                        _oldestUpdateTicks = (long)res;
+                        _lastSequence = (long)res;
                     else
-                        _oldestUpdateTicks = 0;
+                        _lastSequence = 0;
 
                     cmd.CommandText = "delete from markets";
 
@@ -226,11 +226,11 @@ internal sealed class RecordStore : SqliteDataStore
             catch
             {
                 // If the seeding query fails, numbering starts from 1.
-                _oldestUpdateTicks = 0;
+                _lastSequence = 0;
             }
         }
 
-        return ++_oldestUpdateTicks;
+        return ++_lastSequence;
     }
 
     #endregion
