@@ -135,7 +135,7 @@ public sealed class ActivationForm : BaseForm
         this.controlBoxButton.StateNormal.Back.ColorStyle = Krypton.Toolkit.PaletteColorStyle.Solid;
         this.controlBoxButton.StateNormal.Border.Color1 = global::System.Drawing.Color.Transparent;
         this.controlBoxButton.TabStop = false;
-        this.controlBoxButton.Values.DropDownArrowColor = new global::System.Nullable<global::System.Drawing.Color>(global::System.Drawing.Color.Empty);
+        this.controlBoxButton.Values.DropDownArrowColor = global::System.Drawing.Color.Empty;
         this.controlBoxButton.Values.ExtraText = resources.GetString("kryptonPictureBox1.Values.ExtraText");
         this.controlBoxButton.Values.ImageTransparentColor = ((global::System.Drawing.Color)(resources.GetObject("kryptonPictureBox1.Values.ImageTransparentColor")));
         this.controlBoxButton.Values.Text = resources.GetString("kryptonPictureBox1.Values.Text");
@@ -174,7 +174,7 @@ public sealed class ActivationForm : BaseForm
         this.closeButton.BackColor = global::System.Drawing.Color.White;
         this.closeButton.Name = "button3";
         this.closeButton.TabStop = false;
-        this.closeButton.Values.DropDownArrowColor = new global::System.Nullable<global::System.Drawing.Color>(global::System.Drawing.Color.Empty);
+        this.closeButton.Values.DropDownArrowColor = global::System.Drawing.Color.Empty;
         this.closeButton.Values.ExtraText = resources.GetString("kryptonButtonEx2.Values.ExtraText");
         this.closeButton.Values.Image = ImageResources.GetBitmap20();
         this.closeButton.Values.ImageTransparentColor = ((global::System.Drawing.Color)(resources.GetObject("kryptonButtonEx2.Values.ImageTransparentColor")));
@@ -184,7 +184,7 @@ public sealed class ActivationForm : BaseForm
         this.activateButton.ForeColor = global::System.Drawing.Color.White;
         this.activateButton.Name = "button4";
         this.activateButton.TabStop = false;
-        this.activateButton.Values.DropDownArrowColor = new global::System.Nullable<global::System.Drawing.Color>(global::System.Drawing.Color.Empty);
+        this.activateButton.Values.DropDownArrowColor = global::System.Drawing.Color.Empty;
         this.activateButton.Values.ExtraText = resources.GetString("kryptonButtonEx1.Values.ExtraText");
         this.activateButton.Values.Image = ImageResources.GetBitmap21();
         this.activateButton.Values.ImageTransparentColor = ((global::System.Drawing.Color)(resources.GetObject("kryptonButtonEx1.Values.ImageTransparentColor")));

@@ -139,7 +139,7 @@ public sealed class ChangePasswordForm : BaseForm
         this.closeButton.StateNormal.Back.ColorStyle = PaletteColorStyle.Solid;
         this.closeButton.StateNormal.Border.Color1 = Color.Transparent;
         this.closeButton.TabStop = false;
-        this.closeButton.Values.DropDownArrowColor = new Color?(Color.Empty);
+        this.closeButton.Values.DropDownArrowColor = Color.Empty;
         this.closeButton.Values.Text = resources.GetString(StringTable.Get(599733079));
         this.iconPictureBox.Cursor = Cursors.Hand;
         this.iconPictureBox.Image = ImageResources.GetBitmap12();
@@ -177,7 +177,7 @@ public sealed class ChangePasswordForm : BaseForm
         resources.ApplyResources(this.cancelButton, StringTable.Get(599733001));
         this.cancelButton.Name = StringTable.Get(599733001);
         this.cancelButton.TabStop = false;
-        this.cancelButton.Values.DropDownArrowColor = new Color?(Color.Empty);
+        this.cancelButton.Values.DropDownArrowColor = Color.Empty;
         this.cancelButton.Values.Image = ImageResources.GetBitmap20();
         this.cancelButton.Values.Text = resources.GetString(StringTable.Get(599733241));
         this.cancelButton.Click += new EventHandler(this.OnCancelClick);
@@ -185,7 +185,7 @@ public sealed class ChangePasswordForm : BaseForm
         this.okButton.ForeColor = Color.White;
         this.okButton.Name = StringTable.Get(599735365);
         this.okButton.TabStop = false;
-        this.okButton.Values.DropDownArrowColor = new Color?(Color.Empty);
+        this.okButton.Values.DropDownArrowColor = Color.Empty;
         this.okButton.Values.Image = ImageResources.GetBitmap51();
         this.okButton.Values.Text = resources.GetString(StringTable.Get(599735527));
         this.okButton.Click += new EventHandler(this.OnOkClick);
