@@ -137,10 +137,10 @@ internal static class ServerLink
 		// for the socket URL.
 		SetApi(new Client
 		{
-			ServerUrl = ServerUrl2(),
+			ServerUrl = ServerUrl(),
 			UseCookieSessionId = UseCookieSessionId(),
 			SessionIdName = SessionIdName(),
-			SetSessionIdName = SetSessionIdName2(),
+			SetSessionIdName = SetSessionIdName(),
 			UseProxy = AppSettings.GetIsCompressed(),
 			UseDefaultProxy = AppSettings.GetSyncEnabled(),
 			ProxyPort = AppSettings.GetPortNumber(),
@@ -172,7 +172,7 @@ internal static class ServerLink
 			// The lock keeps two update checks from running at once.
 			lock (updateLock)
 			{
-				AutoUpdater.Start(UpdateUrl2());
+				AutoUpdater.Start(UpdateUrl());
 			}
 			// 1800000 ms is 30 minutes between checks.
 			if (!await ShutdownSignal.WaitAsync(1800000))
@@ -279,12 +279,12 @@ internal static class ServerLink
 		cookieDomain = value;
 	}
 
-	public static string SetSessionIdName2()
+	public static string SetSessionIdName()
 	{
 		return setSessionIdName;
 	}
 
-	public static void SetSessionIdName2(string value)
+	public static void SetSessionIdName(string value)
 	{
 		setSessionIdName = value;
 	}
@@ -299,12 +299,12 @@ internal static class ServerLink
 		rsaKeyAlias = value;
 	}
 
-	public static string ServerUrl2()
+	public static string ServerUrl()
 	{
 		return serverUrl;
 	}
 
-	public static void ServerUrl2(string value)
+	public static void ServerUrl(string value)
 	{
 		serverUrl = value;
 	}
@@ -319,7 +319,7 @@ internal static class ServerLink
 		proxyPath = value;
 	}
 
-	public static string UpdateUrl2()
+	public static string UpdateUrl()
 	{
 		return updateUrl;
 	}
