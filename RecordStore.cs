@@ -155,7 +155,7 @@ internal sealed class RecordStore : SqliteDataStore
                             Symbol = values[0].Value.ToString()
                         };
 
-                        int parsedBars = 0;
+                        int idFieldsRead = 0;
 
                         // Listeners are notified only once both id and cid have been read. If
                         // either is missing, only a warning is logged.
@@ -164,24 +164,24 @@ internal sealed class RecordStore : SqliteDataStore
                             switch(p.Name)
                             {
                                 case "id":
-                                    ++parsedBars;
+                                    ++idFieldsRead;
                                     quote.Id = (long)p.Value;
                                     break;
                                 case "cid":
-                                    ++parsedBars;
+                                    ++idFieldsRead;
                                     quote.CId = (long)p.Value;
                                     break;
                             }
 
-                            if (parsedBars == 2)
+                            if (idFieldsRead == 2)
                             {
                                 await AppPaths.NotifyListenersOnUpdateAsync(quote);
                                 break;
                             }
                         }
 
-                        if(parsedBars != 2)
-                            Log.Write(LogType.Warning, $"Установлено только {parsedBars} свечей для рынка {values[0].Value}");
+                        if(idFieldsRead != 2)
+                            Log.Write(LogType.Warning, $"Установлено только {idFieldsRead} свечей для рынка {values[0].Value}");
                     }
                 }
 
