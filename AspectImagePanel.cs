@@ -12,22 +12,19 @@ sealed class AspectImagePanel : Panel
 
     protected override void OnPaint(PaintEventArgs e)
     {
-        Bitmap ab = ImageResources.GetBitmap60();
-        if (ab != null)
+        Bitmap image = ImageResources.GetBitmap60();
+        if (image != null)
         {
             double width, height, dRatio;
-            Size size = ClientSize;
-            width = size.Width;
-            size = ClientSize;
-            height = size.Height;
+            width = ClientSize.Width;
+            height = ClientSize.Height;
             // Stops height / width below from dividing by zero when the panel is collapsed.
             if (width <= 0)
             {
                 return;
             }
             Rectangle rect = new Rectangle();
-            size = ab.Size;
-            dRatio = (double)size.Height / size.Width;
+            dRatio = (double)image.Height / image.Width;
             // Picture proportionally taller: width matches the panel. E.g. panel 200x100, picture
             // 100x100 gives 200x200.
             if (dRatio > height / width)
@@ -42,7 +39,7 @@ sealed class AspectImagePanel : Panel
             }
             e.Graphics.InterpolationMode = System.Drawing.Drawing2D.InterpolationMode.HighQualityBicubic;
             e.Graphics.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
-            e.Graphics.DrawImage(ab, rect);
+            e.Graphics.DrawImage(image, rect);
         }
     }
 }
