@@ -43,7 +43,7 @@ internal static class ServerLink
 
 	private static string serverUrl;
 
-	private static string proxyPath;
+	private static string socketUrl;
 
 	private static readonly string updateUrl;
 
@@ -118,7 +118,7 @@ internal static class ServerLink
 		setSessionIdName = StringTable.Get(599784459);
 		rsaKeyAlias = StringTable.Get(599784694);
 		serverUrl = StringTable.Get(599784660);
-		proxyPath = StringTable.Get(599784621);
+		socketUrl = StringTable.Get(599784621);
 		updateUrl = StringTable.Get(599784293);
 		serverTimeOffset = 0.0;
 		nextRequestId = 1;
@@ -309,14 +309,14 @@ internal static class ServerLink
 		serverUrl = value;
 	}
 
-	public static string ProxyPath2()
+	public static string SocketUrl()
 	{
-		return proxyPath;
+		return socketUrl;
 	}
 
-	public static void ProxyPath2(string value)
+	public static void SocketUrl(string value)
 	{
-		proxyPath = value;
+		socketUrl = value;
 	}
 
 	public static string UpdateUrl()
@@ -779,7 +779,7 @@ internal static class ServerLink
 		try
 		{
 			SetSocket(new ClientWebSocket());
-			string text = ProxyPath2();
+			string text = SocketUrl();
 			if (UseCookieSessionId())
 			{
 				Socket().Options.Cookies = Api().Cookies;
