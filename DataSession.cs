@@ -33,8 +33,8 @@ internal sealed class DataSession : DataSource
 
     public override async Task PushMessageAsync(Msg message, int index)
     {
-        // Once loaded, incoming messages are dropped rather than queued.
-        if (GetIsLoaded())
+        // Once stopped, incoming messages are dropped rather than queued.
+        if (GetIsStopped())
         {
             return;
         }

@@ -15,7 +15,7 @@ internal class DataSource
 
 	private int count;
 
-	private bool isLoaded;
+	private bool isStopped;
 
 	private Dictionary<string, string> settings;
 
@@ -72,14 +72,14 @@ internal class DataSource
 		count = value;
 	}
 
-	public bool GetIsLoaded()
+	public bool GetIsStopped()
 	{
-		return isLoaded;
+		return isStopped;
 	}
 
-	private void SetIsLoaded(bool value)
+	private void SetIsStopped(bool value)
 	{
-		isLoaded = value;
+		isStopped = value;
 	}
 
 	public Dictionary<string, string> GetSettings()
@@ -112,12 +112,12 @@ internal class DataSource
 		await Task.WhenAll(list);
 		// Once this flag is set, InitializeAsync returns at once, building stops, and pushed
 		// messages are dropped.
-		SetIsLoaded(true);
+		SetIsStopped(true);
 	}
 
 	public async Task InitializeAsync()
 	{
-		if (GetIsLoaded())
+		if (GetIsStopped())
 		{
 			return;
 		}
@@ -134,13 +134,13 @@ internal class DataSource
 		SetCount(AppSettings.GetRetryLimit());
 		for (int i = 1; i <= GetCount(); i++)
 		{
-			if (GetIsLoaded())
+			if (GetIsStopped())
 			{
 				break;
 			}
 			SqliteDataStore store = new SqliteDataStore(this, i);
 			await store.CheckAndRefreshAsync(false);
-			if (!GetIsLoaded())
+			if (!GetIsStopped())
 			{
 				store.StartWriteLoop();
 			}
@@ -150,7 +150,7 @@ internal class DataSource
 
 	public virtual async Task PushMessageAsync(Msg message, int index)
 	{
-		if (GetIsLoaded())
+		if (GetIsStopped())
 		{
 			return;
 		}
