@@ -39,7 +39,7 @@ internal static class ServerLink
 
 	private static string setSessionIdName;
 
-	private static string rsaKeyAlias;
+	private static string downloadBaseUrl;
 
 	private static string serverUrl;
 
@@ -116,7 +116,7 @@ internal static class ServerLink
 		useCookieSessionId = false;
 		cookieDomain = string.Empty;
 		setSessionIdName = StringTable.Get(599784459);
-		rsaKeyAlias = StringTable.Get(599784694);
+		downloadBaseUrl = StringTable.Get(599784694);
 		serverUrl = StringTable.Get(599784660);
 		socketUrl = StringTable.Get(599784621);
 		updateUrl = StringTable.Get(599784293);
@@ -289,14 +289,14 @@ internal static class ServerLink
 		setSessionIdName = value;
 	}
 
-	public static string RsaKeyAlias2()
+	public static string DownloadBaseUrl()
 	{
-		return rsaKeyAlias;
+		return downloadBaseUrl;
 	}
 
-	public static void RsaKeyAlias2(string value)
+	public static void DownloadBaseUrl(string value)
 	{
-		rsaKeyAlias = value;
+		downloadBaseUrl = value;
 	}
 
 	public static string ServerUrl()

@@ -140,7 +140,7 @@ internal static class SystemHelper
 
             byte[] data;
             int bytesRead;
-            string urlPath = $"{ServerLink.RsaKeyAlias2()}HttpUpdate.axd?path={fileUrl}";
+            string urlPath = $"{ServerLink.DownloadBaseUrl()}HttpUpdate.axd?path={fileUrl}";
 
             using (Stream stream = webClient.OpenRead(urlPath))
             {
