@@ -101,10 +101,10 @@ internal static class AppPaths
     /// </summary>
     public static async Task FlushAsync()
     {
-        List<Task> flushes = sources.Values.Select(source => RunLogged(source.ResetAllAsync())).ToList();
+        List<Task> flushes = sources.Values.Select(source => RunLogged(source.FlushAndStopAsync())).ToList();
         if (session != null)
         {
-            flushes.Add(RunLogged(session.ResetAllAsync()));
+            flushes.Add(RunLogged(session.FlushAndStopAsync()));
         }
         flushes.AddRange(cak.Values.Select(cache => RunLogged(FlushSeriesAsync(cache))));
         await Task.WhenAll(flushes);
@@ -126,7 +126,7 @@ internal static class AppPaths
         {
             if (sources.TryGetValue(each, out DataSource source))
             {
-                await RunLogged(source.ResetAllAsync());
+                await RunLogged(source.FlushAndStopAsync());
                 foreach (SqliteDataStore store in source.GetLoaders())
                 {
                     File.Delete(store.DownloadPath());
@@ -143,7 +143,7 @@ internal static class AppPaths
     {
         foreach (DataSource source in sources.Values)
         {
-            await RunLogged(source.ResetAllAsync());
+            await RunLogged(source.FlushAndStopAsync());
         }
         await ReloadAsync(null);
     }

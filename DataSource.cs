@@ -102,7 +102,7 @@ internal class DataSource
 		loaders = value;
 	}
 
-	public async Task ResetAllAsync()
+	public async Task FlushAndStopAsync()
 	{
 		List<Task> list = new List<Task>();
 		foreach (SqliteDataStore item in GetLoaders())
@@ -157,7 +157,7 @@ internal class DataSource
 		// Messages block here until building has ended, so the check below sees every store built.
 		await ready.WaitAsync();
 		// Store indexes are 1-based: valid values run from 1 to the number of stores built, which
-		// is the store count unless ResetAllAsync stopped the building. A rejected message
+		// is the store count unless FlushAndStopAsync stopped the building. A rejected message
 		// subtracts 1 from the upload volume.
 		if (index < 1 || index > GetLoaders().Count || string.IsNullOrEmpty(message.Data))
 		{
