@@ -27,7 +27,7 @@ internal static class ServerLink
 	/// </summary>
 	public delegate void ResponseCallback(ActInfS request, ActRslS result);
 
-	public delegate Task PushHandler2(JObject message);
+	public delegate Task PushMessageHandler(JObject message);
 
 	private static object updateLock;
 
@@ -63,7 +63,7 @@ internal static class ServerLink
 
 	private static AsyncHandler connected;
 
-	private static PushHandler2 pushHandler;
+	private static PushMessageHandler pushHandler;
 
 	private static ConcurrentDictionary<int, PendingRequest> pending;
 
@@ -431,12 +431,12 @@ internal static class ServerLink
 		while (Interlocked.CompareExchange(ref connected, value, current) != current);
 	}
 
-	public static PushHandler2 PushHandler()
+	public static PushMessageHandler PushHandler()
 	{
 		return pushHandler;
 	}
 
-	public static void PushHandler(PushHandler2 value)
+	public static void PushHandler(PushMessageHandler value)
 	{
 		pushHandler = value;
 	}
