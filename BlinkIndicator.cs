@@ -136,8 +136,8 @@ public sealed class BlinkIndicator : UserControl
         while (true)
         {
             PaintEventHandler left = current;
-            PaintEventHandler handler3 = (PaintEventHandler) Delegate.Combine(left, value);
-            current = System.Threading.Interlocked.CompareExchange<PaintEventHandler>(ref this.paintHandler, handler3, left);
+            PaintEventHandler combined = (PaintEventHandler) Delegate.Combine(left, value);
+            current = System.Threading.Interlocked.CompareExchange<PaintEventHandler>(ref this.paintHandler, combined, left);
             if (ReferenceEquals(current, left))
             {
                 return;
@@ -153,8 +153,8 @@ public sealed class BlinkIndicator : UserControl
         while (true)
         {
             PaintEventHandler source = current;
-            PaintEventHandler handler3 = (PaintEventHandler) Delegate.Remove(source, value);
-            current = System.Threading.Interlocked.CompareExchange<PaintEventHandler>(ref this.paintHandler, handler3, source);
+            PaintEventHandler remaining = (PaintEventHandler) Delegate.Remove(source, value);
+            current = System.Threading.Interlocked.CompareExchange<PaintEventHandler>(ref this.paintHandler, remaining, source);
             if (ReferenceEquals(current, source))
             {
                 return;
@@ -209,8 +209,8 @@ public sealed class BlinkIndicator : UserControl
         while (true)
         {
             EventHandler left = current;
-            EventHandler handler3 = (EventHandler) Delegate.Combine(left, value);
-            current = System.Threading.Interlocked.CompareExchange<EventHandler>(ref this.clickHandler, handler3, left);
+            EventHandler combined = (EventHandler) Delegate.Combine(left, value);
+            current = System.Threading.Interlocked.CompareExchange<EventHandler>(ref this.clickHandler, combined, left);
             if (ReferenceEquals(current, left))
             {
                 return;
@@ -224,8 +224,8 @@ public sealed class BlinkIndicator : UserControl
         while (true)
         {
             EventHandler source = current;
-            EventHandler handler3 = (EventHandler) Delegate.Remove(source, value);
-            current = System.Threading.Interlocked.CompareExchange<EventHandler>(ref this.clickHandler, handler3, source);
+            EventHandler remaining = (EventHandler) Delegate.Remove(source, value);
+            current = System.Threading.Interlocked.CompareExchange<EventHandler>(ref this.clickHandler, remaining, source);
             if (ReferenceEquals(current, source))
             {
                 return;
