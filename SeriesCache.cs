@@ -279,15 +279,15 @@ public sealed class SeriesCache
         // Scaling runs in a second pass because the deltas above must add up on unscaled values.
         // Scaling inside the first loop would compound into every following row. For example, a
         // stored index of 25000 gives a factor of 0.975, so a close of 200 becomes 195.
-        foreach (PriceBar a in barList)
+        foreach (PriceBar bar in barList)
         {
-            if (a.GetStoredIndex() != 0)
+            if (bar.GetStoredIndex() != 0)
             {
-                double rub = (1000000 - a.GetStoredIndex()) / 1000000.0;
-                a.Open = (float)(a.Open * rub);
-                a.High = (float)(a.High * rub);
-                a.Low = (float)(a.Low * rub);
-                a.Close = (float)(a.Close * rub);
+                double factor = (1000000 - bar.GetStoredIndex()) / 1000000.0;
+                bar.Open = (float)(bar.Open * factor);
+                bar.High = (float)(bar.High * factor);
+                bar.Low = (float)(bar.Low * factor);
+                bar.Close = (float)(bar.Close * factor);
             }
         }
         return barList;
@@ -328,15 +328,15 @@ public sealed class SeriesCache
             prevDate = intDate;
             barList.Add(temp);
         }
-        foreach (PriceBar a in barList)
+        foreach (PriceBar bar in barList)
         {
-            if (a.GetStoredIndex() != 0)
+            if (bar.GetStoredIndex() != 0)
             {
-                double rub = (1000000 - a.GetStoredIndex()) / 1000000.0;
-                a.Open = (float)(a.Open * rub);
-                a.High = (float)(a.High * rub);
-                a.Low = (float)(a.Low * rub);
-                a.Close = (float)(a.Close * rub);
+                double factor = (1000000 - bar.GetStoredIndex()) / 1000000.0;
+                bar.Open = (float)(bar.Open * factor);
+                bar.High = (float)(bar.High * factor);
+                bar.Low = (float)(bar.Low * factor);
+                bar.Close = (float)(bar.Close * factor);
             }
         }
         return barList;
@@ -371,12 +371,12 @@ public sealed class SeriesCache
             prevDate = intDate;
             barList.Add(temp);
         }
-        foreach (PriceBar a in barList)
+        foreach (PriceBar bar in barList)
         {
-            if (a.GetStoredIndex() != 0)
+            if (bar.GetStoredIndex() != 0)
             {
-                double rub = (1000000 - a.GetStoredIndex()) / 1000000.0;
-                a.Close = (float)(a.Close * rub);
+                double factor = (1000000 - bar.GetStoredIndex()) / 1000000.0;
+                bar.Close = (float)(bar.Close * factor);
             }
         }
         return barList;
