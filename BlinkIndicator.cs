@@ -251,26 +251,26 @@ public sealed class BlinkIndicator : UserControl
 
     private void OnTimerTick(object sender, EventArgs e)
     {
-        bool flag;
+        bool nextLit;
         if (this.autoBlink)
         {
-            flag = !this.lit;
+            nextLit = !this.lit;
         }
         else if (this.clicked)
         {
-            flag = !this.lit;
+            nextLit = !this.lit;
         }
         else
         {
-            flag = false;
+            nextLit = false;
         }
         // autoBlink is cleared here and in OnPaint, so it gives at most one toggle. After that the
         // light keeps blinking only while Clicked is true and otherwise goes dark.
         this.autoBlink = false;
         // The control repaints only on a real change, not on every tick.
-        if (this.lit != flag)
+        if (this.lit != nextLit)
         {
-            this.lit = flag;
+            this.lit = nextLit;
             base.Invalidate();
         }
     }
