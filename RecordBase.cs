@@ -30,8 +30,8 @@ internal class RecordBase
     {
         this.SetContext(owner);
         this.category = owner.GetOwner().GetScale();
-        this.status = owner.GetOwner().GetConnection();
-        this.flags = owner.GetOwner().GetConfig();
+        this.status = owner.GetOwner().GetPeriod();
+        this.flags = owner.GetOwner().GetInterval();
         this.kind = FieldCodec.CountSetBits(this.category);
         // dataLength is four bytes per kind, e.g. kind 5 gives 20.
         this.dataLength = this.kind * 4;

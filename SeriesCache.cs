@@ -20,9 +20,9 @@ public sealed class SeriesCache
     private string folderName;
     private string dataPath;
     private TypeEnum sourceType;
-    private BarInterval config;
+    private BarInterval interval;
     private bool loaded;
-    private PeriodKind connection;
+    private PeriodKind period;
     private ConcurrentDictionary<string, MirroredStore> seriesMap = new ConcurrentDictionary<string, MirroredStore>();
     private BarStore seriesIndex;
     private DetailPageDescriptor fileSeriesStore;
@@ -38,7 +38,7 @@ public sealed class SeriesCache
     /// Constructs the three stores and chooses the parser from the source type, so the parser for
     /// an instance never changes.
     /// </summary>
-    public SeriesCache(TypeEnum sourceType, string dataPath, PeriodKind connection, BarInterval config, byte scale)
+    public SeriesCache(TypeEnum sourceType, string dataPath, PeriodKind period, BarInterval interval, byte scale)
     {
         SetSourceType(sourceType);
         SetDataPath(dataPath);
@@ -55,8 +55,8 @@ public sealed class SeriesCache
         string[] sa = GetDataPath().Split(new char[] { '\\' },
             StringSplitOptions.RemoveEmptyEntries);
         SetFolderName(sa[sa.Length - 1]);
-        SetConnection(connection);
-        SetConfig(config);
+        SetPeriod(period);
+        SetInterval(interval);
         SetScale(scale);
         // The code key is the number of set bits in the scale. For example, a scale of 5 (binary
         // 101) gives a key of 2.
@@ -144,13 +144,13 @@ public sealed class SeriesCache
         sourceType = value;
     }
 
-    public BarInterval GetConfig()
+    public BarInterval GetInterval()
     {
-        return config;
+        return interval;
     }
-    protected void SetConfig(BarInterval value)
+    protected void SetInterval(BarInterval value)
     {
-        config = value;
+        interval = value;
     }
 
     public bool IsLoaded()
@@ -173,13 +173,13 @@ public sealed class SeriesCache
         return GetSeriesMap().Values.ToList();
     }
 
-    public PeriodKind GetConnection()
+    public PeriodKind GetPeriod()
     {
-        return connection;
+        return period;
     }
-    protected void SetConnection(PeriodKind value)
+    protected void SetPeriod(PeriodKind value)
     {
-        connection = value;
+        period = value;
     }
 
     public ConcurrentDictionary<string, MirroredStore> GetSeriesMap()
