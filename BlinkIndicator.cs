@@ -181,7 +181,7 @@ public sealed class BlinkIndicator : UserControl
                     using (SolidBrush brush = new SolidBrush(this.OnColor)) pe.Graphics.FillEllipse(brush, 1, 1, base.Width - 3, base.Height - 3);
                     // Highlight arc along the upper-left quarter, mixed two parts white to one
                     // part colour.
-                    using (Pen pen = new Pen(Blend(this.OnColor, Color.White, 1, 2), 2f)) pe.Graphics.DrawArc(pen, 3f, 3f, (float) (base.Width - 7), (float) (base.Height - 7), -90f, -90f);
+                    using (Pen pen = new Pen(Blend(this.OnColor, Color.White, 1, 2), 2f)) pe.Graphics.DrawArc(pen, 3f, 3f, base.Width - 7, base.Height - 7, -90f, -90f);
                     using (Pen pen = new Pen(Blend(this.OnColor, Color.Black), 1f)) pe.Graphics.DrawEllipse(pen, 1, 1, base.Width - 3, base.Height - 3);
                     // Every enabled paint clears autoBlink, whether lit or not.
                     this.autoBlink = false;
@@ -190,7 +190,7 @@ public sealed class BlinkIndicator : UserControl
                 {
                     using (SolidBrush brush = new SolidBrush(this.OffColor)) pe.Graphics.FillEllipse(brush, 1, 1, base.Width - 3, base.Height - 3);
                     // Shadow arc along the lower-right quarter, darkened toward black.
-                    using (Pen pen = new Pen(Blend(this.OffColor, Color.Black, 2, 1), 2f)) pe.Graphics.DrawArc(pen, 3f, 3f, (float) (base.Width - 7), (float) (base.Height - 7), 0f, 90f);
+                    using (Pen pen = new Pen(Blend(this.OffColor, Color.Black, 2, 1), 2f)) pe.Graphics.DrawArc(pen, 3f, 3f, base.Width - 7, base.Height - 7, 0f, 90f);
                     using (Pen pen = new Pen(Blend(this.OffColor, Color.Black), 1f)) pe.Graphics.DrawEllipse(pen, 1, 1, base.Width - 3, base.Height - 3);
                     this.autoBlink = false;
                 }
