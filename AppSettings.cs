@@ -108,7 +108,7 @@ internal static class AppSettings
 
 	private static string backupFolder;
 
-	private static bool isCompressed;
+	private static bool useProxy;
 
 	private static bool syncEnabled;
 
@@ -116,7 +116,7 @@ internal static class AppSettings
 
 	private static string proxyHost;
 
-	private static bool useProxy;
+	private static bool useProxyCredentials;
 
 	private static string proxyUser;
 
@@ -765,14 +765,14 @@ internal static class AppSettings
 		GetUserKey().SetValue(StringTable.Get(599722776), backupFolder);
 	}
 
-	public static bool GetIsCompressed()
+	public static bool GetUseProxy()
 	{
-		return isCompressed;
+		return useProxy;
 	}
 
-	public static void SetIsCompressed(bool value)
+	public static void SetUseProxy(bool value)
 	{
-		isCompressed = value;
+		useProxy = value;
 		GetUserKey().SetValue(StringTable.Get(599722760), value ? 1 : 0);
 	}
 
@@ -809,14 +809,14 @@ internal static class AppSettings
 		GetUserKey().SetValue(StringTable.Get(599722947), value);
 	}
 
-	public static bool GetUseProxy()
+	public static bool GetUseProxyCredentials()
 	{
-		return useProxy;
+		return useProxyCredentials;
 	}
 
-	public static void SetUseProxy(bool value)
+	public static void SetUseProxyCredentials(bool value)
 	{
-		useProxy = value;
+		useProxyCredentials = value;
 		GetUserKey().SetValue(StringTable.Get(599722928), value ? 1 : 0);
 	}
 
@@ -1346,9 +1346,9 @@ internal static class AppSettings
 		zoomEnabled = (int)GetUserKey().GetValue(StringTable.Get(599722839), 1) == 1;
 		isAnimated = (int)GetUserKey().GetValue(StringTable.Get(599722827), 1) == 1;
 		isHidden = (int)GetUserKey().GetValue(StringTable.Get(599722813), 0) == 1;
-		isCompressed = (int)GetUserKey().GetValue(StringTable.Get(599722760), 0) == 1;
+		useProxy = (int)GetUserKey().GetValue(StringTable.Get(599722760), 0) == 1;
 		syncEnabled = (int)GetUserKey().GetValue(StringTable.Get(599723001), 1) == 1;
-		useProxy = (int)GetUserKey().GetValue(StringTable.Get(599722928), 1) == 1;
+		useProxyCredentials = (int)GetUserKey().GetValue(StringTable.Get(599722928), 1) == 1;
 		proxyHost = (string)GetUserKey().GetValue(StringTable.Get(599722947), string.Empty);
 		// When no value is stored, the port defaults to 80.
 		portNumber = (int)GetUserKey().GetValue(StringTable.Get(599722963), 80);

@@ -141,7 +141,7 @@ internal static class ServerLink
 			UseCookieSessionId = UseCookieSessionId(),
 			SessionIdName = SessionIdName(),
 			SetSessionIdName = SetSessionIdName(),
-			UseProxy = AppSettings.GetIsCompressed(),
+			UseProxy = AppSettings.GetUseProxy(),
 			UseDefaultProxy = AppSettings.GetSyncEnabled(),
 			ProxyPort = AppSettings.GetPortNumber(),
 			ProxyAddress = AppSettings.GetProxyHost(),

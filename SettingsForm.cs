@@ -255,12 +255,12 @@ public sealed class SettingsForm : BaseForm
 		checkTelemetry.Checked = AppSettings.GetTelemetryOn();
 		checkSound.Checked = AppSettings.GetSoundEnabled();
 		checkRunTool.Checked = AppSettings.GetIsHidden();
-		checkConnection.Checked = AppSettings.GetIsCompressed();
+		checkConnection.Checked = AppSettings.GetUseProxy();
 		checkProxyServer.Checked = AppSettings.GetSyncEnabled();
 
 		textPort.Text = AppSettings.GetPortNumber().ToString();
 		textProxyHost.Text = AppSettings.GetProxyHost();
-		checkProxyCredentials.Checked = AppSettings.GetUseProxy();
+		checkProxyCredentials.Checked = AppSettings.GetUseProxyCredentials();
 		textProxyUser.Text = AppSettings.GetProxyUser();
 		textProxyPassword.Text = AppSettings.GetProxyPassword();
 		textProxyDomain.Text = AppSettings.GetProxyDomain();
@@ -466,7 +466,7 @@ public sealed class SettingsForm : BaseForm
 			|| AppSettings.GetIsHidden() != checkRunTool.Checked
 			|| AppSettings.GetSendReportEnabled() != checkSendReport.Checked
 			|| AppSettings.GetAutoCheckEnabled() != checkAutoCheck.Checked
-			|| AppSettings.GetIsCompressed() != checkConnection.Checked
+			|| AppSettings.GetUseProxy() != checkConnection.Checked
 			|| AppSettings.GetSyncEnabled() != checkProxyServer.Checked
 			|| AppSettings.GetShowBanner() != (comboBanner.SelectedIndex == 0)
 			|| (AppSettings.GetHotkeyEnabled() != checkHotkey.Checked && AppSettings.GetReportOnExit())
@@ -493,14 +493,14 @@ public sealed class SettingsForm : BaseForm
 		AppSettings.SetIsHidden(checkRunTool.Checked);
 		AppSettings.SetSendReportEnabled(checkSendReport.Checked);
 		AppSettings.SetAutoCheckEnabled(checkAutoCheck.Checked);
-		AppSettings.SetIsCompressed(checkConnection.Checked);
+		AppSettings.SetUseProxy(checkConnection.Checked);
 		AppSettings.SetSyncEnabled(checkProxyServer.Checked);
 		if (int.TryParse(textPort.Text, out int port))
 		{
 			AppSettings.SetPortNumber(port);
 		}
 		AppSettings.SetProxyHost(textProxyHost.Text);
-		AppSettings.SetUseProxy(checkProxyCredentials.Checked);
+		AppSettings.SetUseProxyCredentials(checkProxyCredentials.Checked);
 		AppSettings.SetProxyUser(textProxyUser.Text);
 		AppSettings.SetProxyPassword(textProxyPassword.Text);
 		AppSettings.SetProxyDomain(textProxyDomain.Text);
