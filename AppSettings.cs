@@ -110,7 +110,7 @@ internal static class AppSettings
 
 	private static bool useProxy;
 
-	private static bool syncEnabled;
+	private static bool useDefaultProxy;
 
 	private static int portNumber;
 
@@ -776,14 +776,14 @@ internal static class AppSettings
 		GetUserKey().SetValue(StringTable.Get(599722760), value ? 1 : 0);
 	}
 
-	public static bool GetSyncEnabled()
+	public static bool GetUseDefaultProxy()
 	{
-		return syncEnabled;
+		return useDefaultProxy;
 	}
 
-	public static void SetSyncEnabled(bool value)
+	public static void SetUseDefaultProxy(bool value)
 	{
-		syncEnabled = value;
+		useDefaultProxy = value;
 		GetUserKey().SetValue(StringTable.Get(599723001), value ? 1 : 0);
 	}
 
@@ -1347,7 +1347,7 @@ internal static class AppSettings
 		isAnimated = (int)GetUserKey().GetValue(StringTable.Get(599722827), 1) == 1;
 		isHidden = (int)GetUserKey().GetValue(StringTable.Get(599722813), 0) == 1;
 		useProxy = (int)GetUserKey().GetValue(StringTable.Get(599722760), 0) == 1;
-		syncEnabled = (int)GetUserKey().GetValue(StringTable.Get(599723001), 1) == 1;
+		useDefaultProxy = (int)GetUserKey().GetValue(StringTable.Get(599723001), 1) == 1;
 		useProxyCredentials = (int)GetUserKey().GetValue(StringTable.Get(599722928), 1) == 1;
 		proxyHost = (string)GetUserKey().GetValue(StringTable.Get(599722947), string.Empty);
 		// When no value is stored, the port defaults to 80.

@@ -142,7 +142,7 @@ internal static class ServerLink
 			SessionIdName = SessionIdName(),
 			SetSessionIdName = SetSessionIdName(),
 			UseProxy = AppSettings.GetUseProxy(),
-			UseDefaultProxy = AppSettings.GetSyncEnabled(),
+			UseDefaultProxy = AppSettings.GetUseDefaultProxy(),
 			ProxyPort = AppSettings.GetPortNumber(),
 			ProxyAddress = AppSettings.GetProxyHost(),
 			ProxyUsername = AppSettings.GetProxyUser(),

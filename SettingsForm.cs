@@ -256,7 +256,7 @@ public sealed class SettingsForm : BaseForm
 		checkSound.Checked = AppSettings.GetSoundEnabled();
 		checkRunTool.Checked = AppSettings.GetIsHidden();
 		checkConnection.Checked = AppSettings.GetUseProxy();
-		checkProxyServer.Checked = AppSettings.GetSyncEnabled();
+		checkProxyServer.Checked = AppSettings.GetUseDefaultProxy();
 
 		textPort.Text = AppSettings.GetPortNumber().ToString();
 		textProxyHost.Text = AppSettings.GetProxyHost();
@@ -467,7 +467,7 @@ public sealed class SettingsForm : BaseForm
 			|| AppSettings.GetSendReportEnabled() != checkSendReport.Checked
 			|| AppSettings.GetAutoCheckEnabled() != checkAutoCheck.Checked
 			|| AppSettings.GetUseProxy() != checkConnection.Checked
-			|| AppSettings.GetSyncEnabled() != checkProxyServer.Checked
+			|| AppSettings.GetUseDefaultProxy() != checkProxyServer.Checked
 			|| AppSettings.GetShowBanner() != (comboBanner.SelectedIndex == 0)
 			|| (AppSettings.GetHotkeyEnabled() != checkHotkey.Checked && AppSettings.GetReportOnExit())
 			|| (AppSettings.GetTrayIconShown() != checkTrayIcon.Checked && AppSettings.GetAutoUpdate())
@@ -494,7 +494,7 @@ public sealed class SettingsForm : BaseForm
 		AppSettings.SetSendReportEnabled(checkSendReport.Checked);
 		AppSettings.SetAutoCheckEnabled(checkAutoCheck.Checked);
 		AppSettings.SetUseProxy(checkConnection.Checked);
-		AppSettings.SetSyncEnabled(checkProxyServer.Checked);
+		AppSettings.SetUseDefaultProxy(checkProxyServer.Checked);
 		if (int.TryParse(textPort.Text, out int port))
 		{
 			AppSettings.SetPortNumber(port);
