@@ -3,23 +3,23 @@
 /// </summary>
 public sealed class ActivationData
 {
-    private readonly MirroredStore product;
+    private readonly MirroredStore series;
 
-    private readonly string productKey;
+    private readonly string barText;
 
-    public ActivationData(MirroredStore product, string productKey)
+    public ActivationData(MirroredStore series, string barText)
     {
-        this.product = product;
-        this.productKey = productKey;
+        this.series = series;
+        this.barText = barText;
     }
 
     public MirroredStore GetProduct()
     {
-        return product;
+        return series;
     }
 
     public string GetProductKey()
     {
-        return productKey;
+        return barText;
     }
 }
