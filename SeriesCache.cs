@@ -15,7 +15,7 @@ public sealed class SeriesCache
 {
     #region "Поля"
 
-    private byte codeKey;
+    private byte fieldCount;
     private byte scale;
     private string folderName;
     private string dataPath;
@@ -58,9 +58,9 @@ public sealed class SeriesCache
         SetPeriod(period);
         SetInterval(interval);
         SetScale(scale);
-        // The code key is the number of set bits in the scale. For example, a scale of 5 (binary
-        // 101) gives a key of 2.
-        SetCodeKey(FieldCodec.CountSetBits(GetScale()));
+        // The field count is the number of set bits in the scale. For example, a scale of 5 (binary
+        // 101) gives a count of 2.
+        SetFieldCount(FieldCodec.CountSetBits(GetScale()));
         SetSeriesIndex(new BarStore(this));
         SetFileSeriesStore(new DetailPageDescriptor(this));
         SetMemorySeriesStore(new FileHeaderHandler(this));
@@ -99,13 +99,13 @@ public sealed class SeriesCache
         }
     }
 
-    public byte GetCodeKey()
+    public byte GetFieldCount()
     {
-        return codeKey;
+        return fieldCount;
     }
-    public void SetCodeKey(byte value)
+    public void SetFieldCount(byte value)
     {
-        codeKey = value;
+        fieldCount = value;
     }
 
     public byte GetScale()
