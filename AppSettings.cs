@@ -104,7 +104,7 @@ internal static class AppSettings
 
 	private static bool isAnimated;
 
-	private static bool isHidden;
+	private static bool runTool;
 
 	private static string backupFolder;
 
@@ -732,14 +732,14 @@ internal static class AppSettings
 		GetUserKey().SetValue(StringTable.Get(599722827), value ? 1 : 0);
 	}
 
-	public static bool GetIsHidden()
+	public static bool GetRunTool()
 	{
-		return isHidden;
+		return runTool;
 	}
 
-	public static void SetIsHidden(bool value)
+	public static void SetRunTool(bool value)
 	{
-		isHidden = value;
+		runTool = value;
 		GetUserKey().SetValue(StringTable.Get(599722813), value ? 1 : 0);
 	}
 
@@ -1345,7 +1345,7 @@ internal static class AppSettings
 		highlightOn = (int)GetUserKey().GetValue(StringTable.Get(599722850), 1) == 1;
 		zoomEnabled = (int)GetUserKey().GetValue(StringTable.Get(599722839), 1) == 1;
 		isAnimated = (int)GetUserKey().GetValue(StringTable.Get(599722827), 1) == 1;
-		isHidden = (int)GetUserKey().GetValue(StringTable.Get(599722813), 0) == 1;
+		runTool = (int)GetUserKey().GetValue(StringTable.Get(599722813), 0) == 1;
 		useProxy = (int)GetUserKey().GetValue(StringTable.Get(599722760), 0) == 1;
 		useDefaultProxy = (int)GetUserKey().GetValue(StringTable.Get(599723001), 1) == 1;
 		useProxyCredentials = (int)GetUserKey().GetValue(StringTable.Get(599722928), 1) == 1;

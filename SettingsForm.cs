@@ -254,7 +254,7 @@ public sealed class SettingsForm : BaseForm
 
 		checkTelemetry.Checked = AppSettings.GetTelemetryOn();
 		checkSound.Checked = AppSettings.GetSoundEnabled();
-		checkRunTool.Checked = AppSettings.GetIsHidden();
+		checkRunTool.Checked = AppSettings.GetRunTool();
 		checkConnection.Checked = AppSettings.GetUseProxy();
 		checkProxyServer.Checked = AppSettings.GetUseDefaultProxy();
 
@@ -463,7 +463,7 @@ public sealed class SettingsForm : BaseForm
 			|| (AppSettings.GetIsVerbose() != checkVerbose.Checked && AppSettings.GetLargeFont())
 			|| AppSettings.GetTelemetryOn() != checkTelemetry.Checked
 			|| AppSettings.GetSoundEnabled() != checkSound.Checked
-			|| AppSettings.GetIsHidden() != checkRunTool.Checked
+			|| AppSettings.GetRunTool() != checkRunTool.Checked
 			|| AppSettings.GetSendReportEnabled() != checkSendReport.Checked
 			|| AppSettings.GetAutoCheckEnabled() != checkAutoCheck.Checked
 			|| AppSettings.GetUseProxy() != checkConnection.Checked
@@ -490,7 +490,7 @@ public sealed class SettingsForm : BaseForm
 		AppSettings.SetIsVerbose(AppSettings.GetLargeFont() ? checkVerbose.Checked : false);
 		AppSettings.SetTelemetryOn(checkTelemetry.Checked);
 		AppSettings.SetSoundEnabled(checkSound.Checked);
-		AppSettings.SetIsHidden(checkRunTool.Checked);
+		AppSettings.SetRunTool(checkRunTool.Checked);
 		AppSettings.SetSendReportEnabled(checkSendReport.Checked);
 		AppSettings.SetAutoCheckEnabled(checkAutoCheck.Checked);
 		AppSettings.SetUseProxy(checkConnection.Checked);
