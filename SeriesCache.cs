@@ -27,7 +27,7 @@ public sealed class SeriesCache
     private BarStore seriesIndex;
     private DetailPageDescriptor fileSeriesStore;
     private FileHeaderHandler memorySeriesStore;
-    private Task loadTask;
+    private Task writerTask;
     private SemaphoreSlim storeLock = new SemaphoreSlim(1, 1);
 
     #endregion
@@ -219,13 +219,13 @@ public sealed class SeriesCache
         memorySeriesStore = value;
     }
 
-    protected Task GetLoadTask()
+    protected Task GetWriterTask()
     {
-        return loadTask;
+        return writerTask;
     }
-    protected void SetLoadTask(Task value)
+    protected void SetWriterTask(Task value)
     {
-        loadTask = value;
+        writerTask = value;
     }
 
     private readonly MultipleBuffer<ActivationData> writeBuffer = new MultipleBuffer<ActivationData>(0);
@@ -384,7 +384,7 @@ public sealed class SeriesCache
 
     public void StartBackgroundWriter()
     {
-        SetLoadTask(Task.Run(WriteLoopAsync));
+        SetWriterTask(Task.Run(WriteLoopAsync));
     }
 
     /// <summary>
@@ -409,9 +409,9 @@ public sealed class SeriesCache
         {
             // Loaded is set only after the writer task, if one was started, has finished.
             GetWriteBuffer().ReadyAndFlush();
-            if (GetLoadTask() != null)
+            if (GetWriterTask() != null)
             {
-                await GetLoadTask();
+                await GetWriterTask();
             }
             lock (this)
             {
