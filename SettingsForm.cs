@@ -310,7 +310,7 @@ public sealed class SettingsForm : BaseForm
 		}
 	}
 
-	private void ktxtSymbol_TextChanged_1(object sender, EventArgs e)
+	private void ktxtSymbol_TextChanged(object sender, EventArgs e)
 	{
 		int sPos = ktxtSymbol.SelectionStart;
 		ktxtSymbol.Text = ktxtSymbol.Text.ToUpper();
@@ -320,7 +320,7 @@ public sealed class SettingsForm : BaseForm
 	/// <summary>
 	/// Кнопка выбора папки отчетов
 	/// </summary>
-	private void KbtnDirectoryBD_Click(object sender, EventArgs e)
+	private void buttonReportFolder_Click(object sender, EventArgs e)
 	{
 		FolderBrowserDialog fbd = new FolderBrowserDialog
 		{
@@ -338,7 +338,7 @@ public sealed class SettingsForm : BaseForm
 	/// <summary>
 	/// Кнопка выбора папки резервных копий
 	/// </summary>
-	private void KbtnCopy_Click(object sender, EventArgs e)
+	private void buttonBackupFolder_Click(object sender, EventArgs e)
 	{
 		FolderBrowserDialog fbd = new FolderBrowserDialog
 		{
@@ -355,7 +355,7 @@ public sealed class SettingsForm : BaseForm
 	/// <summary>
 	/// Кнопка выбора рабочей папки
 	/// </summary>
-	private void KbtnTC_Click(object sender, EventArgs e)
+	private void buttonDataFolder_Click(object sender, EventArgs e)
 	{
 		FolderBrowserDialog fbd = new FolderBrowserDialog
 		{
@@ -642,7 +642,7 @@ public sealed class SettingsForm : BaseForm
 	/// <summary>
 	/// Запуск загруженной программы
 	/// </summary>
-	private void kpbxDirectoryReport_Click(object sender, EventArgs e)
+	private void buttonOpenTool_Click(object sender, EventArgs e)
 	{
 		string path = AppSettings.GetBackupFolder() + ToolFileName;
 
@@ -1027,7 +1027,7 @@ public sealed class SettingsForm : BaseForm
 		this.buttonReportFolder.Values.Image = ImageResources.GetBitmap25();
 		this.buttonReportFolder.Values.ImageTransparentColor = ((Color)(resources.GetObject("buttonReportFolder.Values.ImageTransparentColor")));
 		this.buttonReportFolder.Values.Text = resources.GetString("buttonReportFolder.Values.Text");
-		this.buttonReportFolder.Click += new EventHandler(this.KbtnDirectoryBD_Click);
+		this.buttonReportFolder.Click += new EventHandler(this.buttonReportFolder_Click);
 		// 
 		// buttonInstall
 		// 
@@ -1159,7 +1159,7 @@ public sealed class SettingsForm : BaseForm
 		this.buttonBackupFolder.Values.Image = ImageResources.GetBitmap25();
 		this.buttonBackupFolder.Values.ImageTransparentColor = ((Color)(resources.GetObject("buttonBackupFolder.Values.ImageTransparentColor")));
 		this.buttonBackupFolder.Values.Text = resources.GetString("buttonBackupFolder.Values.Text");
-		this.buttonBackupFolder.Click += new EventHandler(this.KbtnCopy_Click);
+		this.buttonBackupFolder.Click += new EventHandler(this.buttonBackupFolder_Click);
 		// 
 		// ktxtDirectoryCopy
 		// 
@@ -1268,7 +1268,7 @@ public sealed class SettingsForm : BaseForm
 		this.ktxtSymbol.Name = "ktxtSymbol";
 		this.ktxtSymbol.StateCommon.Border.Width = 1;
 		this.ktxtSymbol.StateNormal.Border.Width = 1;
-		this.ktxtSymbol.TextChanged += new EventHandler(this.ktxtSymbol_TextChanged_1);
+		this.ktxtSymbol.TextChanged += new EventHandler(this.ktxtSymbol_TextChanged);
 		this.ktxtSymbol.KeyDown += new KeyEventHandler(this.ktxtSymbol_KeyDown);
 		// 
 		// groupFilter
@@ -1643,7 +1643,7 @@ public sealed class SettingsForm : BaseForm
 		this.buttonOpenTool.Values.Image = ImageResources.GetBitmap28();
 		this.buttonOpenTool.Values.ImageTransparentColor = ((Color)(resources.GetObject("buttonOpenTool.Values.ImageTransparentColor")));
 		this.buttonOpenTool.Values.Text = resources.GetString("buttonOpenTool.Values.Text");
-		this.buttonOpenTool.Click += new EventHandler(this.kpbxDirectoryReport_Click);
+		this.buttonOpenTool.Click += new EventHandler(this.buttonOpenTool_Click);
 		// 
 		// buttonDownloadTool
 		// 
@@ -1701,7 +1701,7 @@ public sealed class SettingsForm : BaseForm
 		this.buttonDataFolder.Values.Image = ImageResources.GetBitmap25();
 		this.buttonDataFolder.Values.ImageTransparentColor = ((Color)(resources.GetObject("buttonDataFolder.Values.ImageTransparentColor")));
 		this.buttonDataFolder.Values.Text = resources.GetString("buttonDataFolder.Values.Text");
-		this.buttonDataFolder.Click += new EventHandler(this.KbtnTC_Click);
+		this.buttonDataFolder.Click += new EventHandler(this.buttonDataFolder_Click);
 		// 
 		// ktbnAutoStart
 		// 
