@@ -321,7 +321,7 @@ public sealed class MirroredStore
 
     public async Task<PriceBar> GetTailAsync()
     {
-        return await GetSeriesFile().ReadLatestBarAsync();
+        return await GetSeriesFile().ReadOldestBarAsync();
     }
 
     public async Task<List<PriceBar>> GetAllAsync()

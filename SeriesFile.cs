@@ -80,7 +80,7 @@ internal sealed class SeriesFile
         return result;
     }
 
-    internal async Task<PriceBar> ReadLatestBarAsync()
+    internal async Task<PriceBar> ReadOldestBarAsync()
     {
         PriceBar result;
         if (!File.Exists(GetFilePath()))
