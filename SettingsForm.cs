@@ -157,7 +157,7 @@ public sealed class SettingsForm : BaseForm
 	/// <summary>
 	/// отобразить зависимые параметры
 	/// </summary>
-	private void ShowIndicatedScript()
+	private void ShowDependentOptions()
 	{
 		checkHotkey.Enabled = checkReportOnExit.Checked;
 		checkTrayIcon.Enabled = checkAutoUpdate.Checked;
@@ -270,7 +270,7 @@ public sealed class SettingsForm : BaseForm
 		checkSendReport.Checked = AppSettings.GetSendReportEnabled();
 		checkAutoCheck.Checked = AppSettings.GetAutoCheckEnabled();
 
-		ShowIndicatedScript();
+		ShowDependentOptions();
 	}
 
 	/// <summary>
@@ -517,7 +517,7 @@ public sealed class SettingsForm : BaseForm
 		AppSettings.SetMode(radioSymbols.Checked ? FilterMode.BySymbol : FilterMode.ByFilter);
 
 		AppSettings.ClearCaches();
-		ShowIndicatedScript();
+		ShowDependentOptions();
 
 		MessageBox.Show(
 			LocalizeHelper.GetText("Настройки сохранены", "Settings saved"),
