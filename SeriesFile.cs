@@ -133,8 +133,7 @@ internal sealed class SeriesFile
         }
         else if (GetLastBar() == null)
         {
-            PriceBar bar = await ReadTailBarAsync(stream);
-            SetLastBar(bar);
+            SetLastBar(await ReadTailBarAsync(stream));
             // The store's created time always tracks the DateTime of the tail record.
             if (GetStore().GetCreated() != GetLastBar().DateTime)
             {
@@ -179,7 +178,7 @@ internal sealed class SeriesFile
         PriceBar bar = null;
         if (stream != null && stream.Length > GetRecordSize())
         {
-            stream.Seek((long)(-GetRecordSize()), SeekOrigin.End);
+            stream.Seek(-GetRecordSize(), SeekOrigin.End);
             bar = await ReadBarAsync(stream);
         }
         return bar;
