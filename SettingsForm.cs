@@ -329,9 +329,9 @@ public sealed class SettingsForm : BaseForm
 
 		if (fbd.ShowDialog() == DialogResult.OK)
 		{
-			string fileExe = fbd.SelectedPath;
-			ktxtDirectoryDatabase.Text = fileExe;
-			AppSettings.SetReportFolder(fileExe);
+			string folder = fbd.SelectedPath;
+			ktxtDirectoryDatabase.Text = folder;
+			AppSettings.SetReportFolder(folder);
 		}
 	}
 
@@ -347,8 +347,8 @@ public sealed class SettingsForm : BaseForm
 
 		if (fbd.ShowDialog(this) == DialogResult.OK)
 		{
-			string fileExe = fbd.SelectedPath;
-			ktxtDirectoryCopy.Text = fileExe;
+			string folder = fbd.SelectedPath;
+			ktxtDirectoryCopy.Text = folder;
 		}
 	}
 
@@ -364,8 +364,8 @@ public sealed class SettingsForm : BaseForm
 
 		if (fbd.ShowDialog() == DialogResult.OK)
 		{
-			string fileExe = fbd.SelectedPath;
-			ktbnAutoStart.Text = fileExe;
+			string folder = fbd.SelectedPath;
+			ktbnAutoStart.Text = folder;
 		}
 	}
 
