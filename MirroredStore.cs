@@ -20,15 +20,15 @@ public sealed class MirroredStore
     /// The cache and the primary record are required. The secondary record is optional, and null
     /// turns off mirroring for every setter.
     /// </summary>
-    internal MirroredStore(SeriesCache db, RecordBase par, RecordBase set = null)
+    internal MirroredStore(SeriesCache cache, RecordBase primary, RecordBase secondary = null)
     {
-        if (db == null || par == null)
+        if (cache == null || primary == null)
             throw new Exception("sesion or user general config file are null");
 
-        SetContext(db);
+        SetContext(cache);
 
-        this.primaryStore = par;
-        this.secondaryStore = set;
+        this.primaryStore = primary;
+        this.secondaryStore = secondary;
     }
 
     /// <summary>
