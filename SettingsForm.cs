@@ -701,7 +701,7 @@ public sealed class SettingsForm : BaseForm
 			}
 		}
 
-		string fileName = "/DB" + version + @"/Data-pro.db3";
+		string fileName = "/DB" + version + DatabaseFileName;
 		string path = AppSettings.GetBackupFolder() + fileName;
 
 		try
