@@ -168,8 +168,7 @@ public sealed class MirroredStore
 
     public void SetUpdated(DateTime value)
     {
-        var actual = GetUpdated();
-        if (actual != value)
+        if (GetUpdated() != value)
         {
             GetPrimaryStore().SetModifiedAt(value);
             if (GetSecondaryStore() != null)
