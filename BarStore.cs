@@ -365,8 +365,8 @@ internal class BarStore
         stream.Seek(0, SeekOrigin.Begin);
         await stream.ReadAsync(header, 0, 3);
         // Byte 0 is the count and byte 2 the next index; byte 1 is not read.
-        this.SetCount((int)header[0]);
-        this.SetNextIndex((int)header[2]);
+        this.SetCount(header[0]);
+        this.SetNextIndex(header[2]);
         header = null;
     }
 
