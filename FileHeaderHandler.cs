@@ -52,8 +52,8 @@ internal sealed class FileHeaderHandler : BarStore
             var buffer = new byte[20];
             stream.Seek(0, SeekOrigin.Begin);
             await stream.ReadAsync(buffer, 0, 20);
-            SetCount((int)BitConverter.ToUInt16(buffer, 10));
-            SetNextIndex((int)BitConverter.ToUInt16(buffer, 18));
+            SetCount(BitConverter.ToUInt16(buffer, 10));
+            SetNextIndex(BitConverter.ToUInt16(buffer, 18));
         }
         else
         {
