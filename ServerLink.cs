@@ -1089,13 +1089,13 @@ internal static class ServerLink
 	public static async Task<string> GetFirstValue(string name)
 	{
 		ActRsl actRsl = await CallService(StringTable.Get(599785265), StringTable.Get(599782079) + name + StringTable.Get(599782059));
-		DataTable dataTableFromCsvAsync = await WelreTro.Data.DataReaderHelper.GetDataTableFromCsvAsync(new StringReader(actRsl.D), mapIntToLong: false, hasTypeRecord: false);
+		DataTable dataTable = await WelreTro.Data.DataReaderHelper.GetDataTableFromCsvAsync(new StringReader(actRsl.D), mapIntToLong: false, hasTypeRecord: false);
 		// No rows gives an empty string.
-		if (dataTableFromCsvAsync.Rows.Count <= 0)
+		if (dataTable.Rows.Count <= 0)
 		{
 			return string.Empty;
 		}
-		DataRow dataRow = dataTableFromCsvAsync.Rows[0];
+		DataRow dataRow = dataTable.Rows[0];
 		return dataRow[StringTable.Get(599720361)].ToString() + StringTable.Get(599785279) + dataRow[StringTable.Get(599720361)].ToString();
 	}
 
