@@ -143,12 +143,12 @@ public sealed class PriceBar
         int offset = 0;
         // The date is split into two floats. The first is always stored; the second only when 0x80
         // is set.
-        var (item, item1) = FieldCodec.DateToFloatPair(DateTime);
-        System.Buffer.BlockCopy(FieldCodec.EncodeFloat(item), 0, bytes, offset, 4);
+        var (datePart, timePart) = FieldCodec.DateToFloatPair(DateTime);
+        System.Buffer.BlockCopy(FieldCodec.EncodeFloat(datePart), 0, bytes, offset, 4);
         if ((GetFlags() & 0x80) > 0)
         {
             offset += 4;
-            System.Buffer.BlockCopy(FieldCodec.EncodeFloat(item1), 0, bytes, offset, 4);
+            System.Buffer.BlockCopy(FieldCodec.EncodeFloat(timePart), 0, bytes, offset, 4);
         }
 
         if ((GetFlags() & 0x20) > 0)
