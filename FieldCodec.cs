@@ -134,10 +134,9 @@ internal static class FieldCodec {
         hour = hourMinute / 100;
         // A bad time falls back to midnight but keeps the date.
         if (hour > 23 || minute > 59 || second > 59) {
-            int zero = 0;
-            second = zero;
-            minute = zero;
-            hour = zero;
+            second = 0;
+            minute = 0;
+            hour = 0;
         }
         return new System.DateTime(year, month, day, hour, minute, second);
     }
