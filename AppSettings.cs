@@ -1358,8 +1358,8 @@ internal static class AppSettings
 		{
 			try
 			{
-				byte[] bytes2 = ProtectedData.Unprotect(Convert.FromBase64String(text), null, DataProtectionScope.CurrentUser);
-				proxyPassword = Encoding.Unicode.GetString(bytes2);
+				byte[] bytes = ProtectedData.Unprotect(Convert.FromBase64String(text), null, DataProtectionScope.CurrentUser);
+				proxyPassword = Encoding.Unicode.GetString(bytes);
 			}
 			catch
 			{
