@@ -83,7 +83,7 @@ internal static class AppPaths
         {
             ex = ex.InnerException ?? ex;
             Log.Write(LogType.Error, "AppPaths: " + ex.Message + (DebugHelper.Level != DebugLevel.None ? Environment.NewLine + ex.StackTrace : string.Empty));
-            MainFormProvider.bgi();
+            MainFormProvider.BlinkError();
         }
     }
 

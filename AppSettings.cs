@@ -1180,7 +1180,7 @@ internal static class AppSettings
 	{
 		if (responseBytes > 0.0)
 		{
-			MainFormProvider.dcv();
+			MainFormProvider.BlinkUpload();
 		}
 		GetUploadStats().PushData(responseBytes);
 	}
@@ -1189,7 +1189,7 @@ internal static class AppSettings
 	{
 		if (requestBytes > 0.0)
 		{
-			MainFormProvider.bgh();
+			MainFormProvider.BlinkDownload();
 		}
 		GetDownloadStats().PushData(requestBytes);
 	}
@@ -1232,7 +1232,7 @@ internal static class AppSettings
 	{
 		if (responseBytes > 0.0)
 		{
-			MainFormProvider.bgh();
+			MainFormProvider.BlinkDownload();
 		}
 		GetRequestStats().PushData(responseBytes);
 	}

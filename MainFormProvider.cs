@@ -2,9 +2,9 @@ using System;
 using System.Windows.Forms;
 
 /// <summary>
-/// Reaches the main window from anywhere: its lights blink for received bytes (bgh), sent bytes
-/// (dcv) and a logged error (bgi), and SetDisconnected shows the link as down. Each call may
-/// come from any thread and does nothing before the window exists or after it closes.
+/// Reaches the main window from anywhere: its lights blink for received bytes (BlinkDownload),
+/// sent bytes (BlinkUpload) and a logged error (BlinkError), and SetDisconnected shows the link
+/// as down. Each call may come from any thread and does nothing before the window exists or after it closes.
 /// </summary>
 internal static class MainFormProvider
 {
@@ -20,17 +20,17 @@ internal static class MainFormProvider
         mainForm = form;
     }
 
-    public static void bgh()
+    public static void BlinkDownload()
     {
         OnMainForm(form => form.BlinkDownload());
     }
 
-    public static void dcv()
+    public static void BlinkUpload()
     {
         OnMainForm(form => form.BlinkUpload());
     }
 
-    public static void bgi()
+    public static void BlinkError()
     {
         OnMainForm(form => form.BlinkError());
     }

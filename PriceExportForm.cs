@@ -88,7 +88,7 @@ public sealed partial class PriceExportForm : Form
         }
         catch (Exception exception)
         {
-            MainFormProvider.bgi();
+            MainFormProvider.BlinkError();
             // Only the inner exception's message and stack trace are logged. The stack trace is
             // added only when the debug level is not None.
             if (exception.InnerException != null) exception = exception.InnerException;
@@ -278,7 +278,7 @@ public sealed partial class PriceExportForm : Form
         }
         catch (Exception exception)
         {
-            MainFormProvider.bgi();
+            MainFormProvider.BlinkError();
             if (exception.InnerException != null) exception = exception.InnerException;
             Log.Write(LogType.Error, string.Format(StringTable.Get(599751111), cache.GetSourceType(), (string)comboBoxSeries.SelectedItem, exception.Message) + (DebugHelper.Level != DebugLevel.None ? StringTable.Get(599725677) + exception.StackTrace : string.Empty));
         }
@@ -321,7 +321,7 @@ public sealed partial class PriceExportForm : Form
         }
         catch
         {
-            MainFormProvider.bgi();
+            MainFormProvider.BlinkError();
             Log.Write(LogType.Error, string.Format(StringTable.Get(599750705), cache.GetSourceType(), (string)comboBoxSeries.SelectedItem));
         }
     }

@@ -82,7 +82,7 @@ public sealed class ProfileForm : BaseForm
 		{
 			// The stack trace is appended only when the debug level is not None.
 			Log.Write(LogType.Error, StringTable.Get(599733646) + ex.Message + (DebugHelper.Level != DebugLevel.None ? StringTable.Get(599725677) + ex.StackTrace : string.Empty));
-			MainFormProvider.bgi();
+			MainFormProvider.BlinkError();
 			MessageBox.Show(LocalizeHelper.GetText(StringTable.Get(599733337), StringTable.Get(599733252)), LocalizeHelper.GetText(StringTable.Get(599733566), StringTable.Get(599733545)), MessageBoxButtons.OK, MessageBoxIcon.Hand);
 			Close();
 		}

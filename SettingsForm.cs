@@ -763,7 +763,7 @@ public sealed class SettingsForm : BaseForm
 				? Environment.NewLine + exc.StackTrace
 				: string.Empty));
 
-		MainFormProvider.bgi();
+		MainFormProvider.BlinkError();
 
 		MessageBox.Show(
 			LocalizeHelper.GetText(text, englishText),

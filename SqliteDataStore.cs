@@ -359,7 +359,7 @@ internal class SqliteDataStore
                     }
                     else
                     {
-                        MainFormProvider.bgi();
+                        MainFormProvider.BlinkError();
                         Log.Write(LogType.Warning, StringTable.Get(599720804) + SourceName());
                     }
 
@@ -439,7 +439,7 @@ internal class SqliteDataStore
             catch (Exception e)
             {
                 e = e.InnerException ?? e;
-                MainFormProvider.bgi();
+                MainFormProvider.BlinkError();
                 Log.Write(LogType.Error,
                     StringTable.Get(599720457) + SourceName() + StringTable.Get(599720660) +
                     e.Message + (DebugHelper.Level != DebugLevel.None ? StringTable.Get(599725677) + e.StackTrace : string.Empty));
@@ -464,7 +464,7 @@ internal class SqliteDataStore
         catch (Exception e)
         {
             e = e.InnerException ?? e;
-            MainFormProvider.bgi();
+            MainFormProvider.BlinkError();
             Log.Write(LogType.Error,
                 StringTable.Get(599720623) + SourceName() + StringTable.Get(599720316) + e.Message +
                 (DebugHelper.Level != DebugLevel.None ? StringTable.Get(599725677) + e.StackTrace : string.Empty));
@@ -535,7 +535,7 @@ internal class SqliteDataStore
             }
             catch (SQLiteException se)
             {
-                MainFormProvider.bgi();
+                MainFormProvider.BlinkError();
                 Log.Write(LogType.Error,
                     StringTable.Get(599720232) + SourceName() + StringTable.Get(599725677) + se.Message +
                     (DebugHelper.Level != DebugLevel.None ? StringTable.Get(599725677) + se.StackTrace : string.Empty));
@@ -555,7 +555,7 @@ internal class SqliteDataStore
             catch (Exception e)
             {
                 e = e.InnerException ?? e;
-                MainFormProvider.bgi();
+                MainFormProvider.BlinkError();
                 Log.Write(LogType.Error,
                     StringTable.Get(599720302) + SourceName() + StringTable.Get(599720227) +
                     e.Message + (DebugHelper.Level != DebugLevel.None ? StringTable.Get(599725677) + e.StackTrace : string.Empty));
