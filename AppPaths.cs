@@ -9,8 +9,8 @@ using WelreTro.Utils;
 
 /// <summary>
 /// The local data: the data folder, one quote store per data type, the session store that takes
-/// the server's pushes, and one series store per data type (cak). The main window starts them
-/// and flushes them on close.
+/// the server's pushes, and one series store per data type (SeriesCaches). The main window starts
+/// them and flushes them on close.
 /// </summary>
 internal static class AppPaths
 {
@@ -25,12 +25,12 @@ internal static class AppPaths
     /// <summary>
     /// The series stores by data type.
     /// </summary>
-    public static readonly Dictionary<TypeEnum, SeriesCache> cak = new Dictionary<TypeEnum, SeriesCache>();
+    public static readonly Dictionary<TypeEnum, SeriesCache> SeriesCaches = new Dictionary<TypeEnum, SeriesCache>();
 
     /// <summary>
     /// The data folder, always ending with a separator.
     /// </summary>
-    public static string car()
+    public static string GetDataFolder()
     {
         string folder = AppSettings.GetDataFolder();
         return folder.EndsWith(Path.DirectorySeparatorChar.ToString()) ? folder : folder + Path.DirectorySeparatorChar;
@@ -47,7 +47,7 @@ internal static class AppPaths
         {
             sources[type] = new DataSource(type);
             SeriesCache cache = CreateSeriesCache(type);
-            cak[type] = cache;
+            SeriesCaches[type] = cache;
             await RunLogged(cache.InitializeAsync());
             cache.StartBackgroundWriter();
         }
@@ -61,15 +61,15 @@ internal static class AppPaths
         {
         case TypeEnum.Daily:
             // Minute bars: date, time, open, high, low, close and volume.
-            return new SeriesCache(type, car() + nameof(TypeEnum.Daily), PeriodKind.Intraday, BarInterval.Minute, 0xBF);
+            return new SeriesCache(type, GetDataFolder() + nameof(TypeEnum.Daily), PeriodKind.Intraday, BarInterval.Minute, 0xBF);
         case TypeEnum.Futures:
             // Daily bars with open interest.
-            return new SeriesCache(type, car() + nameof(TypeEnum.Futures), PeriodKind.Daily, BarInterval.None, 0x7F);
+            return new SeriesCache(type, GetDataFolder() + nameof(TypeEnum.Futures), PeriodKind.Daily, BarInterval.None, 0x7F);
         case TypeEnum.Investing:
             // Close and volume only.
-            return new SeriesCache(type, car() + nameof(TypeEnum.Investing), PeriodKind.Daily, BarInterval.None, 0x07);
+            return new SeriesCache(type, GetDataFolder() + nameof(TypeEnum.Investing), PeriodKind.Daily, BarInterval.None, 0x07);
         default:
-            return new SeriesCache(type, car() + nameof(TypeEnum.Stock), PeriodKind.Daily, BarInterval.None, 0x3F);
+            return new SeriesCache(type, GetDataFolder() + nameof(TypeEnum.Stock), PeriodKind.Daily, BarInterval.None, 0x3F);
         }
     }
 
@@ -106,7 +106,7 @@ internal static class AppPaths
         {
             flushes.Add(RunLogged(session.FlushAndStopAsync()));
         }
-        flushes.AddRange(cak.Values.Select(cache => RunLogged(FlushSeriesAsync(cache))));
+        flushes.AddRange(SeriesCaches.Values.Select(cache => RunLogged(FlushSeriesAsync(cache))));
         await Task.WhenAll(flushes);
     }
 
@@ -120,7 +120,7 @@ internal static class AppPaths
     /// Removes the downloaded databases of one data type, or of all when type is null, and
     /// downloads them again.
     /// </summary>
-    public static async Task car(TypeEnum? type)
+    public static async Task RedownloadDatabasesAsync(TypeEnum? type)
     {
         foreach (TypeEnum each in dataTypes.Where(each => type == null || each == type))
         {
@@ -139,7 +139,7 @@ internal static class AppPaths
     /// <summary>
     /// Reloads every data type after a database version was installed.
     /// </summary>
-    public static async Task caz()
+    public static async Task ReloadAllAsync()
     {
         foreach (DataSource source in sources.Values)
         {
@@ -164,9 +164,9 @@ internal static class AppPaths
     /// <summary>
     /// Deletes a series with its bars and returns how many bars it held.
     /// </summary>
-    public static async Task<int> car(MirroredStore series, TypeEnum type)
+    public static async Task<int> DeleteSeriesAsync(MirroredStore series, TypeEnum type)
     {
-        SeriesCache cache = cak[type];
+        SeriesCache cache = SeriesCaches[type];
         int count = (await series.GetAllAsync()).Count;
         series.GetPrimaryStore().GetContext().RemoveItem(series.GetPrimaryStore());
         series.GetSecondaryStore()?.GetContext().RemoveItem(series.GetSecondaryStore());

@@ -64,7 +64,7 @@ public sealed class MainForm : Form
         while (!linked && ServerLink.AutoReconnect() && await ShutdownSignal.WaitAsync(ServerLink.ReconnectDelay() * 1000) && !IsDisposed)
         {
             await ServerLink.RotateSecretKey();
-            await AppPaths.caz();
+            await AppPaths.ReloadAllAsync();
             await ServerLink.ConnectAsync2();
         }
         connecting = false;

@@ -46,7 +46,7 @@ public sealed partial class PriceExportForm : Form
     private async Task LoadGridAsync()
     {
         SeriesCache cache;
-        if (!AppPaths.cak.TryGetValue(typeSelector.GetSelectedType(), out cache))
+        if (!AppPaths.SeriesCaches.TryGetValue(typeSelector.GetSelectedType(), out cache))
             return;
 
         string selectedName = (string)comboBoxSeries.SelectedItem;
@@ -102,7 +102,7 @@ public sealed partial class PriceExportForm : Form
     private async void LoadComboItems()
     {
         SeriesCache cache;
-        if (!AppPaths.cak.TryGetValue(typeSelector.GetSelectedType(), out cache))
+        if (!AppPaths.SeriesCaches.TryGetValue(typeSelector.GetSelectedType(), out cache))
         {
             MessageBox.Show(LocalizeHelper.GetText(StringTable.Get(599750875), StringTable.Get(599750806)),
                             LocalizeHelper.GetText(StringTable.Get(599746416), StringTable.Get(599746411)),
@@ -267,10 +267,10 @@ public sealed partial class PriceExportForm : Form
         SeriesCache cache = null;
         try
         {
-            if (comboBoxSeries.SelectedValue?.ToString() == null || !AppPaths.cak.TryGetValue(typeSelector.GetSelectedType(), out cache))
+            if (comboBoxSeries.SelectedValue?.ToString() == null || !AppPaths.SeriesCaches.TryGetValue(typeSelector.GetSelectedType(), out cache))
                 return;
 
-            int deleted = await AppPaths.car(cache[comboBoxSeries.SelectedValue.ToString()], cache.GetSourceType());
+            int deleted = await AppPaths.DeleteSeriesAsync(cache[comboBoxSeries.SelectedValue.ToString()], cache.GetSourceType());
             MessageBox.Show(string.Format(StringTable.Get(599750971),
                                           LocalizeHelper.GetText(StringTable.Get(599750952), StringTable.Get(599750917)),
                                           deleted,
@@ -304,7 +304,7 @@ public sealed partial class PriceExportForm : Form
             return;
 
         SeriesCache cache;
-        if (!AppPaths.cak.TryGetValue(typeSelector.GetSelectedType(), out cache))
+        if (!AppPaths.SeriesCaches.TryGetValue(typeSelector.GetSelectedType(), out cache))
             return;
 
         try
@@ -335,7 +335,7 @@ public sealed partial class PriceExportForm : Form
         LoadComboItems();
 
         SeriesCache cache;
-        if (AppPaths.cak.TryGetValue(typeSelector.GetSelectedType(), out cache))
+        if (AppPaths.SeriesCaches.TryGetValue(typeSelector.GetSelectedType(), out cache))
         {
             // Each bit of the scale shows one column: 2 Close, 4 Volume, 8 High, 16 Low, 32 Open,
             // 64 Extra. For example, 46 (32+8+4+2) shows Open, High, Volume and Close and hides

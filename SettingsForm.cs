@@ -570,7 +570,7 @@ public sealed class SettingsForm : BaseForm
 		}
 
 		ProgressForm.ShowInBackground(this, true);
-		await AppPaths.car(dataType);
+		await AppPaths.RedownloadDatabasesAsync(dataType);
 	}
 
 	private void checkProxyCredentials_CheckedChanged(object sender, EventArgs e)
@@ -742,7 +742,7 @@ public sealed class SettingsForm : BaseForm
 				LocalizeHelper.GetText("Установка выбранной версии базы данных", "Установка выбранной версии базы данных"),
 				MessageBoxButtons.OK,
 				MessageBoxIcon.Warning);
-			await AppPaths.caz();
+			await AppPaths.ReloadAllAsync();
 		}
 		catch (Exception exc)
 		{

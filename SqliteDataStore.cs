@@ -61,7 +61,7 @@ internal class SqliteDataStore
         // A key of zero or less adds nothing to the source name.
         SetSourceName(string.Format(StringTable.Get(599723955),
                Descriptor().GetSourceType(), key > 0L ? key.ToString(StringTable.Get(599723966)) : string.Empty));
-        SetDownloadPath(AppPaths.car() + SourceName() + StringTable.Get(599723941));
+        SetDownloadPath(AppPaths.GetDataFolder() + SourceName() + StringTable.Get(599723941));
 
         if (source.GetRecordType() == typeof(DInfo)) SetParser(DInfo.Parse);
         else if (source.GetRecordType() == typeof(TInfo)) SetParser(TInfo.Parse);
@@ -130,7 +130,7 @@ internal class SqliteDataStore
 
         string url = await ServerLink.GetTypeValue(Descriptor().GetSourceType(), SourceKey());
         string fileName = Path.GetFileName(url);
-        string text = AppPaths.car() + fileName;
+        string text = AppPaths.GetDataFolder() + fileName;
         // Both the old archive and the local database are deleted before the download. A failed
         // download therefore leaves no copy, and the next check downloads again.
         if (File.Exists(text))
@@ -195,10 +195,10 @@ internal class SqliteDataStore
 
             while ((zipEntry = zipFileEnumerator.GetNextEntry()) != null)
             {
-                var filePath = AppPaths.car() + zipEntry.Name;
+                var filePath = AppPaths.GetDataFolder() + zipEntry.Name;
                 // Entries whose names resolve outside the application folder are skipped and not
                 // written.
-                if (!IsInsideFolder(AppPaths.car(), filePath)) continue;
+                if (!IsInsideFolder(AppPaths.GetDataFolder(), filePath)) continue;
                 ProgressForm.SetTotalSize((double)zipEntry.Size);
 
                 using (var fileStream = File.Create(filePath))

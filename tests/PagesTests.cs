@@ -161,7 +161,7 @@ public class PagesTests : KeepsSettings
             }).ToList());
         }
         await cache.FlushSeriesAsync();
-        AppPaths.cak[type] = cache;
+        AppPaths.SeriesCaches[type] = cache;
         return folder;
     }
 

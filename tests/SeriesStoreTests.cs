@@ -54,20 +54,20 @@ public class SeriesStoreTests : KeepsSettings
     {
         string folder = NewFolder();
         SeriesCache cache = await OpenAsync(folder);
-        AppPaths.cak[TypeEnum.Stock] = cache;
+        AppPaths.SeriesCaches[TypeEnum.Stock] = cache;
         MirroredStore first = await cache.GetOrCreateSeriesAsync("AAA");
         MirroredStore second = await cache.GetOrCreateSeriesAsync("BBB");
         await first.AddAllAsync(new[] { Bar(first, 10), Bar(first, 11) }.ToList());
         await second.AddAllAsync(new[] { Bar(second, 20) }.ToList());
         await cache.FlushSeriesAsync();
 
-        Assert.Equal(2, await AppPaths.car(first, TypeEnum.Stock));
+        Assert.Equal(2, await AppPaths.DeleteSeriesAsync(first, TypeEnum.Stock));
 
         SeriesCache reopened = await OpenAsync(folder);
         Assert.Equal("BBB", reopened.GetSeriesList().Single().GetLabel());
         Assert.Equal(20f, (await reopened["BBB"].GetAllAsync()).Single().Close);
         Assert.False(File.Exists(first.GetFilePath()));
-        AppPaths.cak.Remove(TypeEnum.Stock);
+        AppPaths.SeriesCaches.Remove(TypeEnum.Stock);
         Directory.Delete(folder, true);
     }
 
