@@ -17,7 +17,7 @@ public sealed class PriceBar
     private float close;
     private float volume;
 
-    private int storedIndex;
+    private int adjustRate;
     private byte flags;
 
     private DateTime dateTime;
@@ -85,18 +85,18 @@ public sealed class PriceBar
     }
 
     /// <summary>
-    /// 存储索引
+    /// 价格调整率（百万分之一）
     /// </summary>
     /// <returns></returns>
-    public int GetStoredIndex() => storedIndex;
+    public int GetAdjustRate() => adjustRate;
 
     /// <summary>
-    /// 存储索引
+    /// 价格调整率（百万分之一）
     /// </summary>
     /// <returns></returns>
-    public void SetStoredIndex(int index)
+    public void SetAdjustRate(int rate)
     {
-        this.storedIndex = index;
+        this.adjustRate = rate;
     }
 
     /// <summary>

@@ -255,7 +255,7 @@ public sealed class SeriesCache
             temp = series.GetRootItem();
             // Fields 3 and 8 are not read in this format.
             int intDate = DataHelper.ToInt(str[0]);
-            temp.SetStoredIndex(DataHelper.ToInt(str[1]));
+            temp.SetAdjustRate(DataHelper.ToInt(str[1]));
             temp.OpenInterest = DataHelper.ToFloat(str[2]);
             temp.Open = DataHelper.ToFloat(str[4]);
             temp.High = DataHelper.ToFloat(str[5]);
@@ -265,7 +265,7 @@ public sealed class SeriesCache
             if (k != null)
             {
                 intDate = intDate + prevDate;
-                temp.SetStoredIndex(temp.GetStoredIndex() + k.GetStoredIndex());
+                temp.SetAdjustRate(temp.GetAdjustRate() + k.GetAdjustRate());
                 temp.Open = temp.Open + k.Open;
                 temp.High = temp.High + k.High;
                 temp.Low = temp.Low + k.Low;
@@ -277,13 +277,13 @@ public sealed class SeriesCache
             barList.Add(temp);
         }
         // Scaling runs in a second pass because the deltas above must add up on unscaled values.
-        // Scaling inside the first loop would compound into every following row. For example, a
-        // stored index of 25000 gives a factor of 0.975, so a close of 200 becomes 195.
+        // Scaling inside the first loop would compound into every following row. For example, an
+        // adjustment rate of 25000 gives a factor of 0.975, so a close of 200 becomes 195.
         foreach (PriceBar bar in barList)
         {
-            if (bar.GetStoredIndex() != 0)
+            if (bar.GetAdjustRate() != 0)
             {
-                double factor = (1000000 - bar.GetStoredIndex()) / 1000000.0;
+                double factor = (1000000 - bar.GetAdjustRate()) / 1000000.0;
                 bar.Open = (float)(bar.Open * factor);
                 bar.High = (float)(bar.High * factor);
                 bar.Low = (float)(bar.Low * factor);
@@ -308,7 +308,7 @@ public sealed class SeriesCache
             string[] str = dataString.Split(new char[] { '|' });
             temp = series.GetRootItem();
             int intDate = DataHelper.ToInt(str[0]);
-            temp.SetStoredIndex(DataHelper.ToInt(str[1]));
+            temp.SetAdjustRate(DataHelper.ToInt(str[1]));
             temp.Open = DataHelper.ToFloat(str[2]);
             temp.High = DataHelper.ToFloat(str[3]);
             temp.Low = DataHelper.ToFloat(str[4]);
@@ -317,7 +317,7 @@ public sealed class SeriesCache
             if (k != null)
             {
                 intDate = intDate + prevDate;
-                temp.SetStoredIndex(temp.GetStoredIndex() + k.GetStoredIndex());
+                temp.SetAdjustRate(temp.GetAdjustRate() + k.GetAdjustRate());
                 temp.Open = temp.Open + k.Open;
                 temp.High = temp.High + k.High;
                 temp.Low = temp.Low + k.Low;
@@ -330,9 +330,9 @@ public sealed class SeriesCache
         }
         foreach (PriceBar bar in barList)
         {
-            if (bar.GetStoredIndex() != 0)
+            if (bar.GetAdjustRate() != 0)
             {
-                double factor = (1000000 - bar.GetStoredIndex()) / 1000000.0;
+                double factor = (1000000 - bar.GetAdjustRate()) / 1000000.0;
                 bar.Open = (float)(bar.Open * factor);
                 bar.High = (float)(bar.High * factor);
                 bar.Low = (float)(bar.Low * factor);
@@ -357,13 +357,13 @@ public sealed class SeriesCache
             string[] str = dataString.Split(new char[] { '|' });
             temp = series.GetRootItem();
             int intDate = DataHelper.ToInt(str[0]);
-            temp.SetStoredIndex(DataHelper.ToInt(str[1]));
+            temp.SetAdjustRate(DataHelper.ToInt(str[1]));
             temp.Close = DataHelper.ToFloat(str[2]);
             temp.Volume = DataHelper.ToFloat(str[4]);
             if (k != null)
             {
                 intDate = intDate + prevDate;
-                temp.SetStoredIndex(temp.GetStoredIndex() + k.GetStoredIndex());
+                temp.SetAdjustRate(temp.GetAdjustRate() + k.GetAdjustRate());
                 temp.Close = temp.Close + k.Close;
             }
             temp.DateTime = DataHelper.DecryptDate(intDate, GetSourceType());
@@ -373,9 +373,9 @@ public sealed class SeriesCache
         }
         foreach (PriceBar bar in barList)
         {
-            if (bar.GetStoredIndex() != 0)
+            if (bar.GetAdjustRate() != 0)
             {
-                double factor = (1000000 - bar.GetStoredIndex()) / 1000000.0;
+                double factor = (1000000 - bar.GetAdjustRate()) / 1000000.0;
                 bar.Close = (float)(bar.Close * factor);
             }
         }

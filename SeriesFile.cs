@@ -295,7 +295,7 @@ internal sealed class SeriesFile
             offset = GetRecordSize();
             GetStore().SetUpdated(first.DateTime);
         }
-        else if (GetLastBar() != null && GetLastBar().DateTime == first.DateTime && first.GetStoredIndex() < 1000000 && GetLastBar().Open > first.Open)
+        else if (GetLastBar() != null && GetLastBar().DateTime == first.DateTime && first.GetAdjustRate() < 1000000 && GetLastBar().Open > first.Open)
         {
             List<PriceBar> list = await ReadBarsFromStreamAsync(stream);
             int index = list.Count - 1;
@@ -317,7 +317,7 @@ internal sealed class SeriesFile
             {
                 list.RemoveRange(index + 1, list.Count - index - 1);
             }
-            double factor = ((first.GetStoredIndex() == 0) ? 1.0 : ((1000000 - first.GetStoredIndex()) / 1000000.0));
+            double factor = ((first.GetAdjustRate() == 0) ? 1.0 : ((1000000 - first.GetAdjustRate()) / 1000000.0));
             foreach (PriceBar item in list)
             {
                 item.Open = (float)(item.Open * factor);

@@ -129,13 +129,13 @@ public class SeriesStoreTests : KeepsSettings
         Directory.Delete(AppSettings.GetBackupFolder(), true);
     }
 
-    private static PriceBar Bar(MirroredStore series, float close, float open = 0, int storedIndex = 0)
+    private static PriceBar Bar(MirroredStore series, float close, float open = 0, int adjustRate = 0)
     {
         PriceBar bar = series.GetRootItem();
         bar.DateTime = new DateTime(2024, 3, (int)close - 5);
         bar.Close = close;
         bar.Open = open == 0 ? close : open;
-        bar.SetStoredIndex(storedIndex);
+        bar.SetAdjustRate(adjustRate);
         return bar;
     }
 }
