@@ -7,7 +7,7 @@ namespace WelreTro.Framework.Shared.Data
     /// </summary>
     public static class Format
     {
-        public static class bcr
+        public static class SeriesCacheTexts
         {
             public static readonly string[] TextList =
             {
