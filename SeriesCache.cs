@@ -228,9 +228,9 @@ public sealed class SeriesCache
         writerTask = value;
     }
 
-    private readonly MultipleBuffer<ActivationData> writeBuffer = new MultipleBuffer<ActivationData>(0);
+    private readonly MultipleBuffer<SeriesBarText> writeBuffer = new MultipleBuffer<SeriesBarText>(0);
 
-    protected MultipleBuffer<ActivationData> GetWriteBuffer()
+    protected MultipleBuffer<SeriesBarText> GetWriteBuffer()
     {
         return writeBuffer;
     }
@@ -447,7 +447,7 @@ public sealed class SeriesCache
         }
     }
 
-    public void Enqueue(ActivationData item)
+    public void Enqueue(SeriesBarText item)
     {
         GetWriteBuffer().Push(item);
     }
@@ -457,7 +457,7 @@ public sealed class SeriesCache
         // The loop also ends when the buffer hands back a null or empty batch.
         while (!ShutdownSignal.NeedToStop)
         {
-            Queue<ActivationData> queue = await GetWriteBuffer().GetAsync();
+            Queue<SeriesBarText> queue = await GetWriteBuffer().GetAsync();
             if (queue == null || queue.Count == 0)
             {
                 break;
@@ -469,9 +469,9 @@ public sealed class SeriesCache
                 // flush. The full batch count is still recorded below.
                 while (queue.Count > 0)
                 {
-                    ActivationData item = queue.Dequeue();
-                    // The item's product key string is passed to the parser as the raw bar data.
-                    await item.GetProduct().AddAllAsync(parser(item.GetProduct(), item.GetProductKey()));
+                    SeriesBarText item = queue.Dequeue();
+                    // The item's bar text is passed to the parser as the raw bar data.
+                    await item.GetSeries().AddAllAsync(parser(item.GetSeries(), item.GetBarText()));
                 }
                 await FlushSeriesAsync();
             }
@@ -485,7 +485,7 @@ public sealed class SeriesCache
         }
     }
 
-    public void EnqueueRange(IEnumerable<ActivationData> items)
+    public void EnqueueRange(IEnumerable<SeriesBarText> items)
     {
         GetWriteBuffer().Push(items);
     }

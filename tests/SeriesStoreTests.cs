@@ -29,8 +29,8 @@ public class SeriesStoreTests : KeepsSettings
         SeriesCache cache = await OpenAsync(folder);
         MirroredStore first = await cache.GetOrCreateSeriesAsync("AAA");
         MirroredStore second = await cache.GetOrCreateSeriesAsync("BBB");
-        cache.Enqueue(new ActivationData(first, "19000|0|10|12|9|11|0|500#1|0|1|1|1|1|0|600"));
-        cache.Enqueue(new ActivationData(second, "19000|0|20|22|19|21|0|700"));
+        cache.Enqueue(new SeriesBarText(first, "19000|0|10|12|9|11|0|500#1|0|1|1|1|1|0|600"));
+        cache.Enqueue(new SeriesBarText(second, "19000|0|20|22|19|21|0|700"));
         await cache.MarkLoadedAsync();
         Assert.True(File.Exists(first.GetFilePath()));
 

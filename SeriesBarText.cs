@@ -1,24 +1,24 @@
 /// <summary>
 /// Bar text queued for a series: the series and the '#'-separated bar lines to append to it.
 /// </summary>
-public sealed class ActivationData
+public sealed class SeriesBarText
 {
     private readonly MirroredStore series;
 
     private readonly string barText;
 
-    public ActivationData(MirroredStore series, string barText)
+    public SeriesBarText(MirroredStore series, string barText)
     {
         this.series = series;
         this.barText = barText;
     }
 
-    public MirroredStore GetProduct()
+    public MirroredStore GetSeries()
     {
         return series;
     }
 
-    public string GetProductKey()
+    public string GetBarText()
     {
         return barText;
     }
