@@ -50,12 +50,12 @@ public sealed partial class DateRangeListForm : Form
     {
         try
         {
-            // An empty D opens the code dialog (ActivationForm); otherwise D is passed to ActivationForm2.
+            // An empty D opens the code dialog (ActivationForm); otherwise D is passed to ProjectForm.
             var result = await ServerLink.Refresh();
             if (string.IsNullOrEmpty(result.D))
                 ActivationForm.ShowDialog(null);
             else
-                ActivationForm2.OpenDialog(result.D, null);
+                ProjectForm.OpenDialog(result.D, null);
             LoadGrid(null, null);
             ActiveControl = null;
         }
@@ -88,7 +88,7 @@ public sealed partial class DateRangeListForm : Form
     {
         // A RowIndex of -1 is the column header row.
         if (e.RowIndex >= 0)
-            ActivationForm2.OpenDialog(taskGrid.Rows[e.RowIndex].Cells[0].Value.ToString(), null);
+            ProjectForm.OpenDialog(taskGrid.Rows[e.RowIndex].Cells[0].Value.ToString(), null);
     }
 
     private void TaskGrid_SelectionChanged(object sender, EventArgs e)

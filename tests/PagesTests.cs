@@ -229,7 +229,7 @@ public class PagesTests : KeepsSettings
             });
             Named<Button>(page, "button3").PerformClick();
             Until(() => seen.Count == 2);
-            Ui.WhenOpen<ActivationForm2>(project => Ui.WhenOpen("MessageBoxForm", error =>
+            Ui.WhenOpen<ProjectForm>(project => Ui.WhenOpen("MessageBoxForm", error =>
             {
                 seen.Add(error.Text);
                 error.Close();
@@ -240,7 +240,7 @@ public class PagesTests : KeepsSettings
                     failure.Close();
                     project.Close();
                 });
-                typeof(ActivationForm2).GetMethod("OpenLocationButton_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(project, new object[] { null, EventArgs.Empty });
+                typeof(ProjectForm).GetMethod("OpenLocationButton_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(project, new object[] { null, EventArgs.Empty });
             }));
             typeof(DataGridView).GetMethod("OnCellDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grid, new object[] { new DataGridViewCellEventArgs(0, 0) });
             // A failed reload leaves Refresh usable.

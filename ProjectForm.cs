@@ -11,11 +11,11 @@ using System.IO;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 
-public sealed class ActivationForm2 : BaseForm
+public sealed class ProjectForm : BaseForm
 {
     #region Construction
 
-    private ActivationForm2(string id) : base()
+    private ProjectForm(string id) : base()
     {
         InitializeComponent();
         projectId = id;
@@ -75,7 +75,7 @@ public sealed class ActivationForm2 : BaseForm
     /// </summary>
     public static void OpenDialog(string id, Form owner)
     {
-        new ActivationForm2(id).ShowWithOwner(owner ?? MainFormProvider.GetMainForm());
+        new ProjectForm(id).ShowWithOwner(owner ?? MainFormProvider.GetMainForm());
     }
 
     #endregion Show Window
@@ -249,7 +249,7 @@ public sealed class ActivationForm2 : BaseForm
     private void InitializeComponent()
     {
         components = new Container();
-        ComponentResourceManager resources = new ComponentResourceManager(typeof(ActivationForm2));
+        ComponentResourceManager resources = new ComponentResourceManager(typeof(ProjectForm));
         headerPanel = new KryptonPanel();
         logoPictureBox = new KryptonPictureBox();
         closeButton = new ControlBoxButton();
