@@ -35,7 +35,7 @@ public sealed class MainForm : Form
         HostPage(tabPages.TabPages[2], new DateRangeListForm());
         await started;
         connecting = true;
-        await ServerLink.ConnectAsync2();
+        await ServerLink.ConnectAsync();
         KeepLink();
     }
 
@@ -65,7 +65,7 @@ public sealed class MainForm : Form
         {
             await ServerLink.RotateSecretKey();
             await AppPaths.ReloadAllAsync();
-            await ServerLink.ConnectAsync2();
+            await ServerLink.ConnectAsync();
         }
         connecting = false;
     }

@@ -133,7 +133,7 @@ internal static class ServerLink
 		machineKey = null;
 		machineKeyLock = new object();
 		// The Client is built once from the current field values and settings. Later calls to the
-		// setters below change only this class's fields; ConnectAsync2 still reads those fields
+		// setters below change only this class's fields; ConnectAsync still reads those fields
 		// for the socket URL.
 		SetApi(new Client
 		{
@@ -768,7 +768,7 @@ internal static class ServerLink
 	/// Always closes any previous socket first. The session id travels either in the shared cookie
 	/// container or appended to the socket URL. Failures are logged, not thrown.
 	/// </summary>
-	public static async Task ConnectAsync2()
+	public static async Task ConnectAsync()
 	{
 		int num = AppSettings.NextId();
 		if (DebugHelper.Level == DebugLevel.All)

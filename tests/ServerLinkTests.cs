@@ -23,7 +23,7 @@ public class ServerLinkTests
     public async Task ServiceCallToTheHiddenAddressFailsAndConnectReportsIt()
     {
         await Assert.ThrowsAnyAsync<System.Exception>(() => ServerLink.GetVersionInfo());
-        await ServerLink.ConnectAsync2();
+        await ServerLink.ConnectAsync();
         Assert.Contains(StringTable.Get(599781477), System.IO.File.ReadAllText(WelreTro.Utils.Log.LogPath));
     }
 }
