@@ -139,7 +139,7 @@ public sealed class SettingsForm : BaseForm
 	/// <summary>
 	/// Авто комплит
 	/// </summary>
-	private AutoCompleteStringCollection autoComplite = new AutoCompleteStringCollection();
+	private AutoCompleteStringCollection autoComplete = new AutoCompleteStringCollection();
 
 	/// <summary>
 	/// Показ формы
@@ -204,7 +204,7 @@ public sealed class SettingsForm : BaseForm
 		{
 			foreach (SymbolInfo symbol in await AppPaths.GetSymbolsAsync(false))
 			{
-				autoComplite.Add(symbol.Symbol);
+				autoComplete.Add(symbol.Symbol);
 			}
 		}
 		catch
@@ -278,7 +278,7 @@ public sealed class SettingsForm : BaseForm
 	/// </summary>
 	private void buttonAddSymbol_Click(object sender, EventArgs e)
 	{
-		if (autoComplite.IndexOf(ktxtSymbol.Text.ToUpper()) >= 0 && !textSymbols.Text.Split(SymbolSeparator[0]).Contains(ktxtSymbol.Text.ToUpper()))
+		if (autoComplete.IndexOf(ktxtSymbol.Text.ToUpper()) >= 0 && !textSymbols.Text.Split(SymbolSeparator[0]).Contains(ktxtSymbol.Text.ToUpper()))
 		{
 			if (textSymbols.Text.Length > 0)
 			{
@@ -295,7 +295,7 @@ public sealed class SettingsForm : BaseForm
 	/// </summary>
 	private void ktxtSymbol_KeyDown(object sender, KeyEventArgs e)
 	{
-		if (autoComplite.IndexOf(ktxtSymbol.Text.ToUpper()) >= 0 && !textSymbols.Text.Split(SymbolSeparator[0]).Contains(ktxtSymbol.Text.ToUpper()) && e.KeyCode == Keys.Return)
+		if (autoComplete.IndexOf(ktxtSymbol.Text.ToUpper()) >= 0 && !textSymbols.Text.Split(SymbolSeparator[0]).Contains(ktxtSymbol.Text.ToUpper()) && e.KeyCode == Keys.Return)
 		{
 			if (textSymbols.Text.Length > 0)
 			{
@@ -609,7 +609,7 @@ public sealed class SettingsForm : BaseForm
 	{
 		ktabConfig.SelectedIndex = 0;
 		LoadAutoComplete();
-		ktxtSymbol.AutoCompleteCustomSource = autoComplite;
+		ktxtSymbol.AutoCompleteCustomSource = autoComplete;
 		radioSymbols.Checked = AppSettings.GetMode() == FilterMode.BySymbol;
 	}
 

@@ -130,7 +130,7 @@ public class SettingsFormTests : KeepsSettings
             string symbols = null;
             ShowAndDrive(form =>
             {
-                ((AutoCompleteStringCollection)typeof(SettingsForm).GetField("autoComplite", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form)).Add("SBER");
+                ((AutoCompleteStringCollection)typeof(SettingsForm).GetField("autoComplete", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form)).Add("SBER");
                 Get<RadioButton>(form, "radioSymbols").Checked = true;
                 Get<TabControl>(form, "ktabConfig").SelectedIndex = 1;
                 Get<Control>(form, "textSymbols").Text = "SBERP";
