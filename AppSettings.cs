@@ -82,7 +82,7 @@ internal static class AppSettings
 
 	private static bool telemetryOn;
 
-	private static bool isCompact;
+	private static bool extraOptionsEnabled;
 
 	private static bool soundEnabled;
 
@@ -611,14 +611,14 @@ internal static class AppSettings
 		GetUserKey().SetValue(StringTable.Get(599723065), value ? 1 : 0);
 	}
 
-	public static bool GetIsCompact()
+	public static bool GetExtraOptionsEnabled()
 	{
-		return isCompact;
+		return extraOptionsEnabled;
 	}
 
-	public static void SetIsCompact(bool value)
+	public static void SetExtraOptionsEnabled(bool value)
 	{
-		isCompact = value;
+		extraOptionsEnabled = value;
 		GetUserKey().SetValue(StringTable.Get(599723029), value ? 1 : 0);
 	}
 
@@ -1326,7 +1326,7 @@ internal static class AppSettings
 				SetReportFolder(GetHasLegacyInstall() ? StringTable.Get(599722345) : StringTable.Get(599722295));
 			}
 		}
-		isCompact = (int)GetUserKey().GetValue(StringTable.Get(599723029), 0) == 1;
+		extraOptionsEnabled = (int)GetUserKey().GetValue(StringTable.Get(599723029), 0) == 1;
 		telemetryOn = (int)GetUserKey().GetValue(StringTable.Get(599723065), 0) == 1;
 		// The default is the largest fixed drive's root plus a suffix. Unlike SetDataFolder, this
 		// value is not given a trailing separator.

@@ -248,7 +248,7 @@ public sealed class SettingsForm : BaseForm
 		checkRecentFiles.Checked = AppSettings.GetRecentFiles();
 		checkCloudSync.Checked = AppSettings.GetCloudSync();
 
-		checkExtraOptions.Checked = AppSettings.GetIsCompact();
+		checkExtraOptions.Checked = AppSettings.GetExtraOptionsEnabled();
 		ktbnAutoStart.Text = AppSettings.GetDataFolder();
 		ktxtDirectoryDatabase.Text = AppSettings.GetReportFolder();
 
@@ -458,7 +458,7 @@ public sealed class SettingsForm : BaseForm
 			AppSettings.SetBackupFolder(ktxtDirectoryCopy.Text);
 		}
 
-		if (AppSettings.GetIsCompact() != checkExtraOptions.Checked
+		if (AppSettings.GetExtraOptionsEnabled() != checkExtraOptions.Checked
 			|| (AppSettings.GetIsDebugMode() != checkDebugMode.Checked && AppSettings.GetDarkTheme())
 			|| (AppSettings.GetIsVerbose() != checkVerbose.Checked && AppSettings.GetLargeFont())
 			|| AppSettings.GetTelemetryOn() != checkTelemetry.Checked
@@ -483,7 +483,7 @@ public sealed class SettingsForm : BaseForm
 			changed = true;
 		}
 
-		AppSettings.SetIsCompact(checkExtraOptions.Checked);
+		AppSettings.SetExtraOptionsEnabled(checkExtraOptions.Checked);
 		AppSettings.SetDataFolder(ktbnAutoStart.Text);
 		AppSettings.SetReportFolder(ktxtDirectoryDatabase.Text);
 		AppSettings.SetIsDebugMode(AppSettings.GetDarkTheme() ? checkDebugMode.Checked : false);
@@ -791,7 +791,7 @@ public sealed class SettingsForm : BaseForm
 	{
 		if (checkRunTool.Checked
 			&& !File.Exists(AppSettings.GetBackupFolder() + ToolFileName)
-			&& AppSettings.GetIsCompact()
+			&& AppSettings.GetExtraOptionsEnabled()
 			&& MessageBox.Show(
 				LocalizeHelper.GetText("Программа не найдена. Загрузить?", "The program was not found. Download it?"),
 				LocalizeHelper.GetText("Информация", "Information"),

@@ -33,7 +33,7 @@ public class SettingsFormTests : KeepsSettings
             AppSettings.LoadSettings();
             Assert.False(AppSettings.GetDarkTheme());
             Assert.False(AppSettings.GetShowBanner());
-            Assert.True(AppSettings.GetIsCompact());
+            Assert.True(AppSettings.GetExtraOptionsEnabled());
             Assert.Equal(3128, AppSettings.GetPortNumber());
             Assert.Equal(new[] { false, true }, dependentsEnabled);
             Assert.Equal("Information", captions.Last());
@@ -104,7 +104,7 @@ public class SettingsFormTests : KeepsSettings
         {
             AppSettings.LoadSettings();
             AppSettings.SetMode(FilterMode.Criteria);
-            AppSettings.SetIsCompact(true);
+            AppSettings.SetExtraOptionsEnabled(true);
             AppSettings.SetShowBanner(true);
             List<string> captions = ShowAndDrive(form =>
             {
