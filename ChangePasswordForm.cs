@@ -54,7 +54,7 @@ public sealed class ChangePasswordForm : BaseForm
             try
             {
                 ActRsl result = await ServerLink.SendEncryptedPair(this.oldPasswordTextBox.Text, this.newPasswordTextBox.Text);
-                if (result.C == RslCode.OK)
+                if (result.C == RslCode.Success)
                 {
                     MessageBox.Show(LocalizeHelper.GetText(StringTable.Get(599735012), string.Empty), LocalizeHelper.GetText(StringTable.Get(599734210), string.Empty), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                     // The dialog closes only on success. On failure it stays open so the user can

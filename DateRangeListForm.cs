@@ -114,10 +114,10 @@ public sealed partial class DateRangeListForm : Form
                 {
                     if (!string.IsNullOrEmpty(taskCode))
                     {
-                        // The grid reloads only on RslCode.成功; any other code leaves the list
+                        // The grid reloads only on RslCode.Success; any other code leaves the list
                         // unchanged.
                         if ((await ServerLink.SendText(taskGrid.SelectedRows[0].Cells[0].Value.ToString()))
-                            .C == RslCode.成功)
+                            .C == RslCode.Success)
                         {
                             MessageBox.Show(
                                 LocalizeHelper.GetText("恭喜，任务记录删除成功。", "Congratulation, the task was deleted successfully."),

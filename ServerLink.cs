@@ -1019,7 +1019,7 @@ internal static class ServerLink
 	public static async Task<(DataTable table, int total)> GetPagedTable(int first, int second)
 	{
 		ActRsl actRsl = await CallService(StringTable.Get(599785227), string.Format(StringTable.Get(599785261), first, second));
-		if (actRsl.C == RslCode.OK)
+		if (actRsl.C == RslCode.Success)
 		{
 			// On OK, D is a JSON string array with the CSV table first and the total count second.
 			// Any other code gives a null table and a total of 0.
@@ -1032,7 +1032,7 @@ internal static class ServerLink
 	public static async Task<(DataTable table, int total)> GetPagedTableByName(string name, int first, int second)
 	{
 		ActRsl actRsl = await CallService(StringTable.Get(599785424), string.Format(StringTable.Get(599785457), name, first, second));
-		if (actRsl.C == RslCode.OK)
+		if (actRsl.C == RslCode.Success)
 		{
 			string[] array = JsonConvert.DeserializeObject<string[]>(actRsl.D);
 			return (table: await WelreTro.Data.DataReaderHelper.GetDataTableFromCsvAsync(new StringReader(array[0]), mapIntToLong: false, hasTypeRecord: false), total: int.Parse(array[1]));
@@ -1105,7 +1105,7 @@ internal static class ServerLink
 	public static async Task<int> GetTypeCount(TypeEnum type)
 	{
 		ActRsl actRsl = await CallService(StringTable.Get(599781558), string.Format(StringTable.Get(599781570), type));
-		if (actRsl.C != RslCode.OK)
+		if (actRsl.C != RslCode.Success)
 		{
 			throw new Exception(StringTable.Get(599781564) + actRsl.D);
 		}
@@ -1131,7 +1131,7 @@ internal static class ServerLink
 		string payload = JsonConvert.SerializeObject(new TypedId<long, TypeEnum>(id, type));
 		ActRsl actRsl = await CallService(StringTable.Get(599781514), payload);
 		// The reply text is returned even on failure. The warning is the only sign of it.
-		if (actRsl.C != RslCode.OK)
+		if (actRsl.C != RslCode.Success)
 		{
 			Log.Write(LogType.Warning, StringTable.Get(599785328) + actRsl.D);
 		}

@@ -65,9 +65,7 @@ namespace WelreTro.Framework.Shared
         InvalidInput = 7,
         Warning = 8,
         Expired = 9,
-        OK = Success,
-        Cmp = Success,
-        成功 = Success
+        Cmp = Success
     }
 
     public enum WebSocketCloseReason
