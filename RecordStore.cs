@@ -144,7 +144,7 @@ internal sealed class RecordStore : SqliteDataStore
                     // told about a new symbol, so known symbols never raise a notification.
                     if (await cmd.ExecuteNonQueryAsync() == 0)
                     {
-                        if (DebugHelper.Level == DebugLevel.Debug)
+                        if (DebugHelper.Level == DebugLevel.Full)
                             Log.Write(LogType.Debug, $"Подгружается котировка сервера {values[0].Value}");
                         cmd.CommandText = cols.Append(vals).ToString();
 

@@ -477,7 +477,7 @@ public sealed class SeriesCache
             }
             catch (Exception exception)
             {
-                Log.Write(LogType.Error, $"{Format.SeriesCacheTexts.TextList[0]} [{GetSourceType()}]: {exception.Message}{(DebugHelper.Level != DebugLevel.Off ? $" [{exception.StackTrace}]" : string.Empty)}");
+                Log.Write(LogType.Error, $"{Format.SeriesCacheTexts.TextList[0]} [{GetSourceType()}]: {exception.Message}{(DebugHelper.Level != DebugLevel.None ? $" [{exception.StackTrace}]" : string.Empty)}");
             }
             AppSettings.RecordRequest(count);
             AppSettings.SubtractRequestVolume(count);

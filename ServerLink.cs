@@ -577,7 +577,7 @@ internal static class ServerLink
 		MemoryStream memoryStream = null;
 		byte[] array = null;
 		int num = AppSettings.NextId();
-		if (DebugHelper.Level == DebugLevel.All)
+		if (DebugHelper.Level == DebugLevel.Full)
 		{
 			Log.Write(LogType.Debug, string.Format(StringTable.Get(599784769), num));
 		}
@@ -662,7 +662,7 @@ internal static class ServerLink
 			text = null;
 		}
 		Cancellation().Cancel();
-		if (DebugHelper.Level == DebugLevel.All)
+		if (DebugHelper.Level == DebugLevel.Full)
 		{
 			Log.Write(LogType.Debug, string.Format(StringTable.Get(599784865), num));
 		}
@@ -678,7 +678,7 @@ internal static class ServerLink
 				return task;
 			}));
 		}
-		if (DebugHelper.Level == DebugLevel.All)
+		if (DebugHelper.Level == DebugLevel.Full)
 		{
 			Log.Write(LogType.Debug, string.Format(StringTable.Get(599784574), num));
 		}
@@ -726,7 +726,7 @@ internal static class ServerLink
 	public static async Task DisconnectAsync()
 	{
 		int num = AppSettings.NextId();
-		if (DebugHelper.Level == DebugLevel.All)
+		if (DebugHelper.Level == DebugLevel.Full)
 		{
 			Log.Write(LogType.Debug, string.Format(StringTable.Get(599781673), num));
 		}
@@ -758,7 +758,7 @@ internal static class ServerLink
 		{
 			await ReceiveTask();
 		}
-		if (DebugHelper.Level == DebugLevel.All)
+		if (DebugHelper.Level == DebugLevel.Full)
 		{
 			Log.Write(LogType.Debug, string.Format(StringTable.Get(599781873), num));
 		}
@@ -771,7 +771,7 @@ internal static class ServerLink
 	public static async Task ConnectAsync()
 	{
 		int num = AppSettings.NextId();
-		if (DebugHelper.Level == DebugLevel.All)
+		if (DebugHelper.Level == DebugLevel.Full)
 		{
 			Log.Write(LogType.Debug, string.Format(StringTable.Get(599781851), num));
 		}
@@ -794,7 +794,7 @@ internal static class ServerLink
 			SetCancellation(new CancellationTokenSource());
 			// Started without awaiting. The task is kept so DisconnectAsync can wait for it.
 			SetReceiveTask(ReceiveLoop());
-			if (DebugHelper.Level == DebugLevel.All)
+			if (DebugHelper.Level == DebugLevel.Full)
 			{
 				Log.Write(LogType.Debug, string.Format(StringTable.Get(599781801), num));
 			}
@@ -816,7 +816,7 @@ internal static class ServerLink
 			ex = ex.InnerException ?? ex;
 			Log.Write(LogType.Error, StringTable.Get(599781477) + ex.Message + ((DebugHelper.Level != DebugLevel.None) ? (StringTable.Get(599725677) + ex.StackTrace) : string.Empty));
 		}
-		if (DebugHelper.Level == DebugLevel.All)
+		if (DebugHelper.Level == DebugLevel.Full)
 		{
 			Log.Write(LogType.Debug, string.Format(StringTable.Get(599781451), num));
 		}

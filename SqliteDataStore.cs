@@ -453,7 +453,7 @@ internal class SqliteDataStore
 
         try
         {
-            if (DebugHelper.Level == DebugLevel.Info)
+            if (DebugHelper.Level == DebugLevel.Basic)
                 Log.Write(LogType.Info, StringTable.Get(599720642) + SourceName());
 
             await DownloadArchiveAsync();

@@ -187,7 +187,7 @@ internal static class SystemHelper
         }
         catch (Exception ex)
         {
-            Log.Write(LogType.Error, $"Ошибка при распаковке архива {ex.Message}{(DebugHelper.Level == DebugLevel.Release ? string.Empty : $"{Environment.NewLine}{ex.StackTrace}")}");
+            Log.Write(LogType.Error, $"Ошибка при распаковке архива {ex.Message}{(DebugHelper.Level == DebugLevel.None ? string.Empty : $"{Environment.NewLine}{ex.StackTrace}")}");
         }
     }
 

@@ -8,10 +8,5 @@ namespace WelreTro.Utils
         None,
         Basic,
         Full,
-        All = Full,
-        Off = None,
-        Release = None,
-        Info = Basic,
-        Debug = Full,
     }
 }
