@@ -6,7 +6,6 @@ namespace WelreTro.Data
     public enum EncodeMode
     {
         Ignored,
-        Ignore = Ignored,
         Convert,
         Compress
     }

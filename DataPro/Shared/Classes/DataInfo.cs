@@ -560,7 +560,7 @@ namespace DataPro.Shared.Classes
 		/// Excluded from EncodeStyle-driven encoding. The cache strings below are excluded the same
 		/// way.
 		/// </summary>
-		[WelreTro.Data.EncodeStyle(WelreTro.Data.EncodeMode.Ignore)]
+		[WelreTro.Data.EncodeStyle(WelreTro.Data.EncodeMode.Ignored)]
 		public int EId
 		{
 			get
@@ -572,7 +572,7 @@ namespace DataPro.Shared.Classes
 				this.eId = value;
 			}
 		}
-		[WelreTro.Data.EncodeStyle(WelreTro.Data.EncodeMode.Ignore)]
+		[WelreTro.Data.EncodeStyle(WelreTro.Data.EncodeMode.Ignored)]
 		public string EncodedFirst
 		{
 			get
@@ -584,7 +584,7 @@ namespace DataPro.Shared.Classes
 				this.encodedFirst = value;
 			}
 		}
-		[WelreTro.Data.EncodeStyle(WelreTro.Data.EncodeMode.Ignore)]
+		[WelreTro.Data.EncodeStyle(WelreTro.Data.EncodeMode.Ignored)]
 		public string EncodedNext
 		{
 			get
