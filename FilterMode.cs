@@ -4,7 +4,5 @@
 public enum FilterMode
 {
     Criteria = 1,
-    SymbolList,
-    ByFilter = Criteria,
-    BySymbol = SymbolList
+    SymbolList
 }

@@ -232,7 +232,7 @@ public sealed class SettingsForm : BaseForm
 
 		textSymbols.Text = AppSettings.GetProfile();
 		buttonRemoveData.Enabled = AppSettings.GetSkin() == SkinStyle.Advanced;
-		radioFilter.Checked = AppSettings.GetMode() == FilterMode.ByFilter;
+		radioFilter.Checked = AppSettings.GetMode() == FilterMode.Criteria;
 
 		checkReportOnExit.Checked = AppSettings.GetReportOnExit();
 		checkAutoUpdate.Checked = AppSettings.GetAutoUpdate();
@@ -478,7 +478,7 @@ public sealed class SettingsForm : BaseForm
 			|| (AppSettings.GetHighlightOn() != checkHighlight.Checked && AppSettings.GetRecentFiles())
 			|| (AppSettings.GetZoomEnabled() != checkZoom.Checked && AppSettings.GetConfirmDelete())
 			|| (AppSettings.GetIsAnimated() != checkAnimated.Checked && AppSettings.GetCloudSync())
-			|| AppSettings.GetMode() != (radioSymbols.Checked ? FilterMode.BySymbol : FilterMode.ByFilter))
+			|| AppSettings.GetMode() != (radioSymbols.Checked ? FilterMode.SymbolList : FilterMode.Criteria))
 		{
 			changed = true;
 		}
@@ -514,7 +514,7 @@ public sealed class SettingsForm : BaseForm
 		AppSettings.SetHighlightOn(AppSettings.GetRecentFiles() ? checkHighlight.Checked : false);
 		AppSettings.SetZoomEnabled(AppSettings.GetConfirmDelete() ? checkZoom.Checked : false);
 		AppSettings.SetIsAnimated(AppSettings.GetCloudSync() ? checkAnimated.Checked : false);
-		AppSettings.SetMode(radioSymbols.Checked ? FilterMode.BySymbol : FilterMode.ByFilter);
+		AppSettings.SetMode(radioSymbols.Checked ? FilterMode.SymbolList : FilterMode.Criteria);
 
 		AppSettings.ClearCaches();
 		ShowDependentOptions();
@@ -610,7 +610,7 @@ public sealed class SettingsForm : BaseForm
 		ktabConfig.SelectedIndex = 0;
 		LoadAutoComplete();
 		ktxtSymbol.AutoCompleteCustomSource = autoComplete;
-		radioSymbols.Checked = AppSettings.GetMode() == FilterMode.BySymbol;
+		radioSymbols.Checked = AppSettings.GetMode() == FilterMode.SymbolList;
 	}
 
 	/// <summary>

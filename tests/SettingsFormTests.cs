@@ -84,7 +84,7 @@ public class SettingsFormTests : KeepsSettings
         Ui.Run(() =>
         {
             AppSettings.LoadSettings();
-            AppSettings.SetMode(FilterMode.BySymbol);
+            AppSettings.SetMode(FilterMode.SymbolList);
             AppSettings.SetReportOnExit(true);
             AppSettings.SetHotkeyEnabled(true);
             ShowAndDrive(form =>
