@@ -6,11 +6,7 @@ using Krypton.Toolkit;
 public sealed class AboutForm
   : BaseForm
 {
-  // IContainer.
-
   private IContainer components;
-
-  // KryptonPanel.
 
   private KryptonPanel headerPanel;
 
@@ -20,23 +16,13 @@ public sealed class AboutForm
 
   private KryptonLabel titleLabel;
 
-  // KryptonPanel.
-
   private KryptonPanel contentPanel;
-
-  // KryptonLabel.
 
   private KryptonLabel productLabel;
 
-  // LinkLabel.
-
   private LinkLabel websiteLinkLabel;
 
-  // KryptonLabel.
-
   private KryptonLabel copyrightLabel;
-
-  // FormDragger.
 
   private FormDragger formDragger;
 
@@ -57,14 +43,10 @@ public sealed class AboutForm
     new AboutForm().ShowWithOwner(owner == null ? MainFormProvider.GetMainForm() : owner);
   }
 
-  // OnLinkLabelLinkClicked.
-
   private void OnLinkLabelLinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
   {
     Process.Start("http://www.alnovio.net");
   }
-
-  // Dispose.
 
   protected override void Dispose(bool disposing)
   {
@@ -77,15 +59,11 @@ public sealed class AboutForm
     base.Dispose(disposing);
   }
 
-  // InitializeComponent.
-
   private void InitializeComponent()
   {
     // Initialize components.
 
     components = new Container();
-
-    // Resource.
 
     var resource = new ComponentResourceManager(typeof(AboutForm));
 
