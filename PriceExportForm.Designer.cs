@@ -53,7 +53,7 @@ partial class PriceExportForm
         base.Dispose(disposing);
     }
 
-    #region Windos Form Designer
+    #region Windows Form Designer
 
     /// <summary>
     /// Требуемый метод для поддержки конструктора - не изменяйте 
