@@ -26,7 +26,7 @@ public sealed class SeriesCache
     private ConcurrentDictionary<string, MirroredStore> seriesMap = new ConcurrentDictionary<string, MirroredStore>();
     private BarStore seriesIndex;
     private DetailPageDescriptor fileSeriesStore;
-    private FileHeaderHandler memorySeriesStore;
+    private FileHeaderHandler headerStore;
     private Task writerTask;
     private SemaphoreSlim storeLock = new SemaphoreSlim(1, 1);
 
@@ -63,7 +63,7 @@ public sealed class SeriesCache
         SetFieldCount(FieldCodec.CountSetBits(GetScale()));
         SetSeriesIndex(new BarStore(this));
         SetFileSeriesStore(new DetailPageDescriptor(this));
-        SetMemorySeriesStore(new FileHeaderHandler(this));
+        SetHeaderStore(new FileHeaderHandler(this));
         switch (GetSourceType())
         {
             case TypeEnum.Full:
@@ -210,13 +210,13 @@ public sealed class SeriesCache
         fileSeriesStore = value;
     }
 
-    internal FileHeaderHandler GetMemorySeriesStore()
+    internal FileHeaderHandler GetHeaderStore()
     {
-        return memorySeriesStore;
+        return headerStore;
     }
-    private void SetMemorySeriesStore(FileHeaderHandler value)
+    private void SetHeaderStore(FileHeaderHandler value)
     {
-        memorySeriesStore = value;
+        headerStore = value;
     }
 
     protected Task GetWriterTask()
@@ -399,7 +399,7 @@ public sealed class SeriesCache
         }
         await GetSeriesIndex().LoadAsync();
         await GetFileSeriesStore().LoadAsync();
-        await GetMemorySeriesStore().LoadAsync();
+        await GetHeaderStore().LoadAsync();
         BuildSeriesMap();
     }
 
@@ -436,9 +436,9 @@ public sealed class SeriesCache
             {
                 await GetFileSeriesStore().SaveAsync();
             }
-            if (GetMemorySeriesStore() != null)
+            if (GetHeaderStore() != null)
             {
-                await GetMemorySeriesStore().SaveAsync();
+                await GetHeaderStore().SaveAsync();
             }
         }
         finally
@@ -500,12 +500,12 @@ public sealed class SeriesCache
             FileSeries fileSeries = (FileSeries)GetFileSeriesStore().GetItems()[i];
             MirroredStore series = new MirroredStore(this, fileSeries, GetSeriesIndex().GetItems()[i]);
             // TryAdd keeps the first entry for a label, so a file-backed series wins over a
-            // memory-only series with the same label.
+            // header-only series with the same label.
             GetSeriesMap().TryAdd(series.GetLabel(), series);
         }
-        for (int i = 0; i < GetMemorySeriesStore().GetCount(); i++)
+        for (int i = 0; i < GetHeaderStore().GetCount(); i++)
         {
-            HeaderRecord header = (HeaderRecord)GetMemorySeriesStore().GetItems()[i];
+            HeaderRecord header = (HeaderRecord)GetHeaderStore().GetItems()[i];
             MirroredStore series = new MirroredStore(this, header, null);
             GetSeriesMap().TryAdd(series.GetLabel(), series);
         }
@@ -538,7 +538,7 @@ public sealed class SeriesCache
             }
             else
             {
-                HeaderRecord header = (HeaderRecord)GetMemorySeriesStore().AddItem();
+                HeaderRecord header = (HeaderRecord)GetHeaderStore().AddItem();
                 series = new MirroredStore(this, header, null);
                 series.SetLabel(name);
             }
