@@ -330,8 +330,8 @@ internal class SqliteDataStore
 
     public async Task<bool> CheckAndRefreshAsync(bool afterDownload)
     {
-        bool flag = File.Exists(DownloadPath());
-        if (flag && !IsCancelled())
+        bool isValid = File.Exists(DownloadPath());
+        if (isValid && !IsCancelled())
         {
             var status = WelreTro.Utils.LocalizeHelper.GetText(StringTable.Get(599720979), StringTable.Get(599721196)) + SourceName();
             ProgressForm.SetDetailText(status);
@@ -346,16 +346,16 @@ internal class SqliteDataStore
                     if (AppSettings.GetIsRunning() && !afterDownload)
                     {
                         object scalar = await dbCommand.ExecuteScalarAsync();
-                        flag = (scalar.ToString() == StringTable.Get(599721124));
+                        isValid = (scalar.ToString() == StringTable.Get(599721124));
                     }
 
-                    if (flag && !IsCancelled())
+                    if (isValid && !IsCancelled())
                     {
                         dbCommand.CommandText = StringTable.Get(599721107);
                         object scalar = await dbCommand.ExecuteScalarAsync();
                         // A missing index, or one lower than the descriptor's current index, marks
                         // the copy as outdated and forces a download.
-                        flag = (scalar != DBNull.Value && int.Parse(scalar.ToString()) >= CurrentIndex());
+                        isValid = (scalar != DBNull.Value && int.Parse(scalar.ToString()) >= CurrentIndex());
                     }
                     else
                     {
@@ -363,7 +363,7 @@ internal class SqliteDataStore
                         Log.Write(LogType.Warning, StringTable.Get(599720804) + SourceName());
                     }
 
-                    if (flag && !IsCancelled())
+                    if (isValid && !IsCancelled())
                     {
                         HashSet<string> hashSet = new HashSet<string>();
                         List<string> stale = new List<string>();
@@ -404,12 +404,12 @@ internal class SqliteDataStore
 
                         dbCommand.CommandText = StringTable.Get(599720884);
                         object scalarAsync = await dbCommand.ExecuteScalarAsync();
-                        flag = scalarAsync != DBNull.Value;
-                        if (flag && !IsCancelled())
+                        isValid = scalarAsync != DBNull.Value;
+                        if (isValid && !IsCancelled())
                         {
-                            long num = long.Parse(scalarAsync.ToString());
+                            long lastKey = long.Parse(scalarAsync.ToString());
                             List<KeyValuePair<long, string>> list =
-                                await ServerLink.GetTypeList(Descriptor().GetSourceType(), num);
+                                await ServerLink.GetTypeList(Descriptor().GetSourceType(), lastKey);
                             if (list.Count > 0)
                             {
                                 foreach (KeyValuePair<long, string> item in list)
@@ -419,13 +419,13 @@ internal class SqliteDataStore
                                     string value = item.Value;
                                     dbCommand.CommandText = value;
                                     await dbCommand.ExecuteNonQueryAsync();
-                                    // num tracks the highest update key applied. It is written
+                                    // lastKey tracks the highest update key applied. It is written
                                     // back only after every update has run. If one update fails,
                                     // the exception skips the write, and the next check requests
                                     // the list again from the old key.
-                                    if (key > num) num = key;
+                                    if (key > lastKey) lastKey = key;
                                 }
-                                dbCommand.CommandText = StringTable.Get(599720523) + num + StringTable.Get(599720490);
+                                dbCommand.CommandText = StringTable.Get(599720523) + lastKey + StringTable.Get(599720490);
                                 await dbCommand.ExecuteNonQueryAsync();
                             }
 
@@ -443,13 +443,13 @@ internal class SqliteDataStore
                 Log.Write(LogType.Error,
                     StringTable.Get(599720457) + SourceName() + StringTable.Get(599720660) +
                     e.Message + (DebugHelper.Level != DebugLevel.None ? StringTable.Get(599725677) + e.StackTrace : string.Empty));
-                flag = false;
+                isValid = false;
             }
         }
 
         // Reached with a valid copy only after cancellation. afterDownload marks the pass after a download, so
         // there is never a second download and the recursion is at most one level deep.
-        if (flag || afterDownload || IsCancelled()) return false;
+        if (isValid || afterDownload || IsCancelled()) return false;
 
         try
         {
@@ -604,9 +604,9 @@ internal class SqliteDataStore
             hashSet = null;
         }
 
-        StringBuilder stringBuilder = new StringBuilder(StringTable.Get(599720041));
-        StringBuilder stringBuilder2 = new StringBuilder(StringTable.Get(599721922));
-        StringBuilder stringBuilder3 = new StringBuilder(StringTable.Get(599720000));
+        StringBuilder insertColumns = new StringBuilder(StringTable.Get(599720041));
+        StringBuilder insertValues = new StringBuilder(StringTable.Get(599721922));
+        StringBuilder updateText = new StringBuilder(StringTable.Get(599720000));
         PropertyInfo[] properties = Descriptor().GetRecordType().GetProperties();
         var dictionary = new Dictionary<string, int>();
 
@@ -627,15 +627,15 @@ internal class SqliteDataStore
                 {
                     if (ColumnIndexes().FindAll(i => i >= 0).Count > 1)
                     {
-                        stringBuilder.Append(',');
-                        stringBuilder2.Append(',');
-                        stringBuilder3.Append(',');
+                        insertColumns.Append(',');
+                        insertValues.Append(',');
+                        updateText.Append(',');
                     }
 
-                    stringBuilder3.Append(item.Name).Append(StringTable.Get(599719968))
+                    updateText.Append(item.Name).Append(StringTable.Get(599719968))
                         .Append(item.Name);
-                    stringBuilder.Append(item.Name);
-                    stringBuilder2.Append('@').Append(item.Name);
+                    insertColumns.Append(item.Name);
+                    insertValues.Append('@').Append(item.Name);
                 }
 
                 continue;
@@ -645,13 +645,13 @@ internal class SqliteDataStore
             ColumnIndexes().Add(-1);
         }
 
-        stringBuilder3.Append(StringTable.Get(599719983));
-        stringBuilder.Append(StringTable.Get(599720188));
-        stringBuilder2.Append(StringTable.Get(599720148));
+        updateText.Append(StringTable.Get(599719983));
+        insertColumns.Append(StringTable.Get(599720188));
+        insertValues.Append(StringTable.Get(599720148));
 
-        SetUpdateSql(stringBuilder3.ToString());
+        SetUpdateSql(updateText.ToString());
         // The insert text is the column list followed by the value list.
-        SetInsertSql(stringBuilder.Append(stringBuilder2).ToString());
+        SetInsertSql(insertColumns.Append(insertValues).ToString());
     }
 
     public virtual async Task FlushAsync()
@@ -725,10 +725,10 @@ internal class SqliteDataStore
 
                 for (int index = 0; index < Columns().Count; index++)
                 {
-                    var num = ColumnIndexes()[index];
+                    var propertyIndex = ColumnIndexes()[index];
 
-                    if (num >= 0)
-                        dbCommand.Parameters.AddWithValue(StringTable.Get(599721900) + Columns()[index].Name, properties[num].GetValue(newInfo));
+                    if (propertyIndex >= 0)
+                        dbCommand.Parameters.AddWithValue(StringTable.Get(599721900) + Columns()[index].Name, properties[propertyIndex].GetValue(newInfo));
                 }
 
                 dbCommand.Parameters.AddWithValue(StringTable.Get(599724029), SecuCode);
