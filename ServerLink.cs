@@ -568,18 +568,18 @@ internal static class ServerLink
 
 	/// <summary>
 	/// Reads whole messages until the socket closes, fails or is cancelled. It then cancels the
-	/// token and runs the disconnected handlers. The value in num only tags the debug lines for
+	/// token and runs the disconnected handlers. The value in debugTag only tags the debug lines for
 	/// this run.
 	/// </summary>
 	private static async Task ReceiveLoop()
 	{
 		string text = null;
 		MemoryStream memoryStream = null;
-		byte[] array = null;
-		int num = AppSettings.NextId();
+		byte[] buffer = null;
+		int debugTag = AppSettings.NextId();
 		if (DebugHelper.Level == DebugLevel.Full)
 		{
-			Log.Write(LogType.Debug, string.Format(StringTable.Get(599784769), num));
+			Log.Write(LogType.Debug, string.Format(StringTable.Get(599784769), debugTag));
 		}
 		while (Socket() != null && Socket().State == WebSocketState.Open)
 		{
@@ -593,8 +593,8 @@ internal static class ServerLink
 					// 1808 bytes.
 					do
 					{
-						array = new byte[4096];
-						webSocketReceiveResult = await Socket().ReceiveAsync(new ArraySegment<byte>(array), Cancellation().Token);
+						buffer = new byte[4096];
+						webSocketReceiveResult = await Socket().ReceiveAsync(new ArraySegment<byte>(buffer), Cancellation().Token);
 						// A Close frame cancels the token, so the check below ends the loop before
 						// the text is parsed.
 						if (webSocketReceiveResult.MessageType == WebSocketMessageType.Close)
@@ -602,8 +602,8 @@ internal static class ServerLink
 							Cancellation().Cancel();
 							break;
 						}
-						memoryStream.Write(array, 0, webSocketReceiveResult.Count);
-						array = null;
+						memoryStream.Write(buffer, 0, webSocketReceiveResult.Count);
+						buffer = null;
 					}
 					while (!webSocketReceiveResult.EndOfMessage);
 					text = Encoding.UTF8.GetString(memoryStream.ToArray());
@@ -664,7 +664,7 @@ internal static class ServerLink
 		Cancellation().Cancel();
 		if (DebugHelper.Level == DebugLevel.Full)
 		{
-			Log.Write(LogType.Debug, string.Format(StringTable.Get(599784865), num));
+			Log.Write(LogType.Debug, string.Format(StringTable.Get(599784865), debugTag));
 		}
 		if (disconnected != null)
 		{
@@ -680,7 +680,7 @@ internal static class ServerLink
 		}
 		if (DebugHelper.Level == DebugLevel.Full)
 		{
-			Log.Write(LogType.Debug, string.Format(StringTable.Get(599784574), num));
+			Log.Write(LogType.Debug, string.Format(StringTable.Get(599784574), debugTag));
 		}
 	}
 
@@ -725,10 +725,10 @@ internal static class ServerLink
 
 	public static async Task DisconnectAsync()
 	{
-		int num = AppSettings.NextId();
+		int debugTag = AppSettings.NextId();
 		if (DebugHelper.Level == DebugLevel.Full)
 		{
-			Log.Write(LogType.Debug, string.Format(StringTable.Get(599781673), num));
+			Log.Write(LogType.Debug, string.Format(StringTable.Get(599781673), debugTag));
 		}
 		try
 		{
@@ -760,7 +760,7 @@ internal static class ServerLink
 		}
 		if (DebugHelper.Level == DebugLevel.Full)
 		{
-			Log.Write(LogType.Debug, string.Format(StringTable.Get(599781873), num));
+			Log.Write(LogType.Debug, string.Format(StringTable.Get(599781873), debugTag));
 		}
 	}
 
@@ -770,10 +770,10 @@ internal static class ServerLink
 	/// </summary>
 	public static async Task ConnectAsync()
 	{
-		int num = AppSettings.NextId();
+		int debugTag = AppSettings.NextId();
 		if (DebugHelper.Level == DebugLevel.Full)
 		{
-			Log.Write(LogType.Debug, string.Format(StringTable.Get(599781851), num));
+			Log.Write(LogType.Debug, string.Format(StringTable.Get(599781851), debugTag));
 		}
 		await DisconnectAsync();
 		try
@@ -796,7 +796,7 @@ internal static class ServerLink
 			SetReceiveTask(ReceiveLoop());
 			if (DebugHelper.Level == DebugLevel.Full)
 			{
-				Log.Write(LogType.Debug, string.Format(StringTable.Get(599781801), num));
+				Log.Write(LogType.Debug, string.Format(StringTable.Get(599781801), debugTag));
 			}
 			if (connected != null)
 			{
@@ -818,7 +818,7 @@ internal static class ServerLink
 		}
 		if (DebugHelper.Level == DebugLevel.Full)
 		{
-			Log.Write(LogType.Debug, string.Format(StringTable.Get(599781451), num));
+			Log.Write(LogType.Debug, string.Format(StringTable.Get(599781451), debugTag));
 		}
 	}
 
@@ -1023,8 +1023,8 @@ internal static class ServerLink
 		{
 			// On OK, D is a JSON string array with the CSV table first and the total count second.
 			// Any other code gives a null table and a total of 0.
-			string[] array = JsonConvert.DeserializeObject<string[]>(actRsl.D);
-			return (table: await WelreTro.Data.DataReaderHelper.GetDataTableFromCsvAsync(new StringReader(array[0]), mapIntToLong: false, hasTypeRecord: false), total: int.Parse(array[1]));
+			string[] parts = JsonConvert.DeserializeObject<string[]>(actRsl.D);
+			return (table: await WelreTro.Data.DataReaderHelper.GetDataTableFromCsvAsync(new StringReader(parts[0]), mapIntToLong: false, hasTypeRecord: false), total: int.Parse(parts[1]));
 		}
 		return (table: null, total: 0);
 	}
@@ -1034,8 +1034,8 @@ internal static class ServerLink
 		ActRsl actRsl = await CallService(StringTable.Get(599785424), string.Format(StringTable.Get(599785457), name, first, second));
 		if (actRsl.C == RslCode.Success)
 		{
-			string[] array = JsonConvert.DeserializeObject<string[]>(actRsl.D);
-			return (table: await WelreTro.Data.DataReaderHelper.GetDataTableFromCsvAsync(new StringReader(array[0]), mapIntToLong: false, hasTypeRecord: false), total: int.Parse(array[1]));
+			string[] parts = JsonConvert.DeserializeObject<string[]>(actRsl.D);
+			return (table: await WelreTro.Data.DataReaderHelper.GetDataTableFromCsvAsync(new StringReader(parts[0]), mapIntToLong: false, hasTypeRecord: false), total: int.Parse(parts[1]));
 		}
 		return (table: null, total: 0);
 	}
