@@ -216,8 +216,8 @@ internal sealed class SeriesFile
         if (stream != null && stream.Length > GetRecordSize() && stream.Position >= GetRecordSize())
         {
             byte[] buffer = new byte[GetRecordSize()];
-            int num = await stream.ReadAsync(buffer, 0, GetRecordSize());
-            if (num == GetRecordSize())
+            int read = await stream.ReadAsync(buffer, 0, GetRecordSize());
+            if (read == GetRecordSize())
             {
                 PriceBar item = CreateBar();
                 item.FromBytes(buffer, 0);
@@ -279,12 +279,12 @@ internal sealed class SeriesFile
             {
                 return;
             }
-            int num = 1;
+            int older = 1;
             // This loop stops, because the final bar is known to be no older than the last bar.
-            for (; GetLastBar().DateTime > bars[num].DateTime; num++)
+            for (; GetLastBar().DateTime > bars[older].DateTime; older++)
             {
             }
-            bars.RemoveRange(0, num);
+            bars.RemoveRange(0, older);
             first = bars[0];
         }
         long offset;
