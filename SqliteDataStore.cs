@@ -130,12 +130,12 @@ internal class SqliteDataStore
 
         string url = await ServerLink.GetTypeValue(Descriptor().GetSourceType(), SourceKey());
         string fileName = Path.GetFileName(url);
-        string text = AppPaths.GetDataFolder() + fileName;
+        string archivePath = AppPaths.GetDataFolder() + fileName;
         // Both the old archive and the local database are deleted before the download. A failed
         // download therefore leaves no copy, and the next check downloads again.
-        if (File.Exists(text))
+        if (File.Exists(archivePath))
         {
-            File.Delete(text);
+            File.Delete(archivePath);
         }
 
         if (File.Exists(DownloadPath()))
@@ -162,7 +162,7 @@ internal class SqliteDataStore
                 // Without a Content-Length header the progress total is 0.
                 ProgressForm.SetTotalSize((double)(response.Content.Headers.ContentLength ?? 0));
                 using (Stream stream = await response.Content.ReadAsStreamAsync())
-                using (FileStream targetStream = new FileStream(text, FileMode.Create))
+                using (FileStream targetStream = new FileStream(archivePath, FileMode.Create))
                 {
                     byte[] buffer = new byte[32768];
                     int count;
@@ -180,7 +180,7 @@ internal class SqliteDataStore
             handler.Dispose();
         }
 
-        await ExtractArchiveAsync(text);
+        await ExtractArchiveAsync(archivePath);
     }
 
     private async Task ExtractArchiveAsync(string path)
