@@ -779,16 +779,16 @@ internal static class ServerLink
 		try
 		{
 			SetSocket(new ClientWebSocket());
-			string text = SocketUrl();
+			string url = SocketUrl();
 			if (UseCookieSessionId())
 			{
 				Socket().Options.Cookies = Api().Cookies;
 			}
 			else
 			{
-				text = text + StringTable.Get(599773407) + SessionIdName() + StringTable.Get(599781793) + Api().SessionId;
+				url = url + StringTable.Get(599773407) + SessionIdName() + StringTable.Get(599781793) + Api().SessionId;
 			}
-			await Socket().ConnectAsync(new Uri(text), CancellationToken.None);
+			await Socket().ConnectAsync(new Uri(url), CancellationToken.None);
 			// The token source is created after ConnectAsync and before ReceiveLoop starts,
 			// because the loop reads Cancellation().Token on its first receive.
 			SetCancellation(new CancellationTokenSource());
