@@ -169,7 +169,7 @@ internal class SqliteDataStore
                     while ((count = await stream.ReadAsync(buffer, 0, 32768)) > 0)
                     {
                         await targetStream.WriteAsync(buffer, 0, count);
-                        ProgressForm.AddSpeedSample((double)count);
+                        ProgressForm.AddSpeedSample(count);
                         ProgressForm.SetCompletedSize(ProgressForm.GetCompletedSize() + count);
                     }
                 }
@@ -199,7 +199,7 @@ internal class SqliteDataStore
                 // Entries whose names resolve outside the application folder are skipped and not
                 // written.
                 if (!IsInsideFolder(AppPaths.GetDataFolder(), filePath)) continue;
-                ProgressForm.SetTotalSize((double)zipEntry.Size);
+                ProgressForm.SetTotalSize(zipEntry.Size);
 
                 using (var fileStream = File.Create(filePath))
                 {
@@ -209,7 +209,7 @@ internal class SqliteDataStore
                     while ((count = await zipFileEnumerator.ReadAsync(buffer, 0, 131072)) > 0)
                     {
                         await fileStream.WriteAsync(buffer, 0, count);
-                        ProgressForm.AddSpeedSample((double)count);
+                        ProgressForm.AddSpeedSample(count);
                         ProgressForm.SetCompletedSize(ProgressForm.GetCompletedSize() + count);
                     }
                 }
